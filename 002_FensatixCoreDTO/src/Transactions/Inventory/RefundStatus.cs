@@ -1,0 +1,16 @@
+namespace Fensatix.Core.DTO.Transactions.Inventory;
+
+/// <summary>
+/// An enumeration containing possible refund statuses for
+/// transactions. The values are: AwaitingApproval, Approved,
+/// and Completed.
+/// </summary>
+public enum RefundStatus
+{
+    /// <summary>
+    /// A refund moves from awaiting approval to approved, then completed.
+    /// </summary>
+    AwaitingApproval,
+    Approved,
+    Completed
+}
