@@ -102,7 +102,7 @@ namespace Fensatix.Core.DTO.Base
             using (var sha256 = SHA256.Create())
             {
                 var fullKey = sha256.ComputeHash(Encoding.UTF8.GetBytes(key));
-                return fullKey[..length];
+                return fullKey.Take(length).ToArray();
             }
         }
 

@@ -51,7 +51,8 @@ namespace Fensatix.Core.DTO.Base
     public enum DiscountType
     { 
         Amount,
-        Percent
+        Percent,
+        Percentage = Percent
     }
 
 

@@ -66,17 +66,27 @@ namespace Fensatix.Core.DTO.InventoryManagement
         public int UsageIndex { get; }
 
         /// <summary>
+        /// Gets the VAT charged on one unit at the UnitPrice.
+        /// </summary>
+        public decimal VatPerUnit { get; }
+
+        /// <summary>
+        /// Gets the UnitPrice with its VAT added.
+        /// </summary>
+        public decimal VatInclusiveUnitPrice { get; }
+
+        /// <summary>
         /// Raises QuantityOnHand by quantityToAdd.
         /// </summary>
         /// <param name="quantityToAdd">The number by which to raise QuantityOnHand</param>
         /// <returns>true if success</returns>
-        public bool RaiseQuantityOnHand(int quantityToAdd);
+        public bool RaiseQuantityOnHand(decimal quantityToAdd);
 
         /// <summary>
         /// Decreases QuantityOnHand by quantityToRemove.
         /// </summary>
         /// <param name="quantityToRemove">The number by which to decrease the QuantityOnHand.</param>
         /// <returns>true if success</returns>
-        public bool CutQuantityOnHand(int quantityToRemove);
+        public bool CutQuantityOnHand(decimal quantityToRemove);
     }
 }

@@ -16,5 +16,13 @@ public enum ProductAvailability
     IsOptimal,
     IsAtOrder,
     IsAtEmergencyOrder,
-    IsFinished
+    IsFinished,
+    /// <summary>
+    /// Above OrderLevel: nothing to reorder.
+    /// </summary>
+    Ok = IsOptimal,
+    Available = IsOptimal,
+    OnOrder = IsAtOrder,
+    VeryLow = IsAtEmergencyOrder,
+    OutOfStock = IsFinished
 }

@@ -93,7 +93,7 @@ public class PrescriptionLineDto : IEquatable<PrescriptionLineDto>, INotifyPrope
 
             // A dose or schedule that fails to parse is stored as null rather than skipping the
             // line.
-            suggestions.Add(new PrescriptionLineDto(split[0], drug, DrugDosageDto.FromString(split[2])!, DosageSchedule.FromString(split[3])!));
+            suggestions.Add(new PrescriptionLineDto(split[0], drug, DrugDosageDto.FromString(split[2])!, Pharmacy.DosageSchedule.FromString(split[3])!));
         }
     }
 

@@ -44,6 +44,16 @@ namespace Fensatix.Core.DTO.Transactions
         /// <summary>
         /// Defines an account whose expenditure is niot less than that od its earning.
         /// </summary>
-        Expense
+        Expense,
+
+        /// <summary>
+        /// Money paid or received in cash, held at hand.
+        /// </summary>
+        Cash = CashAtHand,
+
+        /// <summary>
+        /// Money moved electronically, held at the bank.
+        /// </summary>
+        EFT = CashAtBank
     }
 }

@@ -1,6 +1,5 @@
 using Fensatix.Core.DTO.Base;
 
-using Fensatix.Core.Utilities;
 
 namespace Fensatix.DTO.Base;
 

@@ -53,6 +53,14 @@ namespace Fensatix.DTO.InventoryManagement
 
         public decimal VatRate { get; set; }
 
+        /// <summary>
+        /// VatRate is a fraction, so 0.075 on a price of 1000 gives 75; a service that is not
+        /// vatable carries none.
+        /// </summary>
+        public decimal VatPerUnit => Vatable ? UnitPrice * VatRate : decimal.Zero;
+
+        public decimal VatInclusiveUnitPrice => UnitPrice + VatPerUnit;
+
 
         public ServiceDTO()
         {
@@ -78,12 +86,12 @@ namespace Fensatix.DTO.InventoryManagement
         /// <summary>
         /// Both quantity methods always return true and leave QuantityOnHand as it is.
         /// </summary>
-        public bool RaiseQuantityOnHand(int quantityToAdd)
+        public bool RaiseQuantityOnHand(decimal quantityToAdd)
         {
             return true;
         }
 
-        public bool CutQuantityOnHand(int quantityToRemove)
+        public bool CutQuantityOnHand(decimal quantityToRemove)
         {
             return true;
         }

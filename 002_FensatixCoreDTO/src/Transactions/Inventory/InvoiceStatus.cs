@@ -12,5 +12,18 @@ public enum InvoiceStatus
     Credit,
     Paid,
     Dispensed,
-    Reprint
+    Reprint,
+    /// <summary>
+    /// Partly paid, with the rest left as credit.
+    /// </summary>
+    PartPaid,
+    /// <summary>
+    /// Awaiting payment.
+    /// </summary>
+    Pending = Unpaid,
+    CreditSale = Credit,
+    /// <summary>
+    /// Paid in full.
+    /// </summary>
+    Closed = Paid
 }

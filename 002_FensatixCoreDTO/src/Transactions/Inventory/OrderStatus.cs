@@ -14,5 +14,9 @@ public enum OrderStatus
     Declined,
     Approved,
     Sent,
-    Filled
+    Filled,
+    /// <summary>
+    /// An order not yet approved or declined.
+    /// </summary>
+    Pending = Default
 }

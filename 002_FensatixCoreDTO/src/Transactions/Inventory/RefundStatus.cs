@@ -12,5 +12,11 @@ public enum RefundStatus
     /// </summary>
     AwaitingApproval,
     Approved,
-    Completed
+    Completed,
+    Pending = AwaitingApproval,
+    /// <summary>
+    /// Goods received back, or a refund paid out, close the return.
+    /// </summary>
+    Received = Completed,
+    Processed = Completed
 }
