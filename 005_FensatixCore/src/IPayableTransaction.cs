@@ -1,0 +1,13 @@
+namespace Fensatix.Core
+{
+    /// <summary>
+    /// A transaction that money is paid against, e.g. a sale, a purchase or a customer return. It
+    /// stays in the session's pending list until it is no longer pending.
+    /// </summary>
+    public interface IPayableTransaction
+    {
+        int ID { get; set; }
+        bool IsPending { get; }
+        decimal AmountPaid { get; set; }
+    }
+}
