@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using Fensatix.Core;
-using Fensatix.Core.DTO.Enums;
 using static Fensatix.ApiDataAccess.Inventory.InventoryApiRepository;
 
 namespace Fensatix.ApiDataAccess.Inventory;

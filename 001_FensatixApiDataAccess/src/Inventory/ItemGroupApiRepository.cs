@@ -183,6 +183,95 @@ public class ItemGroupApiRepository : ApiRepository<ItemGroup>
         await transaction.CommitAsync();
     }
 
+    public override async Task<FensatixResponse> DeleteAsync(int id)
+    {
+        var response = await _http.DeleteAsync($"/api/itemgroup/{id}");
+
+        if (response.IsSuccessStatusCode)
+            return FensatixResponse.Success;
+
+        return FensatixResponse.Failure;
+    }
+
+    /// <summary>
+    /// Returns null both for a failed request and for an empty body. The parent is taken from the
+    /// cache, so a parent that has not been loaded is left null.
+    /// </summary>
+    public override async Task<ItemGroup?> RetrieveAsync(int id)
+    {
+        var response = await _http.GetAsync($"/api/itemgroup/{id}");
+        if (!response.IsSuccessStatusCode) return null;
+
+        var dto = await response.Content.ReadFromJsonAsync<ItemGroupDTO>();
+        if (dto == null) return null;
+
+        int parentId = dto.ParentGroup == null ? 0 : dto.ParentGroup.ID;
+        allById.TryGetValue(parentId, out ItemGroup? parent);
+
+        return new ItemGroup(dto.Name, dto.AssociatedUser, parentId, parent)
+        {
+            IsInactive = dto.IsInactive,
+            Created = dto.Created,
+            ID = dto.ID
+        };
+    }
+
+    /// <summary>
+    /// On success the group takes the ID and creation time the server assigned and joins the
+    /// cache, so it can be picked at once without a refresh.
+    /// </summary>
+    public override async Task<FensatixResponse> SaveAsync(ItemGroup entity)
+    {
+        // Only the parent's ID matters to the server; a null parent makes a top-level group.
+        var dto = new ItemGroupDTO(entity.Name, entity.AssociatedUser, entity.ParentGroup == null ? 0 : entity.ParentGroup.ID,
+            entity.ParentGroup == null ? null : new ItemGroupDTO(entity.ParentGroup.Name, entity.ParentGroup.AssociatedUser) { ID = entity.ParentGroup.ID })
+        {
+            AssociatedUserName = ApplicationUserApiRepository.AllById[entity.AssociatedUser].Name,
+            IsInactive = entity.IsInactive,
+            Created = entity.Created,
+            ID = entity.ID
+        };
+
+        var response = await _http.PostAsJsonAsync("/api/itemgroup", dto);
+
+        if (response.IsSuccessStatusCode)
+        {
+            var saved = await response.Content.ReadFromJsonAsync<ItemGroupDTO>();
+            if (saved != null)
+            {
+                entity.ID = saved.ID;
+                entity.Created = saved.Created;
+                all.Add(entity);
+                allById[entity.ID] = entity;
+                return FensatixResponse.Success;
+            }
+        }
+
+        // A success status with an empty body still counts as a failure, and the group keeps its
+        // old ID.
+        return FensatixResponse.Failure;
+    }
+
+    public override async Task<FensatixResponse> UpdateAsync(ItemGroup entity)
+    {
+        var dto = new ItemGroupDTO(entity.Name, entity.AssociatedUser, entity.ParentGroup == null ? 0 : entity.ParentGroup.ID,
+            entity.ParentGroup == null ? null : new ItemGroupDTO(entity.ParentGroup.Name, entity.ParentGroup.AssociatedUser) { ID = entity.ParentGroup.ID })
+        {
+            AssociatedUserName = ApplicationUserApiRepository.AllById[entity.AssociatedUser].Name,
+            IsInactive = entity.IsInactive,
+            Created = entity.Created,
+            ID = entity.ID
+        };
+
+        // The group is addressed by its current ID, so it must have been saved first.
+        var response = await _http.PutAsJsonAsync($"/api/itemgroup/{entity.ID}", dto);
+
+        if (response.IsSuccessStatusCode)
+            return FensatixResponse.Success;
+
+        return FensatixResponse.Failure;
+    }
+
     public IEnumerable<ItemGroup> GetSubgroups(ItemGroup group)
     {
         // Groups are matched by ID, so it does not matter whether the parent is the same instance

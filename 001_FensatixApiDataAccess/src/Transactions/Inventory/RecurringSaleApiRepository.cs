@@ -3,6 +3,11 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Fensatix.ApiDataAccess.Base;
 using Fensatix.Core;
+using System.Net.Http.Json;
+using System.Text.Json;
+using Fensatix.ApiDataAccess.Inventory;
+using Fensatix.DTO.Base;
+using Fensatix.DTO.Transactions.Inventory;
 
 namespace Fensatix.ApiDataAccess.Transactions.Inventory;
 
@@ -11,6 +16,180 @@ public class RecurringSaleApiRepository : ApiRepository<RecurringSale>
     public RecurringSaleApiRepository( HttpClient client )
         : base( client )
     {
+    }
+
+    /// <summary>
+    /// The web defaults that the other repositories get from System.Net.Http.Json, plus the
+    /// converter that carries the schedule's sale as a whole SaleDto.
+    /// </summary>
+    private static readonly JsonSerializerOptions jsonOptions = new(JsonSerializerDefaults.Web)
+    {
+        Converters = { new SaleDtoJsonConverter() }
+    };
+
+    public override async Task<FensatixResponse> DeleteAsync(int id)
+    {
+        var response = await _http.DeleteAsync($"/api/recurringsale/{id}");
+
+        if (response.IsSuccessStatusCode)
+            return FensatixResponse.Success;
+
+        return FensatixResponse.Failure;
+    }
+
+    /// <summary>
+    /// Returns null both for a failed request and for an empty body. The sale's customer, location
+    /// and items are looked up in the static AllById caches, so an unknown id throws.
+    /// </summary>
+    public override async Task<RecurringSale?> RetrieveAsync(int id)
+    {
+        var response = await _http.GetAsync($"/api/recurringsale/{id}");
+
+        if (!response.IsSuccessStatusCode)
+            return null;
+
+        var dto = await response.Content.ReadFromJsonAsync<RecurringSaleDto>(jsonOptions);
+
+        if (dto is null || dto.Sale is not SaleDto saleDto)
+            return null;
+
+        var sale = new Sale(ClientApiRepository.AllById[saleDto.CustomerId],
+                        saleDto.AssociatedUser,
+                        BusinessLocationApiRepository.AllById[saleDto.LocationId])
+        {
+            ID = saleDto.ID,
+            Created = saleDto.Created,
+            sessionID = saleDto.SessionId,
+            TransactionDate = saleDto.TransactionDate,
+            DueDate = saleDto.DueDate,
+            Note = saleDto.Note,
+            AmountPaid = saleDto.AmountPaid,
+            OtherCharges = saleDto.OtherCharges,
+            Discount = saleDto.Discount,
+            Status = saleDto.Status,
+            Saved = true
+        };
+
+        // Items are told apart by the type name written in ToDto, as in SaleApiRepository.
+        foreach (var item in saleDto.CartItems)
+        {
+            sale.CartItems.Add(new CartItem(item.Item.Type == "Fensatix.DTO.InventoryManagement.InventoryDTO" ?
+                           InventoryApiRepository.AllById[item.Item.ID] : ServiceApiRepository.AllById[item.Item.ID],
+                           item.Quantity, item.DiscountType, item.DiscountAmount)
+            {
+                UnitCost = item.UnitCost,
+                UnitPrice = item.UnitPrice
+            });
+        }
+
+        return new RecurringSale(sale)
+        {
+            AssociatedUser = dto.AssociatedUser,
+            Frequency = dto.Frequency,
+            CurrentNumber = dto.CurrentNumber,
+            TotalNumber = dto.TotalNumber,
+            CycleTrackCount = dto.CycleTrackCount,
+            IsActive = dto.IsActive,
+            Created = dto.Created,
+            ID = dto.ID
+        };
+    }
+
+    /// <summary>
+    /// On success the schedule takes the ID and creation time the server assigned.
+    /// </summary>
+    public override async Task<FensatixResponse> SaveAsync(RecurringSale entity)
+    {
+        var response = await _http.PostAsJsonAsync("/api/recurringsale", ToDto(entity), jsonOptions);
+
+        if (response.IsSuccessStatusCode)
+        {
+            var saved = await response.Content.ReadFromJsonAsync<RecurringSaleDto>(jsonOptions);
+
+            // A success status with an empty body still counts as a failure, and the schedule
+            // keeps its old ID.
+            if (saved is not null)
+            {
+                entity.ID = saved.ID;
+                entity.Created = saved.Created;
+                return FensatixResponse.Success;
+            }
+        }
+
+        return FensatixResponse.Failure;
+    }
+
+    public override async Task<FensatixResponse> UpdateAsync(RecurringSale entity)
+    {
+        // The schedule is addressed by its current ID, so it must have been saved first.
+        var response = await _http.PutAsJsonAsync($"/api/recurringsale/{entity.ID}", ToDto(entity), jsonOptions);
+
+        if (response.IsSuccessStatusCode)
+            return FensatixResponse.Success;
+
+        return FensatixResponse.Failure;
+    }
+
+    /// <summary>
+    /// The sale goes whole, with its lines, in the shape SaleApiRepository sends; each line's item
+    /// goes by type name and ID only.
+    /// </summary>
+    private static RecurringSaleDto ToDto(RecurringSale entity)
+    {
+        var sale = (Sale)entity.Sale;
+
+        var saleDto = new SaleDto
+        {
+            CustomerId = sale.Customer.ID,
+            CustomerName = sale.Customer.Name,
+            AssociatedUser = sale.AssociatedUser,
+            LocationId = sale.Location.ID,
+            LocationName = sale.Location.Name,
+            SessionId = sale.sessionID,
+            TransactionDate = sale.TransactionDate,
+            DueDate = sale.DueDate,
+            Note = sale.Note,
+            AmountPaid = sale.AmountPaid,
+            OtherCharges = sale.OtherCharges,
+            Discount = sale.Discount,
+            Status = sale.Status,
+            TotalAmount = sale.TotalAmount,
+            VatAmount = sale.Vat,
+            VatInclusiveTotal = sale.VatInclusiveTotal,
+            Created = sale.Created,
+            ID = sale.ID
+        };
+
+        foreach (var cartItem in sale.CartItems)
+        {
+            saleDto.CartItems.Add(new CartItemDTO
+            {
+                Item = new()
+                {
+                    Type = cartItem.Item is Fensatix.Core.Inventory ? typeof(DTO.InventoryManagement.InventoryDTO).ToString() :
+                           typeof(DTO.InventoryManagement.ServiceDTO).ToString(),
+                    ID = cartItem.Item.ID,
+                },
+                DiscountAmount = cartItem.DiscountAmount,
+                DiscountType = cartItem.DiscountType,
+                Quantity = cartItem.Quantity,
+                UnitCost = cartItem.UnitCost,
+                UnitPrice = cartItem.UnitPrice,
+                VatAmount = cartItem.VatAmount,
+                VatRate = cartItem.VatRate,
+            });
+        }
+
+        return new RecurringSaleDto(saleDto, entity.AssociatedUser)
+        {
+            Frequency = entity.Frequency,
+            CurrentNumber = entity.CurrentNumber,
+            TotalNumber = entity.TotalNumber,
+            CycleTrackCount = entity.CycleTrackCount,
+            IsActive = entity.IsActive,
+            Created = entity.Created,
+            ID = entity.ID
+        };
     }
 
     /// <summary>

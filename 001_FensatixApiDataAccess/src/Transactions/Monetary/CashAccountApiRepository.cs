@@ -95,4 +95,104 @@ public class CashAccountApiRepository : ApiRepository<CashAccount>
         return Task.FromResult(table);
     }
 
+    /// <summary>
+    /// Any non-success status gives Failure. Nothing is removed from All or AllById here, so the
+    /// shared lists keep the account until the next refresh.
+    /// </summary>
+    public override async Task<FensatixResponse> DeleteAsync(int id)
+    {
+        var response = await _http.DeleteAsync($"/api/cashaccount/{id}");
+
+        if (response.IsSuccessStatusCode)
+            return FensatixResponse.Success;
+
+        return FensatixResponse.Failure;
+    }
+
+    /// <summary>
+    /// Returns null both for a failed request and for an empty body.
+    /// </summary>
+    public override async Task<CashAccount?> RetrieveAsync(int id)
+    {
+        var response = await _http.GetAsync($"/api/cashaccount/{id}");
+
+        if (!response.IsSuccessStatusCode)
+            return null;
+
+        var c = await response.Content.ReadFromJsonAsync<CashAccountDTO>();
+
+        if (c is null)
+            return null;
+
+        return new CashAccount(c.Name!, c.AssociatedUser,
+            c.AccountNumber, c.Description)
+        {
+            AccountType = c.AccountType,
+            OpeningBalance = c.OpeningBalance,
+            CurrentBalance = c.CurrentBalance,
+            IsInactive = c.IsInactive,
+            Created = c.Created,
+            ID = c.ID,
+        };
+    }
+
+    /// <summary>
+    /// On success the ID and creation time the server assigned are copied back onto the account.
+    /// The associated user must already be cached by ID, otherwise building the DTO throws before
+    /// anything is sent.
+    /// </summary>
+    public override async Task<FensatixResponse> SaveAsync(CashAccount entity)
+    {
+        var dto = new CashAccountDTO(entity.Name, entity.AssociatedUser, entity.AccountNumber, entity.Description)
+        {
+            AssociatedUserName = ApplicationUserApiRepository.AllById[entity.AssociatedUser].Name,
+            AccountType = entity.AccountType,
+            OpeningBalance = entity.OpeningBalance,
+            CurrentBalance = entity.CurrentBalance,
+            IsInactive = entity.IsInactive,
+            Created = entity.Created,
+            ID = entity.ID,
+        };
+
+        var response = await _http.PostAsJsonAsync("/api/cashaccount", dto);
+
+        if (response.IsSuccessStatusCode)
+        {
+            var saved = await response.Content.ReadFromJsonAsync<CashAccountDTO>();
+
+            // A success status with an empty body still counts as a failure, and the account keeps
+            // its old ID.
+            if (saved is not null)
+            {
+                entity.ID = saved.ID;
+                entity.Created = saved.Created;
+                return FensatixResponse.Success;
+            }
+        }
+
+        return FensatixResponse.Failure;
+    }
+
+    public override async Task<FensatixResponse> UpdateAsync(CashAccount entity)
+    {
+        var dto = new CashAccountDTO(entity.Name, entity.AssociatedUser, entity.AccountNumber, entity.Description)
+        {
+            AssociatedUserName = ApplicationUserApiRepository.AllById[entity.AssociatedUser].Name,
+            AccountType = entity.AccountType,
+            OpeningBalance = entity.OpeningBalance,
+            CurrentBalance = entity.CurrentBalance,
+            IsInactive = entity.IsInactive,
+            Created = entity.Created,
+            ID = entity.ID,
+        };
+
+        // The account is addressed by its current ID, so it must have been saved first.
+        var response = await _http.PutAsJsonAsync($"/api/cashaccount/{entity.ID}", dto);
+
+        if (response.IsSuccessStatusCode)
+            return FensatixResponse.Success;
+
+        return FensatixResponse.Failure;
+    }
+
 }

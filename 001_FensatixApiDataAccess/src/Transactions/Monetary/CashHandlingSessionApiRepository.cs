@@ -7,7 +7,6 @@ using Fensatix.ApiDataAccess.Base;
 using Fensatix.ApiDataAccess.Inventory;
 using Fensatix.ApiDataAccess.Transactions.Inventory;
 using Fensatix.Core;
-using Fensatix.DTO.Setup;
 
 namespace Fensatix.ApiDataAccess.Transactions.Monetary
 {

@@ -103,6 +103,35 @@ public class CashTransferApiRepository : ApiRepository<CashTransfer>
         return FensatixResponse.Failure;
     }
 
+    public override async Task<FensatixResponse> UpdateAsync(CashTransfer entity)
+    {
+        CashTransferDto dto = new CashTransferDto()
+        {
+            AccountId = entity.Account.ID,
+            AssociatedUser = entity.AssociatedUser,
+            AssociatedUserName = "",
+            TotalAmount = entity.TotalAmount,
+            Created = entity.Created,
+            ToAccountId = entity.ToAccount.ID,
+            Explanation = entity.Explanation,
+            ID = entity.ID,
+            LocationId = entity.Location.ID,
+            LocationName = entity.Location.Name,
+            SessionId = entity.sessionID,
+            TransactionDate = entity.TransactionDate
+        };
+
+        // The transfer is addressed by its current ID, so it must have been saved first.
+        var response = await _http.PutAsJsonAsync($"/api/cashtransfer/{entity.ID}", dto);
+
+        if (response.IsSuccessStatusCode)
+        {
+            return FensatixResponse.Success;
+        }
+
+        return FensatixResponse.Failure;
+    }
+
     /// <summary>
     /// Returns null when the request or body fails, and an empty list when the server finds
     /// nothing, so callers can tell an error from no results.

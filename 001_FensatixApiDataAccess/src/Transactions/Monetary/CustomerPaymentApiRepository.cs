@@ -106,6 +106,36 @@ public class CustomerPaymentApiRepository : ApiRepository<CustomerPayment>
         return FensatixResponse.Failure;
     }
 
+    public override async Task<FensatixResponse> UpdateAsync(CustomerPayment entity)
+    {
+        CustomerPaymentDto dto = new CustomerPaymentDto()
+        {
+            AccountId = entity.Account.ID,
+            AssociatedReturnsInId = entity.AssociatedReturnsIn == null ? 0 : entity.AssociatedReturnsIn.ID,
+            AssociatedUser = entity.AssociatedUser,
+            AssociatedUserName = "",
+            TotalAmount = entity.TotalAmount,
+            Created = entity.Created,
+            CustomerId = entity.Customer.ID,
+            Explanation = entity.Explanation,
+            ID = entity.ID,
+            LocationId = entity.Location.ID,
+            LocationName = entity.Location.Name,
+            SessionId = entity.sessionID,
+            TransactionDate = entity.TransactionDate
+        };
+
+        // The payment is addressed by its current ID, so it must have been saved first.
+        var response = await _http.PutAsJsonAsync($"/api/customerpayment/{entity.ID}", dto);
+
+        if (response.IsSuccessStatusCode)
+        {
+            return FensatixResponse.Success;
+        }
+
+        return FensatixResponse.Failure;
+    }
+
     /// <summary>
     /// A null result signals a failed request or a null body, and an empty list means no payments
     /// in the range.

@@ -100,6 +100,35 @@ public class ExpensePaymentApiRepository : ApiRepository<ExpensePayment>
         return FensatixResponse.Failure;
     }
 
+    public override async Task<FensatixResponse> UpdateAsync(ExpensePayment entity)
+    {
+        ExpensePaymentDto dto = new ExpensePaymentDto()
+        {
+            AccountId = entity.Account.ID,
+            AssociatedUser = entity.AssociatedUser,
+            AssociatedUserName = "",
+            TotalAmount = entity.TotalAmount,
+            Created = entity.Created,
+            ExpenseId = entity.Expense.ID,
+            Explanation = entity.Explanation,
+            ID = entity.ID,
+            LocationId = entity.Location.ID,
+            LocationName = entity.Location.Name,
+            SessionId = entity.sessionID,
+            TransactionDate = entity.TransactionDate
+        };
+
+        // The payment is addressed by its current ID, so it must have been saved first.
+        var response = await _http.PutAsJsonAsync($"/api/expensepayment/{entity.ID}", dto);
+
+        if (response.IsSuccessStatusCode)
+        {
+            return FensatixResponse.Success;
+        }
+
+        return FensatixResponse.Failure;
+    }
+
     /// <summary>
     /// Null means the request failed or the body was null, while an empty list means no expense
     /// payments in the range.

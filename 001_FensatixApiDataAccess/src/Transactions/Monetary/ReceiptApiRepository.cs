@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Net.Http.Json;
 using Fensatix.ApiDataAccess.Base;
 using Fensatix.Core;
-using Fensatix.Core.Contracts;
 using Fensatix.DTO.Base;
 using Fensatix.DTO.Transactions.Monetary;
 
@@ -106,6 +105,35 @@ public class ReceiptApiRepository : ApiRepository<Receipt>
             }
         }
         return FensatixResponse.Failure;
+    }
+
+    /// <summary>
+    /// Sends the receipt with its ID and Created to the record's own route. Any non-success status
+    /// code becomes Failure; the response body is not read.
+    /// </summary>
+    public override async Task<FensatixResponse> UpdateAsync(Receipt entity)
+    {
+        var dto = new ReceiptDto()
+        {
+            AccountId = entity.Account.ID,
+            AssociatedSaleId = entity.AssociatedSale == null ? 0 : entity.AssociatedSale.ID,
+            AssociatedUser = entity.AssociatedUser,
+            AssociatedUserName = "",
+            TotalAmount = entity.TotalAmount,
+            Created = entity.Created,
+            CustomerId = entity.Customer.ID,
+            Explanation = entity.Explanation,
+            ID = entity.ID,
+            LocationId = entity.Location.ID,
+            LocationName = entity.Location.Name,
+            SessionId = entity.sessionID,
+            TransactionDate = entity.TransactionDate,
+        };
+        var response = await _http.PutAsJsonAsync($"/api/receipt/{entity.ID}", dto);
+        if (response.IsSuccessStatusCode)
+            return FensatixResponse.Success;
+        else
+            return FensatixResponse.Failure;
     }
 
     /// <summary>

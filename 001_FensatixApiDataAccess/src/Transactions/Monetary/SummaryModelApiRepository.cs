@@ -3,7 +3,6 @@ using Fensatix.Core;
 using Fensatix.DTO.Transactions.Monetary;
 using System.Net.Http.Json;
 using System.Net.Http;
-using Fensatix.Core.Contracts;
 using Fensatix.DTO.Base;
 using Fensatix.DTO.Contracts;
 using SummaryItem = Fensatix.Core.SummaryItem;

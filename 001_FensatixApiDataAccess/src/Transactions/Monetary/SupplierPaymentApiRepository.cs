@@ -97,6 +97,36 @@ public class SupplierPaymentApiRepository( System.Net.Http.HttpClient client ) :
     return FensatixResponse.Failure;
   }
 
+  public override async System.Threading.Tasks.Task<FensatixResponse> UpdateAsync( SupplierPayment entity )
+  {
+    var tx = new SupplierPaymentDto
+    {
+      AccountId = entity.Account.ID,
+      PurchaseId = entity.Purchase == null ? 0 : entity.Purchase.ID,
+      AssociatedUser = entity.AssociatedUser,
+      AssociatedUserName = "",
+      TotalAmount = entity.TotalAmount,
+      Created = entity.Created,
+      SupplierId = entity.Supplier.ID,
+      Explanation = entity.Explanation,
+      ID = entity.ID,
+      LocationId = entity.Location.ID,
+      LocationName = entity.Location.Name,
+      SessionId = entity.sessionID,
+      TransactionDate = entity.TransactionDate
+    };
+    // The payment is addressed by its current ID, so it must have been saved first.
+    var response = await _http.PutAsJsonAsync( $"/api/supplierpayment/{entity.ID}", tx );
+    if ( response.IsSuccessStatusCode )
+    {
+      return FensatixResponse.Success;
+    }
+    else
+    {
+      return FensatixResponse.Failure;
+    }
+  }
+
   #endregion IRepository Members
 
   public async System.Threading.Tasks.Task<List<SupplierPayment>> GetManyAsync( DateTime startDate, DateTime endDate )
