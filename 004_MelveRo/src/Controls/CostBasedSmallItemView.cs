@@ -5,10 +5,10 @@ namespace MelveRo.Controls
     public class CostBasedSmallItemView : SmallItemView
     {
         /// <summary>
-        /// Fixes useMarkUpPrice to false; all other behaviour comes from SmallItemView.
+        /// Fixes isCostBased to true; all other behaviour comes from SmallItemView.
         /// </summary>
         public CostBasedSmallItemView(ISaleable saleable)
-            : base(saleable, useMarkUpPrice: false)
+            : base(saleable, isCostBased: true)
         {
 
         }

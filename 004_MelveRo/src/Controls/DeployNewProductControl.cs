@@ -118,7 +118,7 @@ public partial class DeployNewProductControl : UserControl
             return;
         }
 
-        var progress = new Progress<int>(value => { ProgressBar1.Value = value; });
+        IProgress<int> progress = new Progress<int>(value => { ProgressBar1.Value = value; });
 
         progress.Report(50); // Simulating progress
         var inventoryApiRepository = new InventoryApiRepository(ApiClientProvider.HttpClient);

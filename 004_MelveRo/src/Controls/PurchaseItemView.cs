@@ -37,6 +37,9 @@ namespace MelveRo.Controls
 
 			InitializeComponent();
 			CartItem = cartItem;
+			// Hooked before the Quantity binding, so the handler still sees the old quantity when
+			// the box changes; after it, the binding would already have written the new one.
+			QuantityNumericUpDown.ValueChanged += QuantityNumericUpDown_ValueChanged;
 			NameLabel.DataBindings.Add(new Binding("Text", CartItem.Item, "Name") { DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged, ControlUpdateMode = ControlUpdateMode.OnPropertyChanged });
 			DiscountComboBox.DataBindings.Add("Text", CartItem, "DiscountType");
 			DiscountNumericUpDown.DataBindings.Add("Value", CartItem, "DiscountAmount", true, DataSourceUpdateMode.OnPropertyChanged, 0, "N2");
@@ -52,7 +55,6 @@ namespace MelveRo.Controls
 			PriceLabel.MouseClick += CartItemView_MouseClick;
 			DescriptionLabel.MouseClick += CartItemView_MouseClick;
 			GroupLabel.MouseClick += CartItemView_MouseClick;
-			QuantityNumericUpDown.ValueChanged += QuantityNumericUpDown_ValueChanged;
 
 			if (cartItem.Item is Inventory inventory)
 			{
@@ -99,8 +101,10 @@ namespace MelveRo.Controls
 		private void QuantityNumericUpDown_ValueChanged(object sender, EventArgs e)
 		{
 			// The cast drops any fraction. Going from 3 to 5 adds 2 to QuantityOnHand, going from
-			// 5 to 3 takes 2 away, and an equal value changes nothing.
+			// 5 to 3 takes 2 away, and an equal value changes nothing. DecrementQuantity turns this
+			// round for rows that take stock out.
 			decimal difference = Math.Abs((int)QuantityNumericUpDown.Value - CartItem.Quantity);
+			if (DecrementQuantity) difference = -difference;
 			if(QuantityNumericUpDown.Value > CartItem.Quantity)
 			{
 				CartItem.Item.QuantityOnHand += difference;

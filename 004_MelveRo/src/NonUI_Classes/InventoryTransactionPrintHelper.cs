@@ -749,7 +749,7 @@ namespace MelveRo.NonUI_Classes
             serialno = 1;
         }
 
-        public void Print(short copss)
+        public void Print(short copss = 0)
         {
             // A positive copy count prints straight to the default printer with no dialog. Zero or
             // a negative count shows the dialog instead.

@@ -281,22 +281,25 @@ public class MonetaryTransactionPrintHelper
         mPageNumber = 1;
     }
 
-    public void Print(short copss)
+    public bool Print(short copss = 0)
     {
         // A positive copy count prints straight to the default printer without a dialog. Zero or
-        // negative opens the print dialog, and nothing prints unless it returns OK.
+        // negative opens the print dialog, and nothing prints unless it returns OK. The result
+        // tells whether anything was printed.
         if (copss > 0)
         {
             PrintDocument1.PrinterSettings.Copies = copss;
             PrintDocument1.Print();
-            return;
+            return true;
         }
 
         PrintDialog1 = new PrintDialog();
         PrintDialog1.AllowSomePages = true;
         PrintDialog1.Document = PrintDocument1;
         PrintDialog1.UseEXDialog = true;
-        if (PrintDialog1.ShowDialog() == DialogResult.OK) PrintDocument1.Print();
+        if (PrintDialog1.ShowDialog() != DialogResult.OK) return false;
+        PrintDocument1.Print();
+        return true;
     }
 
     public void Preview()
