@@ -74,6 +74,15 @@ namespace MelveRo
             await page.ReloadDataAsync();
         }
 
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            // Pages taken out of the content panel are outside the control tree, so closing the
+            // form does not dispose them.
+            foreach (var page in pages.Values.Where(x => x.Parent is null))
+                page.Dispose();
+            base.OnFormClosed(e);
+        }
+
         /// <summary>
         /// Shows the control alone in a modal dialog sized to it.
         /// </summary>
@@ -186,8 +195,8 @@ namespace MelveRo
             var item = Pick("Item History: pick an item", InventoryCache.ActiveInventory);
             if (item is null)
                 return;
-            var view = new ViewInventoryItemControl { Inventory = item };
-            ShowInDialog(view, "Item History", view.GotoFirstPageAsync);
+            // The control loads the item's first page of history by itself once it is up.
+            ShowInDialog(new ViewInventoryItemControl { Inventory = item }, "Item History");
         }
 
         private void SuppliersMenuItem_Click(object sender, EventArgs e)

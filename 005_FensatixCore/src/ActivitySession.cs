@@ -28,17 +28,17 @@ namespace Fensatix.Core
         /// <summary>
         /// Every transaction of the session, newest first.
         /// </summary>
-        public BindingList<BusinessTransaction> TransactionHistory { get; set; } = [];
+        public BindingList<BusinessTransaction> TransactionHistory { get; set; } = new TypedBindingList<BusinessTransaction>();
 
         /// <summary>
         /// Payables raised in this session that are not yet paid in full.
         /// </summary>
-        public BindingList<IPayableTransaction> PendingTransactions { get; set; } = [];
+        public BindingList<IPayableTransaction> PendingTransactions { get; set; } = new TypedBindingList<IPayableTransaction>();
 
         /// <summary>
         /// The cashier's queue: payables from any session waiting to be paid at this till.
         /// </summary>
-        public BindingList<IPayableTransaction> Queue { get; set; } = [];
+        public BindingList<IPayableTransaction> Queue { get; set; } = new TypedBindingList<IPayableTransaction>();
 
         /// <summary>
         /// IDs of the sales in TransactionHistory that were paid from the client's wallet.

@@ -1,3 +1,5 @@
+using Fensatix.Core.DTO.Base;
+
 namespace Fensatix.Core
 {
     /// <summary>
@@ -9,5 +11,10 @@ namespace Fensatix.Core
         int ID { get; set; }
         bool IsPending { get; }
         decimal AmountPaid { get; set; }
+
+        // The cashier's queue shows these columns.
+        string TypeName { get; }
+        INamedBusinessObject Party { get; }
+        decimal Balance { get; }
     }
 }

@@ -147,7 +147,8 @@ namespace FensatixApi
                 ["deletedByID"] = by,
                 ["deletedByName"] = Db.NameOf("applicationuser", by),
                 ["deletedOn"] = DateTime.Now,
-                ["document"] = Shape.Out(kind.Table, old),
+                // Kept whole, server fields too, so a restore puts back what was there.
+                ["document"] = old,
             });
         }
 

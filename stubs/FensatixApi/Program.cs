@@ -15,6 +15,9 @@ var app = builder.Build();
 if (builder.Configuration["ClientCulture"] is { Length: > 0 } culture)
     Query.Culture = CultureInfo.GetCultureInfo(culture);
 Db.Seed(builder.Configuration["SeedUser"] ?? "Admin", builder.Configuration["SeedPasscode"] ?? "1234");
+// ExitWithInput: stop when standard input closes, i.e. when the process that started it has gone.
+if (builder.Configuration["ExitWithInput"] == "true")
+    _ = Task.Run(() => { Console.In.ReadToEnd(); app.Lifetime.StopApplication(); });
 
 // One request at a time, so the data needs no locks; a refusal becomes its status code with the
 // reason as the HTTP reason phrase, which the client shows.
@@ -123,6 +126,27 @@ foreach (var table in new[] { "stocktake", "stockdiscrepancyreport", "recurrings
     api.MapPut($"/{table}/{{id:int}}", (int id, JsonObject body) => Shape.Out(table, Master.Update(table, id, body)));
     api.MapDelete($"/{table}/{{id:int}}", (int id) => Master.Delete(table, id));
 }
+// ... and what stock takes and recurring sales do beyond being stored
+api.MapPost("/stocktake/{id:int}/additems", (int id, JsonArray body) => StockTaking.AddItems(id, body));
+api.MapPost("/stocktake/{id:int}/updateinventory", (int id, HttpContext ctx) => StockTaking.UpdateInventory(id, ctx));
+api.MapPost("/stocktake/resetinventory", (HttpContext ctx) => StockTaking.ResetInventory(ctx));
+api.MapGet("/stocktake/{id:int}/discrepancyreport", (int id) => StockTaking.DiscrepancyReport(id));
+api.MapGet("/recurringsale/active", () => RecurringSales.Active());
+api.MapPost("/recurringsale/raise", (JsonObject body, HttpRequest r) => RecurringSales.Raise(body, r));
+
+// The recycle bin, one resource per kind a delete keeps: /deletedsale, /deletedpurchase, ...
+foreach (var kind in Kinds.All.Where(k => k.Binned))
+{
+    api.MapGet($"/deleted{kind.Table}", () => RecycleBin.List(kind));
+    api.MapPost($"/deleted{kind.Table}/{{id:int}}/restore", (int id) => RecycleBin.Restore(kind, id));
+    api.MapDelete($"/deleted{kind.Table}/{{id:int}}", (int id) => RecycleBin.Purge(kind, id));
+}
+
+// Co-payers' covered items and their clients' transactions; a cash account's movements
+api.MapGet("/copayer/{id:int}/itemscovered", (int id) => Copayers.ItemsCovered(id));
+api.MapPost("/copayer/{id:int}/itemscovered", (int id, JsonArray body) => Copayers.SetItemsCovered(id, body));
+api.MapGet("/copayer/{id:int}/transactions", (int id, HttpRequest r) => Copayers.Transactions(id, r));
+api.MapGet("/cashaccount/{id:int}/history", (int id, HttpRequest r) => CashBook.History(id, r));
 
 // Reports
 api.MapGet("/history/client", (int clientId, HttpRequest r) => Reports.PartyHistory("client", clientId, r));

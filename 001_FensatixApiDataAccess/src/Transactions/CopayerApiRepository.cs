@@ -1,8 +1,10 @@
 using System.ComponentModel;
 using System.Data;
 using System.Net.Http.Json;
+using System.Text.Json;
 using Fensatix.ApiDataAccess.Base;
 using Fensatix.Core;
+using Fensatix.DTO.InventoryManagement;
 using Fensatix.DTO.Transactions;
 
 namespace Fensatix.ApiDataAccess.Transactions
@@ -21,11 +23,23 @@ namespace Fensatix.ApiDataAccess.Transactions
         public static Dictionary<int, Core.Copayer> AllById => allById;
 
         /// <summary>
-        /// Sends nothing and always reports success.
+        /// Replaces what the copayer covers with these items, each sent as its type name and ID
+        /// (a product or a service) with its percentage. A refusal carries the server's reason.
         /// </summary>
-        public Task<FensatixResponse> AddItemsCovered(IEnumerable<Copayment> items, Core.Copayer copayer)
+        public async Task<FensatixResponse> AddItemsCovered(IEnumerable<Copayment> items, Core.Copayer copayer)
         {
-            return Task.FromResult(new FensatixResponse(true, "Success"));
+            var body = items.Select(x => new
+            {
+                Item = new SaleableDTO
+                {
+                    ID = x.Item!.ID,
+                    Type = x.Item is Core.Service ? typeof(ServiceDTO).ToString() : typeof(ProductDTO).ToString(),
+                },
+                x.PercentageCovered
+            }).ToList();
+
+            var response = await _http.PostAsJsonAsync($"/api/copayer/{copayer.ID}/itemscovered", body);
+            return response.IsSuccessStatusCode ? FensatixResponse.Success : new FensatixResponse(false, response.ReasonPhrase ?? "failed!");
         }
 
         /// <summary>
@@ -75,21 +89,70 @@ namespace Fensatix.ApiDataAccess.Transactions
 
 
         /// <summary>
-        /// These three return an empty table without calling the server.
+        /// One row for each covered item, with the columns "Name", "Type" ("Product" or
+        /// "Service") and "PercentageCovered". A failed request gives an empty table.
         /// </summary>
-        public Task<DataTable> GetItemsCovered(Core.Copayer copayer)
+        public async Task<DataTable> GetItemsCovered(Core.Copayer copayer)
         {
-            return Task.FromResult(new DataTable());
+            var table = new DataTable();
+            var response = await _http.GetAsync($"/api/copayer/{copayer.ID}/itemscovered");
+            if (!response.IsSuccessStatusCode)
+                return table;
+
+            table.Columns.Add("Name", typeof(string));
+            table.Columns.Add("Type", typeof(string));
+            table.Columns.Add("PercentageCovered", typeof(decimal));
+            foreach (var item in await response.Content.ReadFromJsonAsync<List<JsonElement>>() ?? [])
+            {
+                table.Rows.Add(item.GetProperty("name").GetString(), item.GetProperty("type").GetString(), item.GetProperty("percentageCovered").GetDecimal());
+            }
+            return table;
         }
 
+        /// <summary>
+        /// The newest RecentCount transactions of the clients the copayer covers.
+        /// </summary>
         public Task<DataTable> GetRecentTransactions(Core.Copayer copayer)
         {
-            return Task.FromResult(new DataTable());
+            return GetTransactionsAsync($"/api/copayer/{copayer.ID}/transactions?pageNumber=1&pageSize={RecentCount}");
         }
 
+        /// <summary>
+        /// Every transaction of the clients the copayer covers.
+        /// </summary>
         public Task<DataTable> GetAllTransactions(Core.Copayer copayer)
         {
-            return Task.FromResult(new DataTable());
+            return GetTransactionsAsync($"/api/copayer/{copayer.ID}/transactions");
+        }
+
+        private const int RecentCount = 20;
+
+        /// <summary>
+        /// Sales, returns, receipts and payments newest first, one row each with the columns named
+        /// as the transaction members they hold ("ID", "TypeName", "TransactionDate", "Party",
+        /// "TotalAmount", "TransactionStatus", "LocationName", "AssociatedUserName"); the party is
+        /// the client. A failed request gives an empty table.
+        /// </summary>
+        private async Task<DataTable> GetTransactionsAsync(string route)
+        {
+            var table = new DataTable();
+            var response = await _http.GetAsync(route);
+            if (!response.IsSuccessStatusCode)
+                return table;
+
+            table.Columns.Add("ID", typeof(int));
+            table.Columns.Add("TypeName", typeof(string));
+            table.Columns.Add("TransactionDate", typeof(DateTime));
+            table.Columns.Add("Party", typeof(string));
+            table.Columns.Add("TotalAmount", typeof(decimal));
+            table.Columns.Add("TransactionStatus", typeof(string));
+            table.Columns.Add("LocationName", typeof(string));
+            table.Columns.Add("AssociatedUserName", typeof(string));
+            foreach (var x in await response.Content.ReadFromJsonAsync<List<MinimalBusinessTransaction>>() ?? [])
+            {
+                table.Rows.Add(x.ID, x.TypeName, x.TransactionDate, x.Party, x.TotalAmount, x.TransactionStatus, x.LocationName, x.AssociatedUserName);
+            }
+            return table;
         }
 
         /// <summary>

@@ -8,6 +8,9 @@ namespace Fensatix.DTO.Contracts;
 /// </summary>
 public class SummaryModelDTO
 {
+    public decimal TotalCash { get; set; }
+    public decimal CashAtBank { get; set; }
+    public decimal CashAtHand { get; set; }
     public int CreditorCount { get; set; }
     public int CustomerCount { get; set; }
     public decimal CustomerDeposits { get; set; }

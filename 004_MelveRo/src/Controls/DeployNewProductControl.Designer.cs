@@ -97,6 +97,7 @@ namespace MelveRo.Controls
             CBXGroup.Name = "CBXGroup";
             CBXGroup.Size = new System.Drawing.Size(230, 28);
             CBXGroup.TabIndex = 6;
+            CBXGroup.SelectedIndexChanged += CBXGroup_SelectedIndexChanged;
             // 
             // TBXBarcode
             // 

@@ -55,6 +55,8 @@ namespace MelveRo.Controls
 			PriceLabel.MouseClick += CartItemView_MouseClick;
 			DescriptionLabel.MouseClick += CartItemView_MouseClick;
 			GroupLabel.MouseClick += CartItemView_MouseClick;
+			// Under Mono the bound line total does not follow the line's changes; this handler does.
+			CartItem.PropertyChanged += CartItem_PropertyChanged;
 
 			if (cartItem.Item is Inventory inventory)
 			{

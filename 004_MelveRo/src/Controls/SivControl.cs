@@ -43,10 +43,12 @@ public class SivControl : CartControl
     {
         transaction = siv;
 
-        // Destination choices come from the cached location list, which RefreshData reloads.
-        Cbx = new ComboBox { Size = new Size(200, 24), DataSource = BusinessLocationApiRepository.All };
+        // Destination choices come from the cached location list, which RefreshData reloads. The
+        // list is attached once the box sits in the cart, or Mono leaves the box empty.
+        Cbx = new ComboBox { Size = new Size(200, 24) };
 
         TableLayoutPanel1.Controls.Add(Cbx, 0, 0);
+        Cbx.DataSource = BusinessLocationApiRepository.All;
 
         SubmitButton.Click += Submit_Transaction;
 

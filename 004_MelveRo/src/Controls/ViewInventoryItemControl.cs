@@ -59,9 +59,25 @@ namespace MelveRo.Controls
         internal ToolStripLabel ToolStripLabel2;
         internal ToolStripButton RefreshToolStripButton;
 
+        /// <summary>
+        /// The date pickers go after the "Start Date" label; the timer loads the first page of
+        /// history once the control is up and Inventory has been set.
+        /// </summary>
+        public ViewInventoryItemControl()
+        {
+            InitializeComponent();
+            FromDatePicker = new DateTimePicker();
+            ToDatePicker = new DateTimePicker();
+            DateLabel2 = new ToolStripLabel("End Date");
+            ToolStrip2.Items.AddRange([new ToolStripControlHost(FromDatePicker), DateLabel2, new ToolStripControlHost(ToDatePicker)]);
+            timer1 = new System.Windows.Forms.Timer { Interval = 500 };
+            timer1.Tick += Load_ItemHistory;
+            timer1.Start();
+        }
+
         // Properties
         public Inventory Inventory { get; set; }
-        public int PageSize { get; set; }
+        public int PageSize { get; set; } = 50;
         /// <summary>
         /// Pages are 1-based.
         /// </summary>

@@ -29,7 +29,7 @@ public class RecycleBinPage : IFensatixPage
     private DataGridViewTextBoxColumn DateColumn;
     private DataGridViewTextBoxColumn DeletedByColumn;
 
-    public BindingList<IDeletedBusinessTransaction> Items { get; set; } = new();
+    public BindingList<IDeletedBusinessTransaction> Items { get; set; } = new TypedBindingList<IDeletedBusinessTransaction>();
 
     public RecycleBinPage()
     {
@@ -102,10 +102,20 @@ public class RecycleBinPage : IFensatixPage
     private async void restoreToolStripMenuItem_Click(object sender, EventArgs e)
     {
 
-        // The row is removed only after the awaited restore completes.
+        // The row is removed only after the awaited restore completes. Each deleted type goes
+        // back through its own repository.
         if (requestedRow?.DataBoundItem is IDeletedBusinessTransaction deletedBusinessTransaction)
         {
-            await DeletedInventoryTransferApiRepository.RestoreAsync(deletedBusinessTransaction.ID);
+            await (deletedBusinessTransaction switch
+            {
+                DeletedSale => DeletedSaleApiRepository.RestoreAsync(deletedBusinessTransaction.ID),
+                DeletedReturnsIn => DeletedReturnsInApiRepository.RestoreAsync(deletedBusinessTransaction.ID),
+                DeletedPurchase => DeletedPurchaseApiRepository.RestoreAsync(deletedBusinessTransaction.ID),
+                DeletedReturnsOut => DeletedReturnsOutApiRepository.RestoreAsync(deletedBusinessTransaction.ID),
+                DeletedWriteOff => DeletedWriteOffApiRepository.RestoreAsync(deletedBusinessTransaction.ID),
+                DeletedPurchaseOrder => DeletedPurchaseOrderApiRepository.RestoreAsync(deletedBusinessTransaction.ID),
+                _ => DeletedInventoryTransferApiRepository.RestoreAsync(deletedBusinessTransaction.ID),
+            });
             Items.Remove(deletedBusinessTransaction);
 
             if(deletedBusinessTransaction is InventoryTransaction transaction)
@@ -127,6 +137,7 @@ public class RecycleBinPage : IFensatixPage
     /// </summary>
     private async Task<bool> RestoreTransactionsAsync()
     {
+        Items.Clear();
         foreach (var item in await DeletedSaleApiRepository.GetAllAsync())
             Items.Add(item);
         foreach (var item in await DeletedPurchaseApiRepository.GetAllAsync())

@@ -21,8 +21,9 @@ namespace MelveRo.Pages
         {
             InitializeComponent();
             // The settings object must exist before the bindings below, because each binding
-            // attaches to the instance that Settings returns at that moment.
-            _settings = new FensatixSettings();
+            // attaches to the instance that Settings returns at that moment. It is the shared
+            // Default, which every rule reads, so what is loaded or saved here takes effect.
+            _settings = FensatixSettings.Default;
             //dataBinding
             EnableCopaymentCheckBox.DataBindings.Add("Checked", Settings, "EnableCopayment");
             EnableDiscountCheckBox.DataBindings.Add("Checked", Settings, "EnableDiscount");

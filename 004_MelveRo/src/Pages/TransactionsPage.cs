@@ -98,6 +98,16 @@ public class TransactionsPage : IFensatixPage, ISupportPaging
     private ProgressBar progressBar1;
 
     /// <summary>
+    /// The date pickers go after the "Start Date" label at the end of the filter strip.
+    /// </summary>
+    public TransactionsPage()
+    {
+        InitializeComponent();
+        DateLabel2.Text = "End Date";
+        ToolStrip2.Items.AddRange([new ToolStripControlHost(FromDatePicker), DateLabel2, new ToolStripControlHost(ToDatePicker)]);
+    }
+
+    /// <summary>
     /// Moves to another page of sales only. The count, total and profit labels are left as they
     /// are, because they describe the whole range and not the page on screen.
     /// </summary>
@@ -563,11 +573,17 @@ public class TransactionsPage : IFensatixPage, ISupportPaging
     }
 
     /// <summary>
-    /// Always refetches sales page 1, even when it is already on screen. It also recomputes the
-    /// page count and the range totals, so it works as a refresh for sales.
+    /// Refetches sales page 1, even when it is already on screen. It also recomputes the page
+    /// count and the range totals, so it works as a refresh; any other kind is reloaded whole.
     /// </summary>
     private async void GotoFirst_Click(object sender, EventArgs e)
     {
+        if (TransactionType != typeof(Sale))
+        {
+            await ReloadDataAsync();
+            return;
+        }
+
         IsBusy = true;
         PageNumber = 1;
 
@@ -584,6 +600,8 @@ public class TransactionsPage : IFensatixPage, ISupportPaging
         var pageCount = (decimal)report.NumberOfTransactions / PageSize;
 
         TotalPages = Math.Ceiling(pageCount);
+        if (TotalPages < 1)
+            TotalPages = 1;
 
         TotalPagesLabel.Text = "of " + TotalPages;
 

@@ -31,11 +31,12 @@ namespace MelveRo.Tests.Support
                 root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar))!;
             string dll = Path.Combine(root, "stubs", "FensatixApi", "bin", "Debug", "net10.0", "FensatixApi.dll");
 
-            var start = new ProcessStartInfo("dotnet", $"\"{dll}\" --urls {BaseUrl}")
+            var start = new ProcessStartInfo("dotnet", $"\"{dll}\" --urls {BaseUrl} --ExitWithInput true")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
                 RedirectStandardError = true,
+                RedirectStandardInput = true,
             };
             start.EnvironmentVariables.Remove("FENSATIX_API_URL");
             _process = Process.Start(start)!;

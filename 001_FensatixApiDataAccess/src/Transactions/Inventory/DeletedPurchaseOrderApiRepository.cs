@@ -6,27 +6,37 @@ using Fensatix.Core.MyBin;
 namespace Fensatix.ApiDataAccess.Transactions.Inventory
 {
     /// <summary>
-    /// Recycle-bin access for deleted purchase orders. Restore returns Failure for any id, whether
-    /// zero, negative or duplicate.
+    /// Recycle-bin access for deleted purchase orders, through the shared client. Each is listed
+    /// under the ID it had before it was deleted; restoring one brings the order back under that
+    /// ID.
     /// </summary>
     public class DeletedPurchaseOrderApiRepository
     {
+        /// <summary>
+        /// A refusal (the stock is no longer there, or something the document names is gone)
+        /// comes back as a failure carrying the server's reason.
+        /// </summary>
         public static async Task<FensatixResponse> RestoreAsync(int id)
         {
-            return FensatixResponse.Failure;
+            var response = await ApiClientProvider.HttpClient.PostAsync($"/api/deletedpurchaseorder/{id}/restore", null);
+            return response.IsSuccessStatusCode ? FensatixResponse.Success : new FensatixResponse(false, response.ReasonPhrase ?? "failed!");
         }
         public static async Task<FensatixResponse> DeleteAsync(DeletedPurchaseOrder returnsOut)
         {
-            return FensatixResponse.Failure;
+            var response = await ApiClientProvider.HttpClient.DeleteAsync($"/api/deletedpurchaseorder/{returnsOut.ID}");
+            return response.IsSuccessStatusCode ? FensatixResponse.Success : FensatixResponse.Failure;
         }
 
         /// <summary>
-        /// A fresh empty list comes back on each call, so changes to one result never show up in
-        /// another.
+        /// Last deleted first. Each call returns a new list, empty when the request fails, so
+        /// callers can add it to a view without a null check.
         /// </summary>
         public static async Task<List<DeletedPurchaseOrder>> GetAllAsync()
         {
-            return [];
+            var response = await ApiClientProvider.HttpClient.GetAsync("/api/deletedpurchaseorder");
+            if (!response.IsSuccessStatusCode)
+                return [];
+            return await response.Content.ReadFromJsonAsync<List<DeletedPurchaseOrder>>() ?? [];
         }
     }
 }

@@ -6,27 +6,37 @@ using Fensatix.Core.MyBin;
 namespace Fensatix.ApiDataAccess.Transactions.Inventory
 {
     /// <summary>
-    /// Recycle-bin access for deleted write-offs. Restore and delete both return Failure, whatever
-    /// id or record is passed.
+    /// Recycle-bin access for deleted write-offs, through the shared client. Each is listed under
+    /// the ID it had before it was deleted; restoring one brings it back under that ID, with its
+    /// stock written off again.
     /// </summary>
     public class DeletedWriteOffApiRepository
     {
+        /// <summary>
+        /// A refusal (the stock is no longer there, or something the document names is gone)
+        /// comes back as a failure carrying the server's reason.
+        /// </summary>
         public static async Task<FensatixResponse> RestoreAsync(int id)
         {
-            return FensatixResponse.Failure;
+            var response = await ApiClientProvider.HttpClient.PostAsync($"/api/deletedadjustment/{id}/restore", null);
+            return response.IsSuccessStatusCode ? FensatixResponse.Success : new FensatixResponse(false, response.ReasonPhrase ?? "failed!");
         }
         public static async Task<FensatixResponse> DeleteAsync(DeletedWriteOff sale)
         {
-            return FensatixResponse.Failure;
+            var response = await ApiClientProvider.HttpClient.DeleteAsync($"/api/deletedadjustment/{sale.ID}");
+            return response.IsSuccessStatusCode ? FensatixResponse.Success : FensatixResponse.Failure;
         }
 
         /// <summary>
-        /// Each call returns a new empty list, so callers can enumerate the result without a null
-        /// check.
+        /// Last deleted first. Each call returns a new list, empty when the request fails, so
+        /// callers can add it to a view without a null check.
         /// </summary>
         public static async Task<List<DeletedWriteOff>> GetAllAsync()
         {
-            return [];
+            var response = await ApiClientProvider.HttpClient.GetAsync("/api/deletedadjustment");
+            if (!response.IsSuccessStatusCode)
+                return [];
+            return await response.Content.ReadFromJsonAsync<List<DeletedWriteOff>>() ?? [];
         }
     }
 }

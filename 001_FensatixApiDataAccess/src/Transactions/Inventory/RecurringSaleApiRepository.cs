@@ -53,6 +53,14 @@ public class RecurringSaleApiRepository : ApiRepository<RecurringSale>
         if (dto is null || dto.Sale is not SaleDto saleDto)
             return null;
 
+        return FromDto(dto, saleDto);
+    }
+
+    /// <summary>
+    /// The schedule with its sale rebuilt from the caches.
+    /// </summary>
+    private static RecurringSale FromDto(RecurringSaleDto dto, SaleDto saleDto)
+    {
         var sale = new Sale(ClientApiRepository.AllById[saleDto.CustomerId],
                         saleDto.AssociatedUser,
                         BusinessLocationApiRepository.AllById[saleDto.LocationId])
@@ -193,18 +201,40 @@ public class RecurringSaleApiRepository : ApiRepository<RecurringSale>
     }
 
     /// <summary>
-    /// Completes at once with a new empty list each call; nothing is sent through the client.
+    /// The schedules still running: active, and short of their total number of sales unless that
+    /// is -1. Each call returns a new list, empty when the request fails. The sales' customers,
+    /// locations and items are looked up in the static AllById caches, so an unknown id throws.
     /// </summary>
-    public Task<List<RecurringSale>> GetActiveAsync()
+    public async Task<List<RecurringSale>> GetActiveAsync()
     {
-        return Task.FromResult(new List<RecurringSale>());
+        var response = await _http.GetAsync("/api/recurringsale/active");
+
+        if (!response.IsSuccessStatusCode)
+            return [];
+
+        var dtos = await response.Content.ReadFromJsonAsync<List<RecurringSaleDto>>(jsonOptions) ?? [];
+        var schedules = new List<RecurringSale>();
+        foreach (var dto in dtos)
+        {
+            if (dto.Sale is SaleDto saleDto)
+                schedules.Add(FromDto(dto, saleDto));
+        }
+
+        return schedules;
     }
 
     /// <summary>
-    /// Always reports failure; the sale is never read and no request is made.
+    /// Raises a new sale from a schedule's sale: the server saves a copy as a new pending, unpaid
+    /// sale dated now, with the stock it takes, and counts it on the schedules of that sale. A
+    /// refusal (such as too little stock) carries the server's reason.
     /// </summary>
-    public Task<FensatixResponse> RaiseNew( ISale sale )
+    public async Task<FensatixResponse> RaiseNew( ISale sale )
     {
-        return Task.FromResult(FensatixResponse.Failure);
+        var response = await _http.PostAsJsonAsync("/api/recurringsale/raise", ToDto(new RecurringSale(sale)).Sale, jsonOptions);
+
+        if (response.IsSuccessStatusCode)
+            return FensatixResponse.Success;
+
+        return new FensatixResponse(false, response.ReasonPhrase ?? "failed!");
     }
 }

@@ -239,11 +239,36 @@ namespace Fensatix.ApiDataAccess.Transactions.Inventory
         }
 
         /// <summary>
-        /// Always completes with null; no report is generated on this client.
+        /// A new, unsaved report (ID 0) on a saved document: the server compares each counted item
+        /// with its balance on record. The report keeps this document as its stock take. Returns
+        /// null on a non-success status or an empty body.
         /// </summary>
-        public Task<StockDiscrepancyReport?> GenerateNewReportAsync(StockTakeDocument stockTakeDocument)
+        public async Task<StockDiscrepancyReport?> GenerateNewReportAsync(StockTakeDocument stockTakeDocument)
         {
-            return Task.FromResult(default(StockDiscrepancyReport));
+            var responseMessage = await _http.GetAsync($"/api/stocktake/{stockTakeDocument.ID}/discrepancyreport");
+
+            if (responseMessage.IsSuccessStatusCode)
+            {
+                var result = await responseMessage.Content.ReadFromJsonAsync<StockDiscrepancyReportDTO>();
+
+                if (result is not null)
+                {
+                    var itemsList = new List<IDiscrepancyReportItem>();
+                    foreach (var itemDto in result.ReportItems)
+                    {
+                        var inventory = InventoryApiRepository.AllById[itemDto.InventoryItemId];
+                        itemsList.Add(new DiscrepancyReportItem(inventory, itemDto.ActualStockBalance, itemDto.DifferenceInQuantity, itemDto.DifferenceInTotalCost, itemDto.DifferenceInTotalPrice));
+                    }
+
+                    return new StockDiscrepancyReport(stockTakeDocument, itemsList)
+                    {
+                        ReportDate = result.ReportDate,
+                        StockSupervisor = result.StockSupervisor,
+                    };
+                }
+            }
+
+            return default;
         }
 
         /// <summary>

@@ -169,27 +169,63 @@ namespace Fensatix.ApiDataAccess.Transactions.Inventory
         }
 
         /// <summary>
-        /// Always completes with Failure; adding items is not performed by this client.
+        /// Appends counted lines to a saved document; the server adds their value to its totals.
+        /// Each line goes as IDs only, so its CountedBy must be set. Progress is reported in
+        /// percent done.
         /// </summary>
-        public Task<FensatixResponse> AddItemsAsync(int stocktakeid, IEnumerable<IStockItem> items, IProgress<int>? progress = default)
+        public async Task<FensatixResponse> AddItemsAsync(int stocktakeid, IEnumerable<IStockItem> items, IProgress<int>? progress = default)
         {
-            return Task.FromResult(FensatixResponse.Failure);
+            progress?.Report(20);
+            var dtos = items.Select(item => new StockItemDto()
+            {
+                InventoryItemId = item.InventoryItem.ID,
+                Quantity = item.Quantity,
+                CountedById = item.CountedBy.ID,
+                ExpiryDate = item.ExpiryDate,
+            }).ToList();
+
+            var resultMessage = await _http.PostAsJsonAsync($"/api/stocktake/{stocktakeid}/additems", dtos);
+            progress?.Report(100);
+
+            if (resultMessage.IsSuccessStatusCode)
+            {
+                return FensatixResponse.Success;
+            }
+
+            return new FensatixResponse(false, resultMessage.ReasonPhrase ?? "failed!");
         }
 
         /// <summary>
-        /// Always completes with Failure without calling the server.
+        /// Sets every inventory balance at the logged-in location to zero, so that items left out
+        /// of a count end at nothing; the server allows it to an Admin or Super user only. The
+        /// inventory cache keeps the old balances until it is refreshed.
         /// </summary>
-        public Task<FensatixResponse> ResetInventoryBalances()
+        public async Task<FensatixResponse> ResetInventoryBalances()
         {
-            return Task.FromResult(FensatixResponse.Failure);
+            var resultMessage = await _http.PostAsync("/api/stocktake/resetinventory", null);
+
+            if (resultMessage.IsSuccessStatusCode)
+            {
+                return FensatixResponse.Success;
+            }
+
+            return new FensatixResponse(false, resultMessage.ReasonPhrase ?? "failed!");
         }
 
         /// <summary>
-        /// Always completes with Failure without calling the server.
+        /// Sets each item counted in the saved document to the quantity counted (the sum of its
+        /// lines). The inventory cache keeps the old balances until it is refreshed.
         /// </summary>
-        public Task<FensatixResponse> UpdateInventoryWithStockBalances(StockTakeDocument stockTakeDocument)
+        public async Task<FensatixResponse> UpdateInventoryWithStockBalances(StockTakeDocument stockTakeDocument)
         {
-            return Task.FromResult(FensatixResponse.Failure);
+            var resultMessage = await _http.PostAsync($"/api/stocktake/{stockTakeDocument.ID}/updateinventory", null);
+
+            if (resultMessage.IsSuccessStatusCode)
+            {
+                return FensatixResponse.Success;
+            }
+
+            return new FensatixResponse(false, resultMessage.ReasonPhrase ?? "failed!");
         }
 
         /// <summary>

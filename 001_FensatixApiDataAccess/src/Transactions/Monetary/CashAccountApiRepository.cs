@@ -3,6 +3,7 @@ using System.ComponentModel;
 using Microsoft.Data.Sqlite;
 using System.Data;
 using Fensatix.Core;
+using Fensatix.DTO;
 using Fensatix.DTO.Transactions;
 using Fensatix.ApiDataAccess.Base;
 
@@ -88,11 +89,41 @@ public class CashAccountApiRepository : ApiRepository<CashAccount>
         return output;
     }
 
-    public Task<DataTable> GetHistory(int acctid, DateTime fromDate, DateTime toDate, int pageNumber, int pageSize, IProgress<int>? progress = null)
+    /// <summary>
+    /// One page of the account's money movements dated in the range, newest first: one row each
+    /// with the columns "No", "Date", "Type", "ID", "Party", "Amount" (money out is negative),
+    /// "Balance" (after the movement), "Location" and "User". A failed request gives an empty
+    /// table.
+    /// </summary>
+    public async Task<DataTable> GetHistory(int acctid, DateTime fromDate, DateTime toDate, int pageNumber, int pageSize, IProgress<int>? progress = null)
     {
         var table = new DataTable();
 
-        return Task.FromResult(table);
+        progress?.Report(20);
+        // The dates are formatted with the current culture and are not URL-escaped, as in the
+        // inventory history.
+        var response = await _http.GetAsync($"/api/cashaccount/{acctid}/history?fromDate={fromDate}&toDate={toDate}&pageNumber={pageNumber}&pageSize={pageSize}");
+        progress?.Report(60);
+        if (!response.IsSuccessStatusCode)
+            return table;
+
+        table.Columns.Add("No", typeof(int));
+        table.Columns.Add("Date", typeof(DateTime));
+        table.Columns.Add("Type", typeof(string));
+        table.Columns.Add("ID", typeof(int));
+        table.Columns.Add("Party", typeof(string));
+        table.Columns.Add("Amount", typeof(decimal));
+        table.Columns.Add("Balance", typeof(decimal));
+        table.Columns.Add("Location", typeof(string));
+        table.Columns.Add("User", typeof(string));
+        foreach (var x in await response.Content.ReadFromJsonAsync<List<TransactionHistoryItem>>() ?? [])
+        {
+            table.Rows.Add(x.SNo, x.TransactionDate, x.TypeName, x.ID, x.Party, x.TotalAmount, x.RunningBalance, x.LocationName, x.AssociatedUserName);
+        }
+        // The progress values are percentages done, unlike the increments of the inventory
+        // history.
+        progress?.Report(100);
+        return table;
     }
 
     /// <summary>

@@ -15,12 +15,12 @@ namespace Fensatix.ApiDataAccess.Transactions.Monetary
         
         
         /// <summary>
-        /// Appends the pending purchases, sales and returns-in to the queue, in that order. The
-        /// queue is not cleared first, so entries already in it stay and new ones are added after
-        /// them.
+        /// Refills the queue with the pending purchases, sales and returns-in, in that order. The
+        /// queue is cleared first, so a reload does not list an entry twice.
         /// </summary>
         public static async Task RefreshCashierQueue(this ActivitySession activitySession, HttpClient http)
         {
+            activitySession.Queue.Clear();
             // Purchases first
             var purchaseRes = await http.GetAsync($"/api/activitysession/pendingpurchases");
             // A non-success response skips this kind without throwing. The other kinds are still

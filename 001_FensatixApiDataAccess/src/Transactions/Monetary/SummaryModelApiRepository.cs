@@ -32,11 +32,10 @@ public class SummaryModelApiRepository
         var dto = await response.Content.ReadFromJsonAsync<SummaryModelDTO>();
         if (dto != null)
         {
-            model.TotalCash = dto.CreditorCount;
-            model.CashAtBank = dto.CreditorCount;
-            model.CashAtHand = dto.CreditorCount;
+            model.TotalCash = dto.TotalCash;
+            model.CashAtBank = dto.CashAtBank;
+            model.CashAtHand = dto.CashAtHand;
             model.CreditorCount = dto.CreditorCount;
-            model.CustomerCount = dto.CreditorCount;
             model.CustomerDeposits = dto.CustomerDeposits;
             model.ItemsCount = dto.ItemsCount;
             model.CustomerCount = dto.CustomerCount;

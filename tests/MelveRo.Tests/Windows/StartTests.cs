@@ -1,0 +1,292 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Principal;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Fensatix.ApiDataAccess;
+using Fensatix.ApiDataAccess.Base;
+using Fensatix.ApiDataAccess.Inventory;
+using Fensatix.ApiDataAccess.Transactions;
+using Fensatix.ApiDataAccess.Transactions.Inventory;
+using Fensatix.ApiDataAccess.Transactions.Monetary;
+using Fensatix.Core;
+using MelveRo.NonUI_Classes;
+using MelveRo.Pages;
+using MelveRo.Tests.ClientApi;
+using MelveRo.Tests.Support;
+using Xunit;
+
+namespace MelveRo.Tests.Windows
+{
+    /// <summary>
+    /// The program's start as Program.Main runs it: the login dialog filled and clicked as a user
+    /// would, the start sequence it runs, then the main window and every entry of its menu.
+    /// </summary>
+    [Collection("Windows")]
+    public class StartTests : IDisposable
+    {
+        private readonly IPrincipal previousPrincipal = Thread.CurrentPrincipal;
+        private readonly SynchronizationContext? previousContext;
+        private readonly Watch watch = new();
+        private readonly List<string> dialogs = [];
+        private System.Windows.Forms.Timer? closer;
+
+        public StartTests()
+        {
+            // The server must be up before anything asks ApiClientProvider for its client.
+            _ = StandInServer.Instance;
+            previousContext = SynchronizationContext.Current;
+            Application.ThreadException += Keep;
+            // Each test installs the watch itself, since xunit puts its own context in place after
+            // the constructor; Mono's controls would put a plain WinForms one in place of either.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+        }
+
+        public void Dispose()
+        {
+            closer?.Dispose();
+            WindowsFormsSynchronizationContext.AutoInstall = true;
+            Application.ThreadException -= Keep;
+            SynchronizationContext.SetSynchronizationContext(previousContext);
+            Thread.CurrentPrincipal = previousPrincipal;
+        }
+
+        [Fact]
+        public void SignInRefusesAWrongPasscodeThenStartsTheTillWithTheSeededUser()
+        {
+            SynchronizationContext.SetSynchronizationContext(watch);
+            // Stock on the server, so the product and inventory caches have something to fill.
+            var row = Run(() => Till.NewStockAsync("Gauze", 3));
+            var before = Caches();
+            var sessionBefore = ActivitySession.CurrentSession;
+
+            using var login = new LoginForm();
+            login.Show();
+            SignIn(login, Till.User, "4321");
+
+            Assert.StartsWith("Sign-in refused", Find<Label>(login, "StatusLabel").Text);
+            Assert.Equal((true, DialogResult.None, "", true), (login.Visible, login.DialogResult, Find<TextBox>(login, "PasscodeTextBox").Text, Find<Button>(login, "SignInButton").Enabled));
+
+            SignIn(login, Till.User, Till.Passcode);
+            Assert.Empty(watch.Errors);
+            Assert.Equal(DialogResult.OK, login.DialogResult);
+            StartupSequence.Finish(login.Login!);
+
+            // The session is a new one, of the cached user at the cached login location, and open on the server.
+            var session = ActivitySession.CurrentSession;
+            Assert.NotSame(sessionBefore, session);
+            var user = ApplicationUserApiRepository.AllById[login.Login!.User.ID];
+            Assert.Same(user, session.HostUser);
+            Assert.Same(BusinessLocationApiRepository.AllById[login.Login.BusinessLocationID], session.Location);
+            Assert.Equal(("Admin", "Main Store"), (user.Name, session.Location.Name));
+            Assert.Contains(Run(() => new ActivitySessionApiRepository(Till.Http).GetOpenSessionsAsync()), s => s.ID == session.ID);
+
+            // Every cache is filled again from the server, the stock with the cached product.
+            Assert.All(before.Zip(Caches(), (old, now) => (old, now)), cache =>
+            {
+                Assert.NotEmpty(cache.now);
+                Assert.DoesNotContain(cache.now, x => cache.old.Any(o => ReferenceEquals(o, x)));
+            });
+            Assert.Same(ProductApiRepository.AllById[row.Product.ID], InventoryApiRepository.AllById[row.ID]!.Product);
+
+            // The principal is the user, with the user's roles.
+            Assert.Equal("Admin", Thread.CurrentPrincipal.Identity.Name);
+            Assert.NotEmpty(user.Roles);
+            Assert.All(user.Roles, role => Assert.True(Thread.CurrentPrincipal.IsInRole(role), role));
+        }
+
+        [Fact]
+        public void MainWindowOpensEveryPageOfItsMenu()
+        {
+            // As on a working day, the till's queue holds a sale and a purchase side by side, and
+            // the recycle bin a deleted one of each.
+            var (session, row) = (Run(Till.SessionAsync), Run(() => Till.NewStockAsync("Chalk", 10)));
+            var added = Enumerable.Range(0, 4).Select(i =>
+            {
+                InventoryTransaction transaction = i % 2 == 0
+                    ? new Sale(ClientApiRepository.Default, session.HostUser.ID, session.Location)
+                    : new Purchase(SupplierApiRepository.All.Single(s => s.Name == "General Supplier"), session.HostUser.ID, session.Location);
+                transaction.CartItems.Add(new CartItem(row, 1));
+                Assert.True(Run(() => session.AddTransactionAsync(transaction)).Status);
+                return transaction;
+            }).ToList();
+            Assert.True(Run(() => new SaleApiRepository(Till.Http).DeleteAsync(added[2].ID)).Status);
+            Assert.True(Run(() => new PurchaseApiRepository(Till.Http).DeleteAsync(added[3].ID)).Status);
+
+            using var main = Start();
+            var menu = main.MainMenuStrip;
+            var content = Find<Panel>(main, "ContentPanel");
+            var items = new (string Item, Type Page)[]
+            {
+                ("TillMenuItem", typeof(PaymentPage)), ("SalesMenuItem", typeof(BillingPage)),
+                ("StoreMenuItem", typeof(StoreTransactionsPage)), ("StockTakingMenuItem", typeof(StockTakingPage)),
+                ("AccountsMenuItem", typeof(AccountingPage)), ("CopayersMenuItem", typeof(CopayersPage)),
+                ("SettingsMenuItem", typeof(SettingsPage)), ("RecycleBinMenuItem", typeof(RecycleBinPage)),
+            }.Select(x => ((ToolStripMenuItem)menu.Items[x.Item], x.Page))
+             .Concat(((ToolStripMenuItem)menu.Items["TransactionsMenuItem"]).DropDownItems.OfType<ToolStripMenuItem>().Select(x => (x, typeof(TransactionsPage))));
+
+            var kinds = new List<Type>();
+            foreach (var (item, type) in items)
+            {
+                item.PerformClick();
+                Pump();
+
+                var page = (IFensatixPage)Assert.Single(content.Controls.Cast<Control>());
+                Assert.IsType(type, page);
+                Assert.False(page.IsBusy, item.Text);
+                Assert.True(watch.Errors.Count + dialogs.Count == 0, $"{item.Text}: {string.Join("; ", watch.Errors.Cast<object>().Concat(dialogs))}");
+                if (page is TransactionsPage transactions)
+                    kinds.Add(transactions.TransactionType);
+            }
+
+            // One transactions page of its own kind for each of the twelve entries.
+            Assert.Equal(12, kinds.Distinct().Count());
+        }
+
+        [Fact]
+        public void MainWindowOpensEveryDialogOfItsMenu()
+        {
+            _ = Run(() => Till.NewStockAsync("Lint", 2));
+            using var main = Start();
+            var menu = main.MainMenuStrip.Items;
+            var entries = ((ToolStripMenuItem)menu["InventoryMenuItem"]).DropDownItems.Cast<ToolStripItem>().Append(menu["SuppliersMenuItem"]).Append(menu["UserRolesMenuItem"]);
+
+            // Each click returns once the closer has closed the dialogs it opened.
+            foreach (var item in entries)
+                item.PerformClick();
+
+            Assert.Empty(watch.Errors);
+            Assert.Equal(new[]
+            {
+                "New Product", "New Service", "New Product Group", "Convert Stock: pick the item to convert", "Convert Stock",
+                "Item History: pick an item", "Item History", "Suppliers", "User Roles: pick a user", "User Roles"
+            }, dialogs);
+        }
+
+        /// <summary>Signs the seeded user in through the dialog, finishes the start and shows the main window, as Program.Main does.</summary>
+        private MainForm Start()
+        {
+            SynchronizationContext.SetSynchronizationContext(watch);
+            using (var login = new LoginForm())
+            {
+                login.Show();
+                SignIn(login, Till.User, Till.Passcode);
+                Assert.Equal(DialogResult.OK, login.DialogResult);
+                StartupSequence.Finish(login.Login!);
+            }
+
+            var main = new MainForm();
+            main.Show();
+            Application.DoEvents();
+            // Under Mono a modal dialog runs its own loop, which the timer ticks in.
+            closer = new System.Windows.Forms.Timer { Interval = 50 };
+            closer.Tick += CloseDialog;
+            closer.Start();
+            return main;
+        }
+
+        /// <summary>
+        /// Closes the modal dialog on top once its loading is over, or a message box at once (its
+        /// handler is still running), keeping its title; a pick takes its first entry instead.
+        /// </summary>
+        private void CloseDialog(object sender, EventArgs e)
+        {
+            watch.RunPosted();
+            var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+            if (dialog is null || (watch.Running > 0 && dialog.GetType().Name != "MessageBoxForm"))
+                return;
+            dialogs.Add(dialog.Text);
+            var list = dialog.Controls.OfType<ListBox>().FirstOrDefault();
+            if (list is null)
+            {
+                dialog.Close();
+                return;
+            }
+            list.SelectedIndex = 0;
+            dialog.DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>Types the user name and passcode, clicks Sign In and pumps until the handler is done.</summary>
+        private void SignIn(LoginForm login, string user, string passcode)
+        {
+            Find<TextBox>(login, "UserNameTextBox").Text = user;
+            Find<TextBox>(login, "PasscodeTextBox").Text = passcode;
+            Find<Button>(login, "SignInButton").PerformClick();
+            Pump();
+        }
+
+        private void Keep(object sender, ThreadExceptionEventArgs e) => watch.Errors.Add(e.Exception);
+
+        /// <summary>The entries of the caches the start fills, each list as it is now.</summary>
+        private static List<object[]> Caches() =>
+        [
+            [.. ApplicationUserApiRepository.All], [.. BusinessLocationApiRepository.All], [.. ClientApiRepository.All],
+            [.. ProductApiRepository.All], [.. InventoryApiRepository.All], [.. SupplierApiRepository.All], [.. CashAccountApiRepository.All],
+        ];
+
+        /// <summary>Runs a server call off the window thread, so its continuations need no pumping.</summary>
+        private static T Run<T>(Func<Task<T>> call) => Task.Run(call).GetAwaiter().GetResult();
+
+        private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
+
+        /// <summary>Pumps the window thread's messages and the watch's queue until no async handler is running, an error is kept, or thirty seconds pass.</summary>
+        private void Pump()
+        {
+            var until = DateTime.Now.AddSeconds(30);
+            do
+            {
+                Application.DoEvents();
+                watch.RunPosted();
+                Thread.Sleep(10);
+            }
+            while (watch.Running > 0 && watch.Errors.Count == 0 && DateTime.Now < until);
+            // What the handlers changed is painted now, while the page is still the one shown
+            // (after an error Mono's layout may throw on, hiding it).
+            if (watch.Errors.Count == 0)
+                Application.DoEvents();
+        }
+
+        /// <summary>
+        /// The window thread's context. It queues what is posted for the tests to run on the window
+        /// thread (Mono's WinForms context posts to the thread that first made one, which in a
+        /// test run may be another collection's), keeps what a posted callback throws (where an
+        /// async void handler's exception ends up) and counts the async void handlers still running.
+        /// </summary>
+        private sealed class Watch : SynchronizationContext
+        {
+            private readonly ConcurrentQueue<(SendOrPostCallback Call, object? State)> posted = new();
+            private int running;
+
+            public List<Exception> Errors { get; } = [];
+
+            public int Running => Volatile.Read(ref running);
+
+            public override void OperationStarted() => Interlocked.Increment(ref running);
+
+            public override void OperationCompleted() => Interlocked.Decrement(ref running);
+
+            public override void Post(SendOrPostCallback d, object? state) => posted.Enqueue((d, state));
+
+            public override SynchronizationContext CreateCopy() => this;
+
+            /// <summary>Runs what has been posted so far on the calling thread.</summary>
+            public void RunPosted()
+            {
+                while (posted.TryDequeue(out var post))
+                {
+                    try
+                    {
+                        post.Call(post.State);
+                    }
+                    catch (Exception e)
+                    {
+                        Errors.Add(e);
+                    }
+                }
+            }
+        }
+    }
+}
