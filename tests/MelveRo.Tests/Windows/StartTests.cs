@@ -135,9 +135,10 @@ namespace MelveRo.Tests.Windows
                 Pump();
 
                 var page = (IFensatixPage)Assert.Single(content.Controls.Cast<Control>());
+                ReadGrids(page);
+                Assert.True(watch.Errors.Count + dialogs.Count == 0, $"{item.Text}: {string.Join("; ", watch.Errors.Cast<object>().Concat(dialogs))}");
                 Assert.IsType(type, page);
                 Assert.False(page.IsBusy, item.Text);
-                Assert.True(watch.Errors.Count + dialogs.Count == 0, $"{item.Text}: {string.Join("; ", watch.Errors.Cast<object>().Concat(dialogs))}");
                 if (page is TransactionsPage transactions)
                     kinds.Add(transactions.TransactionType);
             }
@@ -209,6 +210,27 @@ namespace MelveRo.Tests.Windows
             dialog.DialogResult = DialogResult.OK;
         }
 
+        /// <summary>
+        /// Reads every cell of the grids in the control as painting them would (under Xvfb the
+        /// screen paints when it likes), keeping what the reading throws.
+        /// </summary>
+        private void ReadGrids(Control control)
+        {
+            foreach (Control child in control.Controls)
+                ReadGrids(child);
+            if (control is not DataGridView grid)
+                return;
+            try
+            {
+                foreach (var cell in grid.Rows.Cast<DataGridViewRow>().SelectMany(row => row.Cells.Cast<DataGridViewCell>()))
+                    _ = cell.Value;
+            }
+            catch (Exception e)
+            {
+                watch.Errors.Add(e);
+            }
+        }
+
         /// <summary>Types the user name and passcode, clicks Sign In and pumps until the handler is done.</summary>
         private void SignIn(LoginForm login, string user, string passcode)
         {
@@ -243,10 +265,6 @@ namespace MelveRo.Tests.Windows
                 Thread.Sleep(10);
             }
             while (watch.Running > 0 && watch.Errors.Count == 0 && DateTime.Now < until);
-            // What the handlers changed is painted now, while the page is still the one shown
-            // (after an error Mono's layout may throw on, hiding it).
-            if (watch.Errors.Count == 0)
-                Application.DoEvents();
         }
 
         /// <summary>
