@@ -61,34 +61,7 @@ public class RecurringSaleApiRepository : ApiRepository<RecurringSale>
     /// </summary>
     private static RecurringSale FromDto(RecurringSaleDto dto, SaleDto saleDto)
     {
-        var sale = new Sale(ClientApiRepository.AllById[saleDto.CustomerId],
-                        saleDto.AssociatedUser,
-                        BusinessLocationApiRepository.AllById[saleDto.LocationId])
-        {
-            ID = saleDto.ID,
-            Created = saleDto.Created,
-            sessionID = saleDto.SessionId,
-            TransactionDate = saleDto.TransactionDate,
-            DueDate = saleDto.DueDate,
-            Note = saleDto.Note,
-            AmountPaid = saleDto.AmountPaid,
-            OtherCharges = saleDto.OtherCharges,
-            Discount = saleDto.Discount,
-            Status = saleDto.Status,
-            Saved = true
-        };
-
-        // Items are told apart by the type name written in ToDto, as in SaleApiRepository.
-        foreach (var item in saleDto.CartItems)
-        {
-            sale.CartItems.Add(new CartItem(item.Item.Type == "Fensatix.DTO.InventoryManagement.InventoryDTO" ?
-                           InventoryApiRepository.AllById[item.Item.ID] : ServiceApiRepository.AllById[item.Item.ID],
-                           item.Quantity, item.DiscountType, item.DiscountAmount)
-            {
-                UnitCost = item.UnitCost,
-                UnitPrice = item.UnitPrice
-            });
-        }
+        var sale = SaleApiRepository.FromDto(saleDto);
 
         return new RecurringSale(sale)
         {

@@ -36,48 +36,57 @@ public class SaleApiRepository : ApiRepository<Sale>
 
             if (saleDto is not null)
             {
-                // AllById indexers throw KeyNotFoundException when the customer or location ID is
-                // not cached, so one unknown ID fails the whole call instead of returning null.
-                var sale = new Sale(ClientApiRepository.AllById[saleDto.CustomerId],
-                                saleDto.AssociatedUser,
-                                BusinessLocationApiRepository.AllById[saleDto.LocationId])
-                {
-                    ID = saleDto.ID,
-                    Created = saleDto.Created,
-                    sessionID = saleDto.SessionId,
-                    TransactionDate = saleDto.TransactionDate,
-                    DueDate = saleDto.DueDate,
-                    Note = saleDto.Note,
-                    AmountPaid = saleDto.AmountPaid,
-                    OtherCharges = saleDto.OtherCharges,
-                    Discount = saleDto.Discount,
-                    Status = saleDto.Status,
-                    Saved = true
-                };
-
-                // UnitCost and UnitPrice are set after construction, so the stored prices replace
-                // whatever CartItem derives from the item.
-                foreach (var item in saleDto.CartItems)
-                {
-                    // This string must equal what typeof(InventoryDTO).ToString() writes in
-                    // SaveAsync, the full type name. Any other value, including a misspelt one, is
-                    // looked up as a service.
-                    sale.CartItems.Add(new CartItem(item.Item.Type == "Fensatix.DTO.InventoryManagement.InventoryDTO" ?
-                                   InventoryApiRepository.AllById[item.Item.ID] : ServiceApiRepository.AllById[item.Item.ID],
-                                   item.Quantity, item.DiscountType, item.DiscountAmount)
-                    {
-                        UnitCost = item.UnitCost,
-                        UnitPrice = item.UnitPrice
-                    });
-                }
-
-                return sale;
+                return FromDto(saleDto);
             }
         }
 
         // Reached both on a non-success status and when the body deserialises to null, so callers
         // cannot tell the two apart.
         return null;
+    }
+
+    /// <summary>
+    /// A sale rebuilt from what the server sends, with its client, location and items taken from
+    /// the caches.
+    /// </summary>
+    internal static Sale FromDto(SaleDto saleDto)
+    {
+        // AllById indexers throw KeyNotFoundException when the customer or location ID is
+        // not cached, so one unknown ID fails the whole call instead of returning null.
+        var sale = new Sale(ClientApiRepository.AllById[saleDto.CustomerId],
+                        saleDto.AssociatedUser,
+                        BusinessLocationApiRepository.AllById[saleDto.LocationId])
+        {
+            ID = saleDto.ID,
+            Created = saleDto.Created,
+            sessionID = saleDto.SessionId,
+            TransactionDate = saleDto.TransactionDate,
+            DueDate = saleDto.DueDate,
+            Note = saleDto.Note,
+            AmountPaid = saleDto.AmountPaid,
+            OtherCharges = saleDto.OtherCharges,
+            Discount = saleDto.Discount,
+            Status = saleDto.Status,
+            Saved = true
+        };
+
+        // UnitCost and UnitPrice are set after construction, so the stored prices replace
+        // whatever CartItem derives from the item.
+        foreach (var item in saleDto.CartItems)
+        {
+            // This string must equal what typeof(InventoryDTO).ToString() writes in
+            // SaveAsync, the full type name. Any other value, including a misspelt one, is
+            // looked up as a service.
+            sale.CartItems.Add(new CartItem(item.Item.Type == "Fensatix.DTO.InventoryManagement.InventoryDTO" ?
+                           InventoryApiRepository.AllById[item.Item.ID] : ServiceApiRepository.AllById[item.Item.ID],
+                           item.Quantity, item.DiscountType, item.DiscountAmount)
+            {
+                UnitCost = item.UnitCost,
+                UnitPrice = item.UnitPrice
+            });
+        }
+
+        return sale;
     }
 
     /// <summary>
