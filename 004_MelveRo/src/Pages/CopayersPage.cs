@@ -20,7 +20,7 @@ namespace MelveRo.Pages
     /// </summary>
     public class CopayersPage : IFensatixPage
     {
-        private List<BusinessTransaction> transactions;
+        private DataTable transactions;
         private IContainer components;
         internal DataGridView CopayersDGV;
         private DataGridViewTextBoxColumn CopayerIDColumn;
@@ -82,7 +82,7 @@ namespace MelveRo.Pages
             // by DataPropertyName. New properties on the bound type do not appear as extra
             // columns.
             CopayersDGV.AutoGenerateColumns = false;
-            transactions = new List<BusinessTransaction>();
+            transactions = new DataTable();
 
         }
 
@@ -131,19 +131,19 @@ namespace MelveRo.Pages
 
         private void InvoiceRadioButton_CheckedChanged(object sender, EventArgs e)
         {
-            // Type filters compare TypeName with exact, case-sensitive strings. ToList builds a
-            // new list each time, so the transactions field is never changed by filtering.
-            TransactionDGV.DataSource = transactions.Where(x => x.TypeName == "Sale").ToList();
+            // Type filters compare TypeName with exact, case-sensitive strings. Filter builds a
+            // new table each time, so the transactions field is never changed by filtering.
+            TransactionDGV.DataSource = Filter(x => (string)x["TypeName"] == "Sale");
         }
 
         private void ReceiptRadioButton_CheckedChanged(object sender, EventArgs e)
         {
-            TransactionDGV.DataSource = transactions.Where(x => x.TypeName == "Receipt").ToList();
+            TransactionDGV.DataSource = Filter(x => (string)x["TypeName"] == "Receipt");
         }
 
         private void ReturnsRadioButton_CheckedChanged(object sender, EventArgs e)
         {
-            TransactionDGV.DataSource = transactions.Where(x => x.TypeName == "Returns In").ToList();
+            TransactionDGV.DataSource = Filter(x => (string)x["TypeName"] == "Returns In");
         }
 
         private void TextBox4_TextChanged(object sender, EventArgs e)
@@ -163,17 +163,17 @@ namespace MelveRo.Pages
                 {
                     if (prefix == "receipt")
                     {
-                        TransactionDGV.DataSource = transactions.Where(x => x.TypeName == "Receipt" && x.ID == id).ToList();
+                        TransactionDGV.DataSource = Filter(x => (string)x["TypeName"] == "Receipt" && (int)x["ID"] == id);
                         return;
                     }
                     if (prefix == "sale")
                     {
-                        TransactionDGV.DataSource = transactions.Where(x => x.TypeName == "Sale" && x.ID == id).ToList();
+                        TransactionDGV.DataSource = Filter(x => (string)x["TypeName"] == "Sale" && (int)x["ID"] == id);
                         return;
                     }
                     if (prefix == "returns" || prefix == "returns in")
                     {
-                        TransactionDGV.DataSource = transactions.Where(x => x.TypeName == "Returns In" && x.ID == id).ToList();
+                        TransactionDGV.DataSource = Filter(x => (string)x["TypeName"] == "Returns In" && (int)x["ID"] == id);
                         return;
                     }
                 }
@@ -185,9 +185,20 @@ namespace MelveRo.Pages
             // or non-numeric text changes nothing.
             if (int.TryParse(textBox4.Text, out int invoiceNo))
             {
-                TransactionDGV.DataSource = transactions.Where(x => x.ID == invoiceNo).ToList();
+                TransactionDGV.DataSource = Filter(x => (int)x["ID"] == invoiceNo);
                 return;
             }
+        }
+
+        /// <summary>
+        /// The rows of the shown transactions that match, in a table with the same columns.
+        /// </summary>
+        private DataTable Filter(Func<DataRow, bool> match)
+        {
+            var table = transactions.Clone();
+            foreach (var row in transactions.Rows.Cast<DataRow>().Where(match))
+                table.ImportRow(row);
+            return table;
         }
 
         private void TextBox3_TextChanged(object sender, EventArgs e)
@@ -274,7 +285,7 @@ namespace MelveRo.Pages
                     var result = await 
                         new CopayerApiRepository(ApiClientProvider.HttpClient).
                         GetRecentTransactions(supplier);
-                    TransactionDGV.DataSource = result;
+                    TransactionDGV.DataSource = transactions = result;
                 }
             }
         }
@@ -294,7 +305,7 @@ namespace MelveRo.Pages
                 {
                     SelectedCopayerNameLabel.Text = supplier.Name;
                     var result = await new CopayerApiRepository(ApiClientProvider.HttpClient).GetAllTransactions(supplier);
-                    TransactionDGV.DataSource = result;
+                    TransactionDGV.DataSource = transactions = result;
                 }
             }
         }
@@ -559,6 +570,7 @@ namespace MelveRo.Pages
             textBox4.Size = new System.Drawing.Size(131, 23);
             textBox4.TabIndex = 74;
             textBox4.Visible = false;
+            textBox4.TextChanged += TextBox4_TextChanged;
             // 
             // hederlabel
             // 
@@ -709,6 +721,7 @@ namespace MelveRo.Pages
             AllRadioButton.TabStop = true;
             AllRadioButton.Text = "All";
             AllRadioButton.UseVisualStyleBackColor = true;
+            AllRadioButton.CheckedChanged += AllRadioButton_CheckedChanged;
             // 
             // InvoiceRadioButton
             // 
@@ -722,6 +735,7 @@ namespace MelveRo.Pages
             InvoiceRadioButton.TabStop = true;
             InvoiceRadioButton.Text = "Invoices";
             InvoiceRadioButton.UseVisualStyleBackColor = true;
+            InvoiceRadioButton.CheckedChanged += InvoiceRadioButton_CheckedChanged;
             // 
             // ReturnsRadioButton
             // 
@@ -735,6 +749,7 @@ namespace MelveRo.Pages
             ReturnsRadioButton.TabStop = true;
             ReturnsRadioButton.Text = "Returns";
             ReturnsRadioButton.UseVisualStyleBackColor = true;
+            ReturnsRadioButton.CheckedChanged += ReturnsRadioButton_CheckedChanged;
             // 
             // ReceiptRadioButton
             // 
@@ -748,6 +763,7 @@ namespace MelveRo.Pages
             ReceiptRadioButton.TabStop = true;
             ReceiptRadioButton.Text = "Receipts";
             ReceiptRadioButton.UseVisualStyleBackColor = true;
+            ReceiptRadioButton.CheckedChanged += ReceiptRadioButton_CheckedChanged;
             // 
             // label9
             // 

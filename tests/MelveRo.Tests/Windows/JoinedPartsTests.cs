@@ -181,6 +181,46 @@ namespace MelveRo.Tests.Windows
             Assert.Equal(ward.ID, stored.Destination.ID);
         });
 
+        [Fact]
+        public void TheCopayerFiltersNarrowTheShownTransactions() => OnWindowThread(() =>
+        {
+            var session = Run(Till.SessionAsync);
+            var copayer = new Copayer(Till.Unique("Plan"), 0, session.HostUser.ID);
+            Assert.True(Run(() => new CopayerApiRepository(Till.Http).SaveAsync(copayer)).Status);
+            var member = new Fensatix.Core.Client(Till.Unique("Member"), session.HostUser.ID) { Copayer = copayer, CreditLimit = 100000 };
+            Assert.True(Run(() => new ClientApiRepository(Till.Http).SaveAsync(member)).Status);
+            var sale = new Sale(member, session.HostUser.ID, session.Location);
+            sale.CartItems.Add(new CartItem(Run(() => Till.NewStockAsync("Lint", 5)), 1));
+            Assert.True(Run(() => session.AddTransactionAsync(sale)).Status);
+            Assert.True(Run(() => PaymentRouter.PayAsync(sale, 5, CashAccountApiRepository.All.Single(x => x.Name == "Cash"))).Status);
+            var receipt = session.TransactionHistory[0];
+
+            var page = new CopayersPage();
+            using var form = Host(page);
+            Pump(page.ReloadDataAsync);
+            var (copayers, transactions) = (Find<DataGridView>(page, "CopayersDGV"), Find<DataGridView>(page, "TransactionDGV"));
+            copayers.Rows.Cast<DataGridViewRow>().Single(r => ((Copayer)r.DataBoundItem).ID == copayer.ID).Selected = true;
+            copayers.ContextMenuStrip.Items["ViewAllToolStripMenuItem"].PerformClick();
+            Assert.Empty(AnswerMessageBoxes(() => { }, _ => transactions.Rows.Count == 2));
+            List<(string, int)> Shown() => transactions.Rows.Cast<DataGridViewRow>().Select(r => ((string)r.Cells["TypeName"].Value, (int)r.Cells["ID"].Value)).ToList();
+
+            Find<RadioButton>(page, "ReceiptRadioButton").Checked = true;
+            Assert.Equal([("Receipt", receipt.ID)], Shown());
+            Find<RadioButton>(page, "InvoiceRadioButton").Checked = true;
+            Assert.Equal([("Sale", sale.ID)], Shown());
+            Find<RadioButton>(page, "ReturnsRadioButton").Checked = true;
+            Assert.Empty(Shown());
+            Find<RadioButton>(page, "AllRadioButton").Checked = true;
+            Assert.Equal(2, Shown().Count);
+
+            // The invoice box: "type: number" picks one document, a bare number that ID in any type.
+            var box = Find<TextBox>(page, "textBox4");
+            box.Text = $"receipt: {receipt.ID}";
+            Assert.Equal([("Receipt", receipt.ID)], Shown());
+            box.Text = $"{sale.ID}";
+            Assert.Contains(("Sale", sale.ID), Shown());
+        });
+
         private static List<object> Rows(DataGridView grid) => grid.Rows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem).ToList();
 
         private static List<int> Ids(DataGridView grid) => Rows(grid).Cast<BusinessTransaction>().Select(t => t.ID).ToList();
