@@ -118,48 +118,9 @@ public class RecurringSaleApiRepository : ApiRepository<RecurringSale>
     private static RecurringSaleDto ToDto(RecurringSale entity)
     {
         var sale = (Sale)entity.Sale;
-
-        var saleDto = new SaleDto
-        {
-            CustomerId = sale.Customer.ID,
-            CustomerName = sale.Customer.Name,
-            AssociatedUser = sale.AssociatedUser,
-            LocationId = sale.Location.ID,
-            LocationName = sale.Location.Name,
-            SessionId = sale.sessionID,
-            TransactionDate = sale.TransactionDate,
-            DueDate = sale.DueDate,
-            Note = sale.Note,
-            AmountPaid = sale.AmountPaid,
-            OtherCharges = sale.OtherCharges,
-            Discount = sale.Discount,
-            Status = sale.Status,
-            TotalAmount = sale.TotalAmount,
-            VatAmount = sale.Vat,
-            VatInclusiveTotal = sale.VatInclusiveTotal,
-            Created = sale.Created,
-            ID = sale.ID
-        };
-
-        foreach (var cartItem in sale.CartItems)
-        {
-            saleDto.CartItems.Add(new CartItemDTO
-            {
-                Item = new()
-                {
-                    Type = cartItem.Item is Fensatix.Core.Inventory ? typeof(DTO.InventoryManagement.InventoryDTO).ToString() :
-                           typeof(DTO.InventoryManagement.ServiceDTO).ToString(),
-                    ID = cartItem.Item.ID,
-                },
-                DiscountAmount = cartItem.DiscountAmount,
-                DiscountType = cartItem.DiscountType,
-                Quantity = cartItem.Quantity,
-                UnitCost = cartItem.UnitCost,
-                UnitPrice = cartItem.UnitPrice,
-                VatAmount = cartItem.VatAmount,
-                VatRate = cartItem.VatRate,
-            });
-        }
+        var saleDto = SaleApiRepository.ToDto(sale);
+        saleDto.Created = sale.Created;
+        saleDto.ID = sale.ID;
 
         return new RecurringSaleDto(saleDto, entity.AssociatedUser)
         {

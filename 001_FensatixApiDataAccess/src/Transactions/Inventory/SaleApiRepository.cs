@@ -90,10 +90,9 @@ public class SaleApiRepository : ApiRepository<Sale>
     }
 
     /// <summary>
-    /// Posts a new sale. Unlike UpdateAsync it also sends VAT totals and per-item VAT, and it sends
-    /// no ID or Created; the server assigns both.
+    /// The sale as SaveAsync sends it, with its lines.
     /// </summary>
-    public override async Task<FensatixResponse> SaveAsync(Sale entity)
+    internal static SaleDto ToDto(Sale entity)
     {
         var saleDto = new SaleDto
         {
@@ -136,6 +135,17 @@ public class SaleApiRepository : ApiRepository<Sale>
                 VatRate = cartItem.VatRate,
             });
         }
+
+        return saleDto;
+    }
+
+    /// <summary>
+    /// Posts a new sale. Unlike UpdateAsync it also sends VAT totals and per-item VAT, and it sends
+    /// no ID or Created; the server assigns both.
+    /// </summary>
+    public override async Task<FensatixResponse> SaveAsync(Sale entity)
+    {
+        var saleDto = ToDto(entity);
 
         var response = await _http.PostAsJsonAsync("/api/sale", saleDto);
         var content = response.Content;

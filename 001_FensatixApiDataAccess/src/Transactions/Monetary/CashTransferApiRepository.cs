@@ -64,21 +64,7 @@ public class CashTransferApiRepository : ApiRepository<CashTransfer>
 
     public override async Task<FensatixResponse> SaveAsync(CashTransfer entity)
     {
-        CashTransferDto dto = new CashTransferDto()
-        {
-            AccountId = entity.Account.ID,
-            AssociatedUser = entity.AssociatedUser,
-            AssociatedUserName = "",
-            TotalAmount = entity.TotalAmount,
-            Created = entity.Created,
-            ToAccountId = entity.ToAccount.ID,
-            Explanation = entity.Explanation,
-            ID = entity.ID,
-            LocationId = entity.Location.ID,
-            LocationName = entity.Location.Name,
-            SessionId = entity.sessionID,
-            TransactionDate = entity.TransactionDate
-        };
+        CashTransferDto dto = ToDto(entity);
 
         // The same POST route serves both new and existing records; the DTO's ID tells the server
         // which case applies.
@@ -105,7 +91,22 @@ public class CashTransferApiRepository : ApiRepository<CashTransfer>
 
     public override async Task<FensatixResponse> UpdateAsync(CashTransfer entity)
     {
-        CashTransferDto dto = new CashTransferDto()
+        CashTransferDto dto = ToDto(entity);
+
+        // The transfer is addressed by its current ID, so it must have been saved first.
+        var response = await _http.PutAsJsonAsync($"/api/cashtransfer/{entity.ID}", dto);
+
+        if (response.IsSuccessStatusCode)
+        {
+            return FensatixResponse.Success;
+        }
+
+        return FensatixResponse.Failure;
+    }
+
+    private static CashTransferDto ToDto(CashTransfer entity)
+    {
+        return new CashTransferDto()
         {
             AccountId = entity.Account.ID,
             AssociatedUser = entity.AssociatedUser,
@@ -120,16 +121,6 @@ public class CashTransferApiRepository : ApiRepository<CashTransfer>
             SessionId = entity.sessionID,
             TransactionDate = entity.TransactionDate
         };
-
-        // The transfer is addressed by its current ID, so it must have been saved first.
-        var response = await _http.PutAsJsonAsync($"/api/cashtransfer/{entity.ID}", dto);
-
-        if (response.IsSuccessStatusCode)
-        {
-            return FensatixResponse.Success;
-        }
-
-        return FensatixResponse.Failure;
     }
 
     /// <summary>

@@ -62,22 +62,7 @@ public class CustomerPaymentApiRepository : ApiRepository<CustomerPayment>
 
     public override async Task<FensatixResponse> SaveAsync(CustomerPayment entity)
     {
-        CustomerPaymentDto dto = new CustomerPaymentDto()
-        {
-            AccountId = entity.Account.ID,
-            AssociatedReturnsInId = entity.AssociatedReturnsIn == null ? 0 : entity.AssociatedReturnsIn.ID,
-            AssociatedUser = entity.AssociatedUser,
-            AssociatedUserName = "",
-            TotalAmount = entity.TotalAmount,
-            Created = entity.Created,
-            CustomerId = entity.Customer.ID,
-            Explanation = entity.Explanation,
-            ID = entity.ID,
-            LocationId = entity.Location.ID,
-            LocationName = entity.Location.Name,
-            SessionId = entity.sessionID,
-            TransactionDate = entity.TransactionDate
-        };
+        CustomerPaymentDto dto = ToDto(entity);
 
         // The invoice's paid amount and status travel in the query string, not the DTO. With no
         // invoice, both are sent as 0.
@@ -108,7 +93,22 @@ public class CustomerPaymentApiRepository : ApiRepository<CustomerPayment>
 
     public override async Task<FensatixResponse> UpdateAsync(CustomerPayment entity)
     {
-        CustomerPaymentDto dto = new CustomerPaymentDto()
+        CustomerPaymentDto dto = ToDto(entity);
+
+        // The payment is addressed by its current ID, so it must have been saved first.
+        var response = await _http.PutAsJsonAsync($"/api/customerpayment/{entity.ID}", dto);
+
+        if (response.IsSuccessStatusCode)
+        {
+            return FensatixResponse.Success;
+        }
+
+        return FensatixResponse.Failure;
+    }
+
+    private static CustomerPaymentDto ToDto(CustomerPayment entity)
+    {
+        return new CustomerPaymentDto()
         {
             AccountId = entity.Account.ID,
             AssociatedReturnsInId = entity.AssociatedReturnsIn == null ? 0 : entity.AssociatedReturnsIn.ID,
@@ -124,16 +124,6 @@ public class CustomerPaymentApiRepository : ApiRepository<CustomerPayment>
             SessionId = entity.sessionID,
             TransactionDate = entity.TransactionDate
         };
-
-        // The payment is addressed by its current ID, so it must have been saved first.
-        var response = await _http.PutAsJsonAsync($"/api/customerpayment/{entity.ID}", dto);
-
-        if (response.IsSuccessStatusCode)
-        {
-            return FensatixResponse.Success;
-        }
-
-        return FensatixResponse.Failure;
     }
 
     /// <summary>

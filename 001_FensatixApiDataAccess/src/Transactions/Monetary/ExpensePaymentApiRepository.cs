@@ -63,21 +63,7 @@ public class ExpensePaymentApiRepository : ApiRepository<ExpensePayment>
 
     public override async Task<FensatixResponse> SaveAsync(ExpensePayment entity)
     {
-        ExpensePaymentDto dto = new ExpensePaymentDto()
-        {
-            AccountId = entity.Account.ID,
-            AssociatedUser = entity.AssociatedUser,
-            AssociatedUserName = "",
-            TotalAmount = entity.TotalAmount,
-            Created = entity.Created,
-            ExpenseId = entity.Expense.ID,
-            Explanation = entity.Explanation,
-            ID = entity.ID,
-            LocationId = entity.Location.ID,
-            LocationName = entity.Location.Name,
-            SessionId = entity.sessionID,
-            TransactionDate = entity.TransactionDate
-        };
+        ExpensePaymentDto dto = ToDto(entity);
 
         // A single POST serves both create and update; the server decides which from dto.ID.
         var response = await _http.PostAsJsonAsync($"/api/expensepayment", dto);
@@ -102,7 +88,22 @@ public class ExpensePaymentApiRepository : ApiRepository<ExpensePayment>
 
     public override async Task<FensatixResponse> UpdateAsync(ExpensePayment entity)
     {
-        ExpensePaymentDto dto = new ExpensePaymentDto()
+        ExpensePaymentDto dto = ToDto(entity);
+
+        // The payment is addressed by its current ID, so it must have been saved first.
+        var response = await _http.PutAsJsonAsync($"/api/expensepayment/{entity.ID}", dto);
+
+        if (response.IsSuccessStatusCode)
+        {
+            return FensatixResponse.Success;
+        }
+
+        return FensatixResponse.Failure;
+    }
+
+    private static ExpensePaymentDto ToDto(ExpensePayment entity)
+    {
+        return new ExpensePaymentDto()
         {
             AccountId = entity.Account.ID,
             AssociatedUser = entity.AssociatedUser,
@@ -117,16 +118,6 @@ public class ExpensePaymentApiRepository : ApiRepository<ExpensePayment>
             SessionId = entity.sessionID,
             TransactionDate = entity.TransactionDate
         };
-
-        // The payment is addressed by its current ID, so it must have been saved first.
-        var response = await _http.PutAsJsonAsync($"/api/expensepayment/{entity.ID}", dto);
-
-        if (response.IsSuccessStatusCode)
-        {
-            return FensatixResponse.Success;
-        }
-
-        return FensatixResponse.Failure;
     }
 
     /// <summary>

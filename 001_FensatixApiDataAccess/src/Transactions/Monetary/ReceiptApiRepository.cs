@@ -70,22 +70,7 @@ public class ReceiptApiRepository : ApiRepository<Receipt>
     /// </summary>
     public override async Task<FensatixResponse> SaveAsync(Receipt entity)
     {
-        var dto = new ReceiptDto()
-        {
-            AccountId = entity.Account.ID,
-            AssociatedSaleId=entity.AssociatedSale==null?0:entity.AssociatedSale.ID,
-            AssociatedUser = entity.AssociatedUser,
-            AssociatedUserName="",
-            TotalAmount = entity.TotalAmount,
-            Created = entity.Created,
-            CustomerId = entity.Customer.ID,
-            Explanation = entity.Explanation,
-            ID = entity.ID,
-            LocationId = entity.Location.ID,
-            LocationName = entity.Location.Name,
-            SessionId = entity.sessionID,
-            TransactionDate = entity.TransactionDate,
-        };
+        var dto = ToDto(entity);
         // These two values travel in the query string, not in the body. Both are 0 when there is
         // no associated sale. The decimal is formatted with the current culture, so 12.5 can
         // appear as "12,5".
@@ -113,12 +98,22 @@ public class ReceiptApiRepository : ApiRepository<Receipt>
     /// </summary>
     public override async Task<FensatixResponse> UpdateAsync(Receipt entity)
     {
-        var dto = new ReceiptDto()
+        var dto = ToDto(entity);
+        var response = await _http.PutAsJsonAsync($"/api/receipt/{entity.ID}", dto);
+        if (response.IsSuccessStatusCode)
+            return FensatixResponse.Success;
+        else
+            return FensatixResponse.Failure;
+    }
+
+    private static ReceiptDto ToDto(Receipt entity)
+    {
+        return new ReceiptDto()
         {
             AccountId = entity.Account.ID,
-            AssociatedSaleId = entity.AssociatedSale == null ? 0 : entity.AssociatedSale.ID,
+            AssociatedSaleId=entity.AssociatedSale==null?0:entity.AssociatedSale.ID,
             AssociatedUser = entity.AssociatedUser,
-            AssociatedUserName = "",
+            AssociatedUserName="",
             TotalAmount = entity.TotalAmount,
             Created = entity.Created,
             CustomerId = entity.Customer.ID,
@@ -129,11 +124,6 @@ public class ReceiptApiRepository : ApiRepository<Receipt>
             SessionId = entity.sessionID,
             TransactionDate = entity.TransactionDate,
         };
-        var response = await _http.PutAsJsonAsync($"/api/receipt/{entity.ID}", dto);
-        if (response.IsSuccessStatusCode)
-            return FensatixResponse.Success;
-        else
-            return FensatixResponse.Failure;
     }
 
     /// <summary>

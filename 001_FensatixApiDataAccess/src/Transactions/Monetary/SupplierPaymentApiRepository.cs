@@ -59,22 +59,7 @@ public class SupplierPaymentApiRepository( System.Net.Http.HttpClient client ) :
 
   public override async System.Threading.Tasks.Task<FensatixResponse> SaveAsync( SupplierPayment entity )
   {
-    var tx = new SupplierPaymentDto
-    {
-      AccountId = entity.Account.ID,
-      PurchaseId = entity.Purchase == null ? 0 : entity.Purchase.ID,
-      AssociatedUser = entity.AssociatedUser,
-      AssociatedUserName = "",
-      TotalAmount = entity.TotalAmount,
-      Created = entity.Created,
-      SupplierId = entity.Supplier.ID,
-      Explanation = entity.Explanation,
-      ID = entity.ID,
-      LocationId = entity.Location.ID,
-      LocationName = entity.Location.Name,
-      SessionId = entity.sessionID,
-      TransactionDate = entity.TransactionDate
-    };
+    var tx = ToDto( entity );
     // Without a purchase both invoice values go as 0, so the service receives a zero amount and
     // status 0 rather than omitted parameters.
     decimal invoiceAmountPaid = entity.Purchase == null ? 0 : entity.Purchase.AmountPaid;
@@ -99,7 +84,22 @@ public class SupplierPaymentApiRepository( System.Net.Http.HttpClient client ) :
 
   public override async System.Threading.Tasks.Task<FensatixResponse> UpdateAsync( SupplierPayment entity )
   {
-    var tx = new SupplierPaymentDto
+    var tx = ToDto( entity );
+    // The payment is addressed by its current ID, so it must have been saved first.
+    var response = await _http.PutAsJsonAsync( $"/api/supplierpayment/{entity.ID}", tx );
+    if ( response.IsSuccessStatusCode )
+    {
+      return FensatixResponse.Success;
+    }
+    else
+    {
+      return FensatixResponse.Failure;
+    }
+  }
+
+  private static SupplierPaymentDto ToDto( SupplierPayment entity )
+  {
+    return new SupplierPaymentDto
     {
       AccountId = entity.Account.ID,
       PurchaseId = entity.Purchase == null ? 0 : entity.Purchase.ID,
@@ -115,16 +115,6 @@ public class SupplierPaymentApiRepository( System.Net.Http.HttpClient client ) :
       SessionId = entity.sessionID,
       TransactionDate = entity.TransactionDate
     };
-    // The payment is addressed by its current ID, so it must have been saved first.
-    var response = await _http.PutAsJsonAsync( $"/api/supplierpayment/{entity.ID}", tx );
-    if ( response.IsSuccessStatusCode )
-    {
-      return FensatixResponse.Success;
-    }
-    else
-    {
-      return FensatixResponse.Failure;
-    }
   }
 
   #endregion IRepository Members
