@@ -20,9 +20,12 @@ public class SivControl : CartControl
         get => transaction;
         set
         {
-            // Attaches the handlers and builds one view per existing cart line, so a loaded
-            // transaction shows its items straight away.
+            // Attaches the handlers and the note and builds one view per existing cart line, so a
+            // loaded transaction shows its items straight away.
             transaction = value;
+            oo = value;
+            txtNote.DataBindings.Clear();
+            txtNote.DataBindings.Add("Text", oo, "Note");
             transaction.PropertyChanged += Transaction_PropertyChanged;
             transaction.CartItems.CollectionChanged += CartItems_CollectionChanged;
             if (transaction.CartItems.Count > 0)
@@ -328,17 +331,13 @@ public class SivControl : CartControl
     internal void Reset()
     {
         // The new SIV keeps the previous destination and takes the current user and location.
-        // Handlers are attached to the new instance, and the counters are zeroed by hand because
-        // it has raised no events yet.
-        transaction = new SIV(transaction.Destination, ActivitySession.CurrentSession.HostUser.ID, ActivitySession.CurrentSession.Location);
+        // The setter attaches the handlers and the note to the new instance, and the counters are
+        // zeroed by hand because it has raised no events yet.
+        Transaction = new SIV(transaction.Destination, ActivitySession.CurrentSession.HostUser.ID, ActivitySession.CurrentSession.Location);
         Panel1.Controls.Clear();
         SubmitButton.Text = ((0).ToString("N2"));
         ItemsCountButton.Text = (0.ToString());
         EditMode = false;
-
-        transaction.PropertyChanged += Transaction_PropertyChanged;
-        transaction.CartItems.CollectionChanged += CartItems_CollectionChanged;
-
     }
 
     /// <summary>

@@ -93,7 +93,7 @@ public partial class StockReportControl
         var cw = pageWidth - margins.Left - margins.Right;
         // LineLimit with ellipsis trimming keeps each cell on its single 20-high line, so long
         // item names end in an ellipsis instead of spilling into the next row.
-        var fmt = new StringFormat(StringFormatFlags.LineLimit)
+        var fmt = new StringFormat(StringFormatFlags.LineLimit | StringFormatFlags.NoClip)
         {
             LineAlignment = StringAlignment.Center,
             Trimming = StringTrimming.EllipsisCharacter

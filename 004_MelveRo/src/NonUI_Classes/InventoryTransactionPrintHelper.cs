@@ -108,7 +108,7 @@ namespace MelveRo.NonUI_Classes
             }
             int usablewidth = paperWidth - m.Left - m.Right;
             StringFormat mystringformat = new StringFormat
-            { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Near, Trimming = StringTrimming.None };
+            { LineAlignment = StringAlignment.Center, Alignment = StringAlignment.Near, Trimming = StringTrimming.None, FormatFlags = StringFormatFlags.NoClip };
             int y = m.Top;
 
             StringFormat centerFormat = new StringFormat
@@ -508,7 +508,7 @@ namespace MelveRo.NonUI_Classes
             int usablewidth = paperWidth - m.Left - m.Right;
 
             StringFormat mystringformat = new StringFormat
-            { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center, Trimming = StringTrimming.EllipsisCharacter };
+            { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center, Trimming = StringTrimming.EllipsisCharacter, FormatFlags = StringFormatFlags.NoClip };
             int y = m.Top;
 
             SolidBrush color = new SolidBrush(Color.FromArgb(120, 198, 220));

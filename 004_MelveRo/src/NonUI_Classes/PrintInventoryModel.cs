@@ -77,7 +77,7 @@ namespace MelveRo.NonUI_Classes
             }
 
             int availableWidth = width - margins.Left - margins.Right;
-            StringFormat stringFormat = new StringFormat(StringFormatFlags.NoWrap)
+            StringFormat stringFormat = new StringFormat(StringFormatFlags.NoWrap | StringFormatFlags.NoClip)
             {
                 LineAlignment = StringAlignment.Center,
                 Trimming = StringTrimming.EllipsisCharacter

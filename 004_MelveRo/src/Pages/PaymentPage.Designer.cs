@@ -659,8 +659,8 @@ namespace MelveRo.Pages
             // 
             AutoScaleDimensions = new SizeF(7F, 15F);
             AutoScaleMode = AutoScaleMode.Font;
-            Controls.Add(ToolStrip1);
             Controls.Add(TableLayoutPanel1);
+            Controls.Add(ToolStrip1);
             Name = "PaymentPage";
             Size = new Size(816, 590);
             Load += PaymentPage_Load;

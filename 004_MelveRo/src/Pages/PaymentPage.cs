@@ -434,9 +434,9 @@ namespace MelveRo.Pages
             // Each selected row is paid its full Balance into the default cash account. Calls are
             // awaited one at a time, and a failure is counted without stopping the rest. Rows that
             // are not a Sale, ReturnsIn or Purchase are skipped and counted in neither total.
-            for (int i = 0; i < QueueDGV.SelectedRows.Count; i++)
+            // The bound items are taken first: a payment that closes an invoice removes its row.
+            foreach (var item in QueueDGV.SelectedRows.Cast<DataGridViewRow>().Select(row => row.DataBoundItem).ToList())
             {
-                var item = QueueDGV.SelectedRows[i].DataBoundItem;
 
                 if (item is Sale sale)
                 {
@@ -464,9 +464,8 @@ namespace MelveRo.Pages
             int failed = 0;
 
             // Same as Mark as Paid, but over every queue row, selected or not.
-            for (int i = 0; i < QueueDGV.Rows.Count; i++)
+            foreach (var item in QueueDGV.Rows.Cast<DataGridViewRow>().Select(row => row.DataBoundItem).ToList())
             {
-                var item = QueueDGV.Rows[i].DataBoundItem;
 
                 if (item is Sale sale)
                 {

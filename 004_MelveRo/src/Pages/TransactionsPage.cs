@@ -516,7 +516,7 @@ public class TransactionsPage : IFensatixPage, ISupportPaging
     private void PartyCombobox_SelectedIndexChanged(object sender, EventArgs e)
     {
         ItemsDgv.DataSource = Transactions?.Where(x =>
-            x.Party.Equals(PartyCombobox.SelectedItem)).ToList();
+            x.Party == (PartyCombobox.SelectedItem as NamedBusinessObject)?.Name).ToList();
         CountLabel.Text = Transactions?.Count().ToString();
         TotalLabel.Text = Transactions?.Sum(x => x.TotalAmount).ToString("N2");
     }

@@ -221,6 +221,95 @@ namespace MelveRo.Tests.Windows
             Assert.Contains(("Sale", sale.ID), Shown());
         });
 
+        [Fact]
+        public void MarkAllAsPaidPaysEveryPendingInvoiceOfTheQueue() => OnWindowThread(() =>
+        {
+            // A session object of its own: under Mono the grids of earlier tests' till pages stay
+            // bound to the shared session's queue after their forms are disposed.
+            var (client, row) = (Run(Till.NewClientAsync), Run(() => Till.NewStockAsync("Soap", 9)));
+            var shared = Run(Till.SessionAsync);
+            var session = new ActivitySession(shared.HostUser, shared.Location) { ID = shared.ID };
+            ActivitySession.SetCurrentSession(session);
+            var sales = Enumerable.Range(0, 3).Select(_ =>
+            {
+                var sale = new Sale(client, session.HostUser.ID, session.Location);
+                sale.CartItems.Add(new CartItem(row, 1));
+                Assert.True(Run(() => session.AddTransactionAsync(sale)).Status);
+                return sale;
+            }).ToList();
+            var page = new PaymentPage { Dock = DockStyle.Fill };
+            using var form = Host(page);
+            Pump(page.ReloadDataAsync);
+            var queue = Find<DataGridView>(page, "QueueDGV");
+            Assert.Equal(3, Rows(queue).OfType<Sale>().Count(x => x.Customer.ID == client.ID));
+
+            var shown = AnswerMessageBoxes(queue.ContextMenuStrip.Items["MarkAllPaidMenuItem1"].PerformClick, count => count == 1);
+
+            Assert.EndsWith("0 Failed!", Assert.Single(shown));
+            Assert.DoesNotContain(Rows(queue), x => x is Sale sale && sale.Customer.ID == client.ID);
+            Assert.All(sales, sale => Assert.False(Run(() => new SaleApiRepository(Till.Http).RetrieveAsync(sale.ID))!.IsPending));
+        });
+
+        [Fact]
+        public void TheTillsTablesSitBelowItsToolStrip() => OnWindowThread(() =>
+        {
+            Run(Till.SessionAsync);
+            var page = new PaymentPage { Dock = DockStyle.Fill };
+            using var form = Host(page);
+
+            Assert.True(Find<TableLayoutPanel>(page, "TableLayoutPanel1").Top >= Find<ToolStrip>(page, "ToolStrip1").Bottom);
+        });
+
+        [Fact]
+        public void TwoStoreVouchersInARowKeepTheirOwnNotes() => OnWindowThread(() =>
+        {
+            var session = Run(Till.SessionAsync);
+            var (ward, row) = (Run(Till.NewLocationAsync), Run(() => Till.NewStockAsync("Lint", 5)));
+            var page = new StoreTransactionsPage { Dock = DockStyle.Fill };
+            using var form = Host(page);
+            Pump(page.ReloadDataAsync);
+            var cart = page.SIVControl;
+            var note = Find<TextBox>(cart, "txtNote");
+            cart.Controls["TableLayoutPanel1"].Controls.OfType<ComboBox>().Single().SelectedItem = ward;
+
+            foreach (var text in new[] { "First issue", "Second issue" })
+            {
+                Find<FlowLayoutPanel>(cart, "ItemsFlowLayoutPanel").Controls.OfType<SmallItemView>().Single(t => t.Item is Fensatix.Core.Inventory i && i.ID == row.ID).PerformClick();
+                // Typed, then Submit clicked: the box is validated as focus leaves it.
+                note.Focus();
+                note.Text = text;
+                var submit = Find<Button>(cart, "SubmitButton");
+                submit.Focus();
+                int before = session.TransactionHistory.Count;
+                Assert.Empty(AnswerMessageBoxes(submit.PerformClick, _ => note.Text == ""));
+                Assert.Equal(before + 1, session.TransactionHistory.Count);
+            }
+
+            var notes = session.TransactionHistory.OfType<SIV>().Take(2).Select(x => Run(() => new SivApiRepository(Till.Http).RetrieveAsync(x.ID))!.Note);
+            Assert.Equal(["Second issue", "First issue"], notes);
+        });
+
+        [Fact]
+        public void ThePartyFilterKeepsTheSalesOfTheChosenClient() => OnWindowThread(() =>
+        {
+            var session = Run(Till.SessionAsync);
+            var (client, row) = (Run(Till.NewClientAsync), Run(() => Till.NewStockAsync("Salt", 5)));
+            var sale = new Sale(client, session.HostUser.ID, session.Location);
+            sale.CartItems.Add(new CartItem(row, 1));
+            Assert.True(Run(() => session.AddTransactionAsync(sale)).Status);
+            var other = new Sale(ClientApiRepository.Default, session.HostUser.ID, session.Location);
+            other.CartItems.Add(new CartItem(row, 1));
+            Assert.True(Run(() => session.AddTransactionAsync(other)).Status);
+            var page = new TransactionsPage { TransactionType = typeof(Sale), Dock = DockStyle.Fill };
+            using var form = Host(page);
+            Pump(page.ReloadDataAsync);
+
+            var party = (ToolStripComboBox)Find<ToolStrip>(page, "ToolStrip2").Items["PartyCombobox"];
+            party.SelectedItem = party.Items.Cast<Fensatix.Core.Client>().Single(c => c.ID == client.ID);
+
+            Assert.Equal([sale.ID], Ids(Find<DataGridView>(page, "ItemsDgv")));
+        });
+
         private static List<object> Rows(DataGridView grid) => grid.Rows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem).ToList();
 
         private static List<int> Ids(DataGridView grid) => Rows(grid).Cast<BusinessTransaction>().Select(t => t.ID).ToList();
