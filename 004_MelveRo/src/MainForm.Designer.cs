@@ -32,6 +32,9 @@ namespace MelveRo
             NewProductGroupMenuItem = new ToolStripMenuItem();
             ConvertStockMenuItem = new ToolStripMenuItem();
             ItemHistoryMenuItem = new ToolStripMenuItem();
+            EditServiceMenuItem = new ToolStripMenuItem();
+            EditProductGroupMenuItem = new ToolStripMenuItem();
+            PrintStockListMenuItem = new ToolStripMenuItem();
             SuppliersMenuItem = new ToolStripMenuItem();
             UserRolesMenuItem = new ToolStripMenuItem();
             SettingsMenuItem = new ToolStripMenuItem();
@@ -98,7 +101,7 @@ namespace MelveRo
             // 
             // InventoryMenuItem
             // 
-            InventoryMenuItem.DropDownItems.AddRange(new ToolStripItem[] { NewProductMenuItem, NewServiceMenuItem, NewProductGroupMenuItem, ConvertStockMenuItem, ItemHistoryMenuItem });
+            InventoryMenuItem.DropDownItems.AddRange(new ToolStripItem[] { NewProductMenuItem, NewServiceMenuItem, NewProductGroupMenuItem, EditServiceMenuItem, EditProductGroupMenuItem, ConvertStockMenuItem, ItemHistoryMenuItem, PrintStockListMenuItem });
             InventoryMenuItem.Name = "InventoryMenuItem";
             InventoryMenuItem.Size = new Size(69, 20);
             InventoryMenuItem.Text = "Inventory";
@@ -137,6 +140,27 @@ namespace MelveRo
             ItemHistoryMenuItem.Size = new Size(190, 22);
             ItemHistoryMenuItem.Text = "Item History...";
             ItemHistoryMenuItem.Click += ItemHistoryMenuItem_Click;
+            // 
+            // EditServiceMenuItem
+            // 
+            EditServiceMenuItem.Name = "EditServiceMenuItem";
+            EditServiceMenuItem.Size = new Size(190, 22);
+            EditServiceMenuItem.Text = "Edit Service...";
+            EditServiceMenuItem.Click += EditServiceMenuItem_Click;
+            // 
+            // EditProductGroupMenuItem
+            // 
+            EditProductGroupMenuItem.Name = "EditProductGroupMenuItem";
+            EditProductGroupMenuItem.Size = new Size(190, 22);
+            EditProductGroupMenuItem.Text = "Edit Product Group...";
+            EditProductGroupMenuItem.Click += EditProductGroupMenuItem_Click;
+            // 
+            // PrintStockListMenuItem
+            // 
+            PrintStockListMenuItem.Name = "PrintStockListMenuItem";
+            PrintStockListMenuItem.Size = new Size(190, 22);
+            PrintStockListMenuItem.Text = "Print Stock List...";
+            PrintStockListMenuItem.Click += PrintStockListMenuItem_Click;
             // 
             // SuppliersMenuItem
             // 
@@ -206,6 +230,9 @@ namespace MelveRo
         private ToolStripMenuItem NewProductGroupMenuItem;
         private ToolStripMenuItem ConvertStockMenuItem;
         private ToolStripMenuItem ItemHistoryMenuItem;
+        private ToolStripMenuItem EditServiceMenuItem;
+        private ToolStripMenuItem EditProductGroupMenuItem;
+        private ToolStripMenuItem PrintStockListMenuItem;
         private ToolStripMenuItem SuppliersMenuItem;
         private ToolStripMenuItem UserRolesMenuItem;
         private ToolStripMenuItem SettingsMenuItem;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Fensatix.ApiDataAccess;
 using Fensatix.ApiDataAccess.Base;
 using Fensatix.ApiDataAccess.Inventory;
 using Fensatix.Core;
@@ -84,14 +85,13 @@ namespace MelveRo
         }
 
         /// <summary>
-        /// Shows the control alone in a modal dialog sized to it.
+        /// Shows the control alone in a modal dialog whose inside is the control's size.
         /// </summary>
         private void ShowInDialog(Control control, string title, Func<Task>? load = null)
         {
             using var form = new Form
             {
-                Height = control.Height + 25,
-                Width = control.Width,
+                ClientSize = control.Size,
                 Text = title,
                 StartPosition = FormStartPosition.CenterParent
             };
@@ -182,16 +182,38 @@ namespace MelveRo
             ShowInDialog(new NewProductGroupControl(), "New Product Group");
         }
 
-        private void ConvertStockMenuItem_Click(object sender, EventArgs e)
+        private async void EditServiceMenuItem_Click(object sender, EventArgs e)
         {
+            // Services are cached only by a refresh, not when one is saved.
+            await new ServiceApiRepository(ApiClientProvider.HttpClient).RefreshAsync();
+            var service = Pick("Edit Service: pick a service", ServiceApiRepository.All);
+            if (service is null)
+                return;
+            ShowInDialog(new NewServiceControl(service), "Edit Service");
+        }
+
+        private void EditProductGroupMenuItem_Click(object sender, EventArgs e)
+        {
+            var group = Pick("Edit Product Group: pick a group", ItemGroupApiRepository.All);
+            if (group is null)
+                return;
+            ShowInDialog(new NewProductGroupControl(group), "Edit Product Group");
+        }
+
+        private async void ConvertStockMenuItem_Click(object sender, EventArgs e)
+        {
+            // The pickers and the stock list offer the stock and users as the server holds them
+            // now, as the pages read them when shown.
+            await new InventoryApiRepository(ApiClientProvider.HttpClient).RefreshFromRemoteAsync();
             var item = Pick("Convert Stock: pick the item to convert", InventoryCache.ActiveInventory);
             if (item is null)
                 return;
             ShowInDialog(new ConvertInventoryControl(item), "Convert Stock");
         }
 
-        private void ItemHistoryMenuItem_Click(object sender, EventArgs e)
+        private async void ItemHistoryMenuItem_Click(object sender, EventArgs e)
         {
+            await new InventoryApiRepository(ApiClientProvider.HttpClient).RefreshFromRemoteAsync();
             var item = Pick("Item History: pick an item", InventoryCache.ActiveInventory);
             if (item is null)
                 return;
@@ -199,14 +221,23 @@ namespace MelveRo
             ShowInDialog(new ViewInventoryItemControl { Inventory = item }, "Item History");
         }
 
+        private async void PrintStockListMenuItem_Click(object sender, EventArgs e)
+        {
+            await new InventoryApiRepository(ApiClientProvider.HttpClient).RefreshFromRemoteAsync();
+            // Zero copies: the print dialog lets the user pick the printer and the copies.
+            new PrintInventoryModel(InventoryCache.ActiveInventory, "Stock List").Print(0);
+        }
+
         private void SuppliersMenuItem_Click(object sender, EventArgs e)
         {
-            var view = new SupplierView();
+            // Its labels are drawn in the light control colour, for the dark strip it was made for.
+            var view = new SupplierView { BackColor = SystemColors.ControlDarkDark };
             ShowInDialog(view, "Suppliers", view.ReloadData);
         }
 
-        private void UserRolesMenuItem_Click(object sender, EventArgs e)
+        private async void UserRolesMenuItem_Click(object sender, EventArgs e)
         {
+            await new ApplicationUserApiRepository(ApiClientProvider.HttpClient).RefreshAsync();
             var user = Pick("User Roles: pick a user", ApplicationUserApiRepository.All);
             if (user is null)
                 return;

@@ -39,7 +39,8 @@ namespace FensatixApi
             }
             else
             {
-                Add("purchase", "supplierId", d => !Kinds.IsPending(Kinds.Of("purchase"), d), d => Owed("purchase", d) - Json.Dec(d, "_initialPaid"));
+                // A pending purchase counts once something is paid on it, as its payments do.
+                Add("purchase", "supplierId", d => !Kinds.IsPending(Kinds.Of("purchase"), d) || Json.Dec(d, "amountPaid") > 0, d => Owed("purchase", d) - Json.Dec(d, "_initialPaid"));
                 Add("supplierpayment", "supplierId", _ => true, d => -Total(d));
                 Add("returnsout", "supplierId", _ => true, d => -Total(d));
             }

@@ -110,6 +110,9 @@ public class ItemGroupApiRepository : ApiRepository<ItemGroup>
             // both.
             allById[a.ID] = a;
         }
+        // The product editor offers these names as its group list.
+        ProductApiRepository.Groups.Clear();
+        ProductApiRepository.Groups.AddRange(add.Select(x => x.Name));
 
         // This runs without being awaited, so the method returns before the local copy is written,
         // and errors from it never reach the caller.

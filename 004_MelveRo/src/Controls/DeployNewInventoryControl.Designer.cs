@@ -60,13 +60,13 @@ namespace MelveRo.Controls
             this.CBXLocation.FormattingEnabled = true;
             this.CBXLocation.Location = new System.Drawing.Point(5, 46);
             this.CBXLocation.Name = "CBXLocation";
-            this.CBXLocation.Size = new System.Drawing.Size(150, 23);
+            this.CBXLocation.Size = new System.Drawing.Size(125, 23);
             this.CBXLocation.TabIndex = 2;
             // 
             // label2
             // 
             this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(165, 28);
+            this.label2.Location = new System.Drawing.Point(135, 28);
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(56, 15);
             this.label2.TabIndex = 3;
@@ -74,15 +74,15 @@ namespace MelveRo.Controls
             // 
             // TBXBatchNo
             // 
-            this.TBXBatchNo.Location = new System.Drawing.Point(165, 46);
+            this.TBXBatchNo.Location = new System.Drawing.Point(135, 46);
             this.TBXBatchNo.Name = "TBXBatchNo";
-            this.TBXBatchNo.Size = new System.Drawing.Size(100, 23);
+            this.TBXBatchNo.Size = new System.Drawing.Size(70, 23);
             this.TBXBatchNo.TabIndex = 4;
             // 
             // label3
             // 
             this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(275, 28);
+            this.label3.Location = new System.Drawing.Point(210, 28);
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(40, 15);
             this.label3.TabIndex = 5;
@@ -92,15 +92,15 @@ namespace MelveRo.Controls
             // 
             this.DTPExpiryDate.CustomFormat = "MM/yyyy";
             this.DTPExpiryDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.DTPExpiryDate.Location = new System.Drawing.Point(275, 46);
+            this.DTPExpiryDate.Location = new System.Drawing.Point(210, 46);
             this.DTPExpiryDate.Name = "DTPExpiryDate";
-            this.DTPExpiryDate.Size = new System.Drawing.Size(90, 23);
+            this.DTPExpiryDate.Size = new System.Drawing.Size(80, 23);
             this.DTPExpiryDate.TabIndex = 6;
             // 
             // label4
             // 
             this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(375, 28);
+            this.label4.Location = new System.Drawing.Point(5, 76);
             this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(53, 15);
             this.label4.TabIndex = 7;
@@ -109,7 +109,7 @@ namespace MelveRo.Controls
             // NUDQuantity
             // 
             this.NUDQuantity.DecimalPlaces = 0;
-            this.NUDQuantity.Location = new System.Drawing.Point(375, 46);
+            this.NUDQuantity.Location = new System.Drawing.Point(5, 94);
             this.NUDQuantity.Maximum = new decimal(new int[] { 1000000000, 0, 0, 0 });
             this.NUDQuantity.Name = "NUDQuantity";
             this.NUDQuantity.Size = new System.Drawing.Size(80, 23);
@@ -118,7 +118,7 @@ namespace MelveRo.Controls
             // label5
             // 
             this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(465, 28);
+            this.label5.Location = new System.Drawing.Point(90, 76);
             this.label5.Name = "label5";
             this.label5.Size = new System.Drawing.Size(56, 15);
             this.label5.TabIndex = 9;
@@ -127,7 +127,7 @@ namespace MelveRo.Controls
             // NUDCost
             // 
             this.NUDCost.DecimalPlaces = 2;
-            this.NUDCost.Location = new System.Drawing.Point(465, 46);
+            this.NUDCost.Location = new System.Drawing.Point(90, 94);
             this.NUDCost.Maximum = new decimal(new int[] { 1000000000, 0, 0, 0 });
             this.NUDCost.Name = "NUDCost";
             this.NUDCost.Size = new System.Drawing.Size(90, 23);
@@ -136,7 +136,7 @@ namespace MelveRo.Controls
             // label6
             // 
             this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(565, 28);
+            this.label6.Location = new System.Drawing.Point(185, 76);
             this.label6.Name = "label6";
             this.label6.Size = new System.Drawing.Size(58, 15);
             this.label6.TabIndex = 11;
@@ -145,7 +145,7 @@ namespace MelveRo.Controls
             // NUDPrice
             // 
             this.NUDPrice.DecimalPlaces = 2;
-            this.NUDPrice.Location = new System.Drawing.Point(565, 46);
+            this.NUDPrice.Location = new System.Drawing.Point(185, 94);
             this.NUDPrice.Maximum = new decimal(new int[] { 1000000000, 0, 0, 0 });
             this.NUDPrice.Name = "NUDPrice";
             this.NUDPrice.Size = new System.Drawing.Size(90, 23);
@@ -153,7 +153,7 @@ namespace MelveRo.Controls
             // 
             // BTNSave
             // 
-            this.BTNSave.Location = new System.Drawing.Point(665, 45);
+            this.BTNSave.Location = new System.Drawing.Point(5, 126);
             this.BTNSave.Name = "BTNSave";
             this.BTNSave.Size = new System.Drawing.Size(70, 25);
             this.BTNSave.TabIndex = 13;
@@ -163,7 +163,7 @@ namespace MelveRo.Controls
             // 
             // BTNRemove
             // 
-            this.BTNRemove.Location = new System.Drawing.Point(740, 45);
+            this.BTNRemove.Location = new System.Drawing.Point(80, 126);
             this.BTNRemove.Name = "BTNRemove";
             this.BTNRemove.Size = new System.Drawing.Size(70, 25);
             this.BTNRemove.TabIndex = 14;
@@ -192,7 +192,7 @@ namespace MelveRo.Controls
             this.Controls.Add(this.BTNSave);
             this.Controls.Add(this.BTNRemove);
             this.Name = "DeployNewInventoryControl";
-            this.Size = new System.Drawing.Size(820, 80);
+            this.Size = new System.Drawing.Size(300, 160);
             ((System.ComponentModel.ISupportInitialize)(this.NUDQuantity)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.NUDCost)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.NUDPrice)).EndInit();

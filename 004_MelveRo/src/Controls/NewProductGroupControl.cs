@@ -24,7 +24,9 @@ namespace MelveRo.Controls
                     // only one binding, so a second non-null group assigned here throws.
                     chxIsinactive.DataBindings.Add(propertyName: "Checked", _group, "IsInactive");
                     TXTName.DataBindings.Add(propertyName: "Text", _group, "Name");
-                    cbxParentGroup.DataBindings.Add(propertyName: "SelectedValue", _group?.ParentGroup, "Name");
+                    // A top-level group has no parent to bind, and binding to null throws.
+                    if (_group.ParentGroup != null)
+                        cbxParentGroup.DataBindings.Add(propertyName: "SelectedValue", _group.ParentGroup, "Name");
                 }
             }
         }
@@ -43,9 +45,8 @@ namespace MelveRo.Controls
 
 
 
-            // Assigning the field skips the setter, so a group passed in gets no bindings to the
-            // controls.
-            _group = group;
+            // Through the setter, so a group passed in is bound to the controls.
+            Group = group;
         }
 
         public event PropertyChangedEventHandler? PropertyChanged;

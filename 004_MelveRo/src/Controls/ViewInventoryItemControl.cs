@@ -76,7 +76,26 @@ namespace MelveRo.Controls
         }
 
         // Properties
-        public Inventory Inventory { get; set; }
+        private Inventory inventory;
+        /// <summary>
+        /// The item whose history is shown; its details fill the labels beside the history.
+        /// </summary>
+        public Inventory Inventory
+        {
+            get => inventory;
+            set
+            {
+                inventory = value;
+                ItemNameLabel.Text = value.Name;
+                GroupLabel.Text = value.Product.Group;
+                BatchNoLabel.Text = value.BatchNo;
+                ManufacturingDateLabel.Text = value.ManufacturingDate.ToShortDateString();
+                ExpiryDateLabel.Text = value.ExpiryDate.ToString("MM/yyyy");
+                CostPriceLabel.Text = value.UnitCost.ToString("N2");
+                MarkUpLabel.Text = value.MarkUp.ToString("N2");
+                SellingPriceLabel.Text = value.UnitPrice.ToString("N2");
+            }
+        }
         public int PageSize { get; set; } = 50;
         /// <summary>
         /// Pages are 1-based.

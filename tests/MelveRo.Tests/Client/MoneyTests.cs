@@ -50,6 +50,24 @@ namespace MelveRo.Tests.ClientApi
         }
 
         [Fact]
+        public async Task APartPaymentOfAPendingPurchaseLeavesTheSupplierOwedTheRest()
+        {
+            var session = await Till.SessionAsync();
+            var suppliers = new SupplierApiRepository(Till.Http);
+            var supplier = new Supplier(Till.Unique("Supplier"), session.HostUser.ID);
+            Assert.True((await suppliers.SaveAsync(supplier)).Status);
+            await suppliers.RefreshAsync();
+            var purchase = new Purchase(SupplierApiRepository.AllById[supplier.ID], session.HostUser.ID, session.Location);
+            purchase.CartItems.Add(new CartItem(await Till.NewStockAsync("Flour", 0), 50));
+            Assert.True((await session.AddTransactionAsync(purchase)).Status);
+
+            var paid = await PaymentRouter.PayAsync(purchase, 200, supplier, Account("Cash"));
+
+            Assert.True(paid.Status, paid.Response);
+            Assert.Equal(300m, (await suppliers.RetrieveAsync(supplier.ID))!.CurrentBalance);
+        }
+
+        [Fact]
         public async Task AnExpensePaymentChargesTheExpenseFromTheAccount()
         {
             var session = await Till.SessionAsync();

@@ -22,18 +22,26 @@ namespace MelveRo.Tests.Windows
             var sale = new Sale(new Fensatix.Core.Client("Bola", user.ID) { ID = 9201 }, user.ID, store) { ID = 9201 };
             sale.CartItems.Add(new CartItem(item, 2));
 
-            var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             var since = DateTime.Now.AddSeconds(-1);
             new InventoryTransactionPrintHelper(sale).Print(1);
 
-            // CUPS writes the job's PDF a moment after the print returns.
+            Assert.Contains(name, PrintedSince(since, name));
+        }
+
+        /// <summary>
+        /// The text of the PDFs printed since the time, once one holds the expected text or thirty
+        /// seconds have passed: CUPS writes a job's PDF a moment after the print returns.
+        /// </summary>
+        internal static string PrintedSince(DateTime since, string expected)
+        {
+            var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             string text = "";
-            for (var until = DateTime.Now.AddSeconds(30); !text.Contains(name) && DateTime.Now < until; Thread.Sleep(250))
+            for (var until = DateTime.Now.AddSeconds(30); !text.Contains(expected) && DateTime.Now < until; Thread.Sleep(250))
             {
                 var printed = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").Where(f => File.GetLastWriteTime(f) >= since) : [];
                 text = string.Concat(printed.Select(ReadText));
             }
-            Assert.Contains(name, text);
+            return text;
         }
 
         private static string ReadText(string pdf)

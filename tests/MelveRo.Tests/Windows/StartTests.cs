@@ -13,6 +13,7 @@ using Fensatix.ApiDataAccess.Transactions;
 using Fensatix.ApiDataAccess.Transactions.Inventory;
 using Fensatix.ApiDataAccess.Transactions.Monetary;
 using Fensatix.Core;
+using MelveRo.Controls;
 using MelveRo.NonUI_Classes;
 using MelveRo.Pages;
 using MelveRo.Tests.ClientApi;
@@ -32,7 +33,11 @@ namespace MelveRo.Tests.Windows
         private readonly SynchronizationContext? previousContext;
         private readonly Watch watch = new();
         private readonly List<string> dialogs = [];
-        private System.Windows.Forms.Timer? closer;
+        private System.Windows.Forms.Timer? closer, boxCloser;
+        /// <summary>Async void handlers of the menu click still running, which the closer does not wait for.</summary>
+        private int clickRunning;
+        /// <summary>Drives a dialog instead of closing it, one step a tick; true while it still handles the dialog.</summary>
+        private Func<Form, bool>? answer;
 
         public StartTests()
         {
@@ -48,6 +53,7 @@ namespace MelveRo.Tests.Windows
         public void Dispose()
         {
             closer?.Dispose();
+            boxCloser?.Dispose();
             WindowsFormsSynchronizationContext.AutoInstall = true;
             Application.ThreadException -= Keep;
             SynchronizationContext.SetSynchronizationContext(previousContext);
@@ -151,20 +157,181 @@ namespace MelveRo.Tests.Windows
         public void MainWindowOpensEveryDialogOfItsMenu()
         {
             _ = Run(() => Till.NewStockAsync("Lint", 2));
+            var session = Run(Till.SessionAsync);
+            var service = new Service(Till.Unique("Dressing"), session.HostUser.ID, session.Location, 40, "Visit", "Ungrouped") { ExpiryDate = DateTime.Today.AddYears(1) };
+            Assert.True(Run(() => new ServiceApiRepository(Till.Http).SaveAsync(service)).Status);
             using var main = Start();
+            answer = dialog =>
+            {
+                if (dialog.Text != "Edit Service: pick a service")
+                    return false;
+                dialogs.Add(dialog.Text);
+                var list = dialog.Controls.OfType<ListBox>().Single();
+                list.SelectedItem = list.Items.Cast<Service>().Single(s => s.ID == service.ID);
+                dialog.DialogResult = DialogResult.OK;
+                return true;
+            };
             var menu = main.MainMenuStrip.Items;
             var entries = ((ToolStripMenuItem)menu["InventoryMenuItem"]).DropDownItems.Cast<ToolStripItem>().Append(menu["SuppliersMenuItem"]).Append(menu["UserRolesMenuItem"]);
 
-            // Each click returns once the closer has closed the dialogs it opened.
+            // Each entry is done once the closer has closed the dialogs it opened.
             foreach (var item in entries)
-                item.PerformClick();
+                Click(item);
 
             Assert.Empty(watch.Errors);
             Assert.Equal(new[]
             {
-                "New Product", "New Service", "New Product Group", "Convert Stock: pick the item to convert", "Convert Stock",
-                "Item History: pick an item", "Item History", "Suppliers", "User Roles: pick a user", "User Roles"
+                "New Product", "New Service", "New Product Group", "Edit Service: pick a service", "Edit Service",
+                "Edit Product Group: pick a group", "Edit Product Group", "Convert Stock: pick the item to convert", "Convert Stock",
+                "Item History: pick an item", "Item History", "Print", "Suppliers", "User Roles: pick a user", "User Roles"
             }, dialogs);
+        }
+
+        [Fact]
+        public void ANewProductsStockLineShowsAllItsFieldsAndIsSaved()
+        {
+            using var main = Start();
+            var name = Till.Unique("Syrup");
+            int step = 0;
+            answer = dialog =>
+            {
+                if (dialog.Text != "New Product")
+                    return false;
+                var product = dialog.Controls.OfType<DeployNewProductControl>().Single();
+                var save = product.Controls["BTNSave"];
+                var lines = product.Controls["FLPItems"].Controls.OfType<DeployNewInventoryControl>().ToList();
+                if (step == 0)
+                {
+                    product.Controls["TBXName"].Text = name;
+                    ((Button)save).PerformClick();
+                }
+                else if (step == 1 && !save.Enabled)
+                    ((Button)product.Controls["BTNAddInventory"]).PerformClick();
+                else if (step == 2 && lines.Count == 1)
+                {
+                    // Every field of the line lies inside the line and the dialog, so a mouse reaches it.
+                    var line = lines[0];
+                    foreach (var field in new[] { "CBXLocation", "TBXBatchNo", "DTPExpiryDate", "NUDQuantity", "NUDCost", "NUDPrice", "BTNSave", "BTNRemove" }.Select(x => Find<Control>(line, x)))
+                    {
+                        Assert.True(line.ClientRectangle.Contains(field.Bounds), field.Name);
+                        Assert.True(dialog.ClientRectangle.Contains(dialog.RectangleToClient(field.RectangleToScreen(field.ClientRectangle))), field.Name);
+                    }
+                    Find<NumericUpDown>(line, "NUDQuantity").Value = 7;
+                    Find<Button>(line, "BTNSave").PerformClick();
+                }
+                else if (step == 3 && !Find<Button>(lines[0], "BTNSave").Enabled)
+                    dialog.Close();
+                else
+                    return true;
+                step++;
+                return true;
+            };
+
+            Click(((ToolStripMenuItem)main.MainMenuStrip.Items["InventoryMenuItem"]).DropDownItems["NewProductMenuItem"]);
+
+            Assert.Empty(watch.Errors);
+            Assert.Equal(["Galrirex Says: ", "Galrirex Says: "], dialogs);
+            var row = Assert.Single(Run(() => new InventoryApiRepository(Till.Http).RefreshFromRemoteAsync()), x => x.Name == name);
+            Assert.Equal(7m, row.QuantityOnHand);
+        }
+
+        [Fact]
+        public void EditProductGroupOpensThePickedGroupAndSavesItsNewName()
+        {
+            var group = new ItemGroup(Till.Unique("Creams"), Run(Till.SessionAsync).HostUser.ID, 0, null);
+            Assert.True(Run(() => new ItemGroupApiRepository(Till.Http).SaveAsync(group)).Status);
+            using var main = Start();
+            var renamed = Till.Unique("Ointments");
+            var saving = false;
+            answer = dialog =>
+            {
+                if (dialog.Controls.OfType<ListBox>().FirstOrDefault() is { } list)
+                {
+                    list.SelectedItem = list.Items.Cast<ItemGroup>().Single(g => g.ID == group.ID);
+                    dialog.DialogResult = DialogResult.OK;
+                    return true;
+                }
+                if (dialog.Text != "Edit Product Group" || saving)
+                    return saving;
+                var box = Find<TextBox>(dialog, "TXTName");
+                Assert.Equal(group.Name, box.Text);
+                box.Text = renamed;
+                box.DataBindings[0].WriteValue();
+                Find<Button>(dialog, "BTNSave").PerformClick();
+                saving = true;
+                return true;
+            };
+
+            Click(((ToolStripMenuItem)main.MainMenuStrip.Items["InventoryMenuItem"]).DropDownItems["EditProductGroupMenuItem"]);
+
+            Assert.Empty(watch.Errors);
+            Assert.Equal(["Galrirex Says: "], dialogs);
+            Assert.Equal(renamed, Run(() => new ItemGroupApiRepository(Till.Http).RetrieveAsync(group.ID))!.Name);
+        }
+
+        [Fact]
+        public void ItemHistoryShowsThePickedItemsDetails()
+        {
+            var row = Run(() => Till.NewStockAsync("Balm", 4));
+            using var main = Start();
+            var shown = new List<string>();
+            answer = dialog =>
+            {
+                if (dialog.Controls.OfType<ListBox>().FirstOrDefault() is { } list)
+                {
+                    list.SelectedItem = list.Items.Cast<Fensatix.Core.Inventory>().Single(x => x.ID == row.ID);
+                    dialog.DialogResult = DialogResult.OK;
+                    return true;
+                }
+                if (dialog.Text != "Item History")
+                    return false;
+                shown.AddRange(new[] { "ItemNameLabel", "GroupLabel", "CostPriceLabel", "SellingPriceLabel", "ExpiryDateLabel" }.Select(x => Find<Label>(dialog, x).Text));
+                return false;
+            };
+
+            Click(((ToolStripMenuItem)main.MainMenuStrip.Items["InventoryMenuItem"]).DropDownItems["ItemHistoryMenuItem"]);
+
+            Assert.Empty(watch.Errors);
+            Assert.Equal([row.Name, "Ungrouped", 10m.ToString("N2"), 15m.ToString("N2"), row.ExpiryDate.ToString("MM/yyyy")], shown.Take(5));
+        }
+
+        [Fact]
+        public void PrintStockListPrintsTheActiveStock()
+        {
+            var row = Run(() => Till.NewStockAsync("Iodine", 6));
+            using var main = Start();
+            var since = DateTime.Now.AddSeconds(-1);
+            answer = dialog =>
+            {
+                if (dialog.Text != "Print")
+                    return false;
+                dialogs.Add(dialog.Text);
+                AllControls(dialog).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                return true;
+            };
+
+            Click(((ToolStripMenuItem)main.MainMenuStrip.Items["InventoryMenuItem"]).DropDownItems["PrintStockListMenuItem"]);
+
+            Assert.Empty(watch.Errors);
+            Assert.Equal(["Print"], dialogs);
+            // Long names end in an ellipsis on the list; no other test stocks iodine.
+            Assert.Contains("Iodine", PrintTests.PrintedSince(since, "Iodine"));
+        }
+
+        private static IEnumerable<Control> AllControls(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => AllControls(c).Prepend(c));
+
+        /// <summary>
+        /// Clicks a menu entry and pumps until its handler is done; the closer closes or drives
+        /// the dialogs it opens meanwhile.
+        /// </summary>
+        private void Click(ToolStripItem item)
+        {
+            item.PerformClick();
+            // A handler that awaits a refresh before its dialog is still running here.
+            clickRunning = watch.Running;
+            Pump();
+            clickRunning = 0;
         }
 
         /// <summary>Signs the seeded user in through the dialog, finishes the start and shows the main window, as Program.Main does.</summary>
@@ -186,18 +353,25 @@ namespace MelveRo.Tests.Windows
             closer = new System.Windows.Forms.Timer { Interval = 50 };
             closer.Tick += CloseDialog;
             closer.Start();
+            // A message box a posted continuation shows runs inside the closer's tick, which then
+            // does not tick again: a timer of its own answers it.
+            boxCloser = new System.Windows.Forms.Timer { Interval = 50 };
+            boxCloser.Tick += CloseMessageBox;
+            boxCloser.Start();
             return main;
         }
 
         /// <summary>
-        /// Closes the modal dialog on top once its loading is over, or a message box at once (its
-        /// handler is still running), keeping its title; a pick takes its first entry instead.
+        /// Closes the modal dialog on top once its loading is over, keeping its title, unless the
+        /// test's answer drives it; a pick takes its first entry instead.
         /// </summary>
         private void CloseDialog(object sender, EventArgs e)
         {
-            watch.RunPosted();
+            // Run by the message loop rather than in this tick: a continuation that opens a dialog
+            // would otherwise stop the closer until that dialog closed.
+            Application.OpenForms[0].BeginInvoke(new Action(watch.RunPosted));
             var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-            if (dialog is null || (watch.Running > 0 && dialog.GetType().Name != "MessageBoxForm"))
+            if (dialog is null || watch.Running > clickRunning || MessageBox() is not null || Answer(dialog))
                 return;
             dialogs.Add(dialog.Text);
             var list = dialog.Controls.OfType<ListBox>().FirstOrDefault();
@@ -206,8 +380,35 @@ namespace MelveRo.Tests.Windows
                 dialog.Close();
                 return;
             }
-            list.SelectedIndex = 0;
+            if (list.Items.Count > 0)
+                list.SelectedIndex = 0;
             dialog.DialogResult = DialogResult.OK;
+        }
+
+        private static Form? MessageBox() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+
+        /// <summary>Answers a message box with OK, keeping its title.</summary>
+        private void CloseMessageBox(object sender, EventArgs e)
+        {
+            if (MessageBox() is not { } box)
+                return;
+            dialogs.Add(box.Text);
+            box.Controls.OfType<Button>().First().PerformClick();
+        }
+
+        /// <summary>Runs the test's answer; a failed one is kept and dropped, so the dialog is closed.</summary>
+        private bool Answer(Form dialog)
+        {
+            try
+            {
+                return answer?.Invoke(dialog) == true;
+            }
+            catch (Exception e)
+            {
+                watch.Errors.Add(e);
+                answer = null;
+                return false;
+            }
         }
 
         /// <summary>
