@@ -3,12 +3,13 @@ using System.Windows.Forms;
 using Fensatix.Core;
 using Fensatix.Core.DTO.Transactions;
 using Fensatix.ApiDataAccess;
+using Fensatix.ApiDataAccess.Transactions;
 using Fensatix.ApiDataAccess.Transactions.Monetary;
 
 namespace MelveRo.Controls
 {
     /// <summary>
-    /// Creates a cash account, or edits the one it is given.
+    /// Creates a cash account or an expense account, or edits the cash account it is given.
     /// </summary>
     public partial class NewAccountControl : UserControl
     {
@@ -17,12 +18,13 @@ namespace MelveRo.Controls
         /// </summary>
         private CashAccount? account;
 
-        public NewAccountControl(CashAccount? account)
+        public NewAccountControl(CashAccount? account, CashAccountType type = CashAccountType.Cash)
         {
             InitializeComponent();
-            // Money is paid through cash at hand or a bank (EFT) account; the enum's other members
-            // are ledger kinds no payment screen uses.
-            CBXAccountType.DataSource = new[] { CashAccountType.Cash, CashAccountType.EFT };
+            // Money is paid through cash at hand or a bank (EFT) account, and spent on expense
+            // accounts; the enum's other members are ledger kinds no payment screen uses.
+            CBXAccountType.DataSource = new[] { CashAccountType.Cash, CashAccountType.EFT, CashAccountType.Expense };
+            CBXAccountType.SelectedItem = type;
             this.account = account;
 
             // A null account leaves the fields blank for a new one.
@@ -47,7 +49,20 @@ namespace MelveRo.Controls
             try
             {
                 FensatixResponse result;
-                if (account is null)
+                if (account is null && (CashAccountType)CBXAccountType.SelectedItem == CashAccountType.Expense)
+                {
+                    // An expense account is what ExpensePayment charges; it starts at its opening balance.
+                    result = await new ExpenseApiRepository(ApiClientProvider.HttpClient).SaveAsync(new Expense(TBXName.Text, ActivitySession.CurrentSession.HostUser.ID)
+                    {
+                        AccountNumber = TBXAccountNumber.Text,
+                        Description = TBXDescription.Text,
+                        AccountType = CashAccountType.Expense,
+                        OpeningBalance = NUDOpeningBalance.Value,
+                        CurrentBalance = NUDOpeningBalance.Value,
+                        IsInactive = CHKIsinactive.Checked
+                    });
+                }
+                else if (account is null)
                 {
                     var newAccount = new CashAccount(TBXName.Text,
                                                      ActivitySession.CurrentSession.HostUser.ID,

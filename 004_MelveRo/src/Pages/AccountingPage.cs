@@ -76,7 +76,9 @@ namespace MelveRo.Pages
 
         private void BTNNew_Click(object sender, EventArgs e)
         {
-            var dialog = new Controls.NewAccountControl(null);
+            // On the expenses list, New makes an expense account.
+            var expenses = toolStripComboBox1.SelectedIndex == toolStripComboBox1.Items.IndexOf("Expenses");
+            var dialog = new Controls.NewAccountControl(null, expenses ? Fensatix.Core.DTO.Transactions.CashAccountType.Expense : Fensatix.Core.DTO.Transactions.CashAccountType.Cash);
             // The form is sized slightly larger than the control so the control fits inside the
             // window frame.
             var p = new Form
@@ -85,6 +87,8 @@ namespace MelveRo.Pages
                 Width = dialog.Width + 10
             };
             p.Controls.Add(dialog);
+            // The lists show what was saved once the dialog closes.
+            p.FormClosed += async (_, _) => await ReloadDataAsync();
             p.Show();
         }
 

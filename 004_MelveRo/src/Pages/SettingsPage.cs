@@ -52,8 +52,8 @@ namespace MelveRo.Pages
             PickUpPrintOptionComboBox.DataBindings.Add("Text", Settings, "PickUpPrintOption");
 
             // Bindings use the default update mode, so an edit reaches Settings when the control
-            // is validated on losing focus. Clicking Save moves focus first, which commits the
-            // last edit before sending.
+            // is validated. Save validates every box first (under Mono, focus moving to it does
+            // not), which commits the last edit before sending.
             AllowedShortageTextBox.DataBindings.Add("Text", Settings, "MaxAllowableShortage");
             ShowItemsInUnpaidCheckBox.DataBindings.Add("Checked", Settings, "ShowItemsInUnpaidInvoice");
             ShowItemsInPaidCheckBox.DataBindings.Add("Checked", Settings, "ShowItemsInPaidInvoice");
@@ -114,6 +114,7 @@ namespace MelveRo.Pages
         {
             if (MessageBox.Show("Sure?", "Comfirm submission!", MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
+                ValidateChildren();
                 var resp = await new FensatixSettingsApiRepository(ApiClientProvider.HttpClient).SaveAsync(_settings);
                 MessageBox.Show(resp.Response, "Galrirex Says:");
             }

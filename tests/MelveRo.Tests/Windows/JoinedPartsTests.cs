@@ -310,6 +310,51 @@ namespace MelveRo.Tests.Windows
             Assert.Equal([sale.ID], Ids(Find<DataGridView>(page, "ItemsDgv")));
         });
 
+        [Fact]
+        public void NewOnTheExpensesListSavesAnExpenseAccountThatTheListShows() => OnWindowThread(() =>
+        {
+            Run(Till.SessionAsync);
+            var page = new AccountingPage { Dock = DockStyle.Fill };
+            using var form = Host(page);
+            Pump(page.ReloadDataAsync);
+            var strip = Find<ToolStrip>(page, "toolStrip1");
+            ((ToolStripComboBox)strip.Items["toolStripComboBox1"]).SelectedItem = "Expenses";
+
+            strip.Items["BTNNew"].PerformClick();
+            var dialog = Application.OpenForms.Cast<Form>().Select(f => f.Controls.OfType<NewAccountControl>().FirstOrDefault()).Single(c => c is not null)!;
+            var name = Till.Unique("Rent");
+            Find<TextBox>(dialog, "TBXName").Text = name;
+            Assert.Equal(["Success!"], AnswerMessageBoxes(Find<Button>(dialog, "BTNSave").PerformClick, count => count == 1));
+            Pump(() => !page.IsBusy && Rows(Find<DataGridView>(page, "DGVAccounts")).OfType<Expense>().Any(x => x.Name == name));
+
+            Assert.Contains(Run(() => new ExpenseApiRepository(Till.Http).RefreshFromRemoteAsync()), x => x.Name == name);
+            Assert.Contains(Rows(Find<DataGridView>(page, "DGVAccounts")), x => x is Expense expense && expense.Name == name);
+        });
+
+        [Fact]
+        public void ABoxTickedJustBeforeSaveChangesIsSaved() => OnWindowThread(() =>
+        {
+            Run(Till.SessionAsync);
+            var page = new SettingsPage();
+            using var form = Host(page);
+            Pump(page.ReloadDataAsync);
+            var box = Find<CheckBox>(page, "ShowCustomerBalanceCheckBox");
+            var ticked = !box.Checked;
+            try
+            {
+                // Ticked, then Save Changes clicked at once, with no focus moving in between.
+                Click(box);
+                Assert.Equal("Sure?", AnswerMessageBoxes(Find<Button>(page, "Button8").PerformClick, count => count == 2)[0]);
+
+                Assert.Equal(ticked, Run(() => new FensatixSettingsApiRepository(Till.Http).RetrieveAsync())!.ShowCustomerBalanceOnReceipt);
+            }
+            finally
+            {
+                FensatixSettings.Default.ShowCustomerBalanceOnReceipt = !ticked;
+                Run(() => new FensatixSettingsApiRepository(Till.Http).SaveAsync(FensatixSettings.Default));
+            }
+        });
+
         private static List<object> Rows(DataGridView grid) => grid.Rows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem).ToList();
 
         private static List<int> Ids(DataGridView grid) => Rows(grid).Cast<BusinessTransaction>().Select(t => t.ID).ToList();
