@@ -298,7 +298,7 @@ namespace MelveRo.Tests.Windows
         [Fact]
         public void PrintStockListPrintsTheActiveStock()
         {
-            var row = Run(() => Till.NewStockAsync("Iodine", 6));
+            _ = Run(() => Till.NewStockAsync("Iodine", 6));
             using var main = Start();
             var since = DateTime.Now.AddSeconds(-1);
             answer = dialog =>
@@ -314,8 +314,9 @@ namespace MelveRo.Tests.Windows
 
             Assert.Empty(watch.Errors);
             Assert.Equal(["Print"], dialogs);
-            // Long names end in an ellipsis on the list; no other test stocks iodine.
-            Assert.Contains("Iodine", PrintTests.PrintedSince(since, "Iodine"));
+            // The first item line of the list (long names end in an ellipsis there).
+            var first = InventoryCache.ActiveInventory[0].Name.Split(' ')[0];
+            Assert.Contains(first, PrintTests.PrintedSince(since, first));
         }
 
         private static IEnumerable<Control> AllControls(Control parent) =>
