@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Fensatix.Core;
+using Fensatix.Core.DTO.Transactions;
 using Fensatix.ApiDataAccess;
 using Fensatix.ApiDataAccess.Transactions;
 using Fensatix.ApiDataAccess.Transactions.Monetary;
@@ -78,7 +79,7 @@ namespace MelveRo.Pages
         {
             // On the expenses list, New makes an expense account.
             var expenses = toolStripComboBox1.SelectedIndex == toolStripComboBox1.Items.IndexOf("Expenses");
-            var dialog = new Controls.NewAccountControl(null, expenses ? Fensatix.Core.DTO.Transactions.CashAccountType.Expense : Fensatix.Core.DTO.Transactions.CashAccountType.Cash);
+            var dialog = new Controls.NewAccountControl(null, expenses ? CashAccountType.Expense : CashAccountType.Cash);
             // The form is sized slightly larger than the control so the control fits inside the
             // window frame.
             var p = new Form

@@ -437,7 +437,6 @@ namespace MelveRo.Pages
             // The bound items are taken first: a payment that closes an invoice removes its row.
             foreach (var item in QueueDGV.SelectedRows.Cast<DataGridViewRow>().Select(row => row.DataBoundItem).ToList())
             {
-
                 if (item is Sale sale)
                 {
                     if ((await PaymentRouter.PayAsync(sale, sale.Balance, CashAccountApiRepository.Default, "")).Status) succeeded += 1;
@@ -466,7 +465,6 @@ namespace MelveRo.Pages
             // Same as Mark as Paid, but over every queue row, selected or not.
             foreach (var item in QueueDGV.Rows.Cast<DataGridViewRow>().Select(row => row.DataBoundItem).ToList())
             {
-
                 if (item is Sale sale)
                 {
                     if ((await PaymentRouter.PayAsync(sale, sale.Balance, CashAccountApiRepository.Default, "")).Status) succeeded += 1;

@@ -21,8 +21,8 @@ namespace MelveRo.Tests.ClientApi
         private static async Task<decimal> BalanceAsync(CashAccount account) =>
             (await new CashAccountApiRepository(Till.Http).RetrieveAsync(account.ID))!.CurrentBalance;
 
-        [Fact]
-        public async Task ACreditPurchasePaidThroughPaymentRouterSettlesTheSupplierAndShowsInItsHistory()
+        /// <summary>A new supplier and a pending purchase from it of flour at cost 10 a unit, added to the till session.</summary>
+        private static async Task<(ActivitySession Session, SupplierApiRepository Suppliers, Supplier Supplier, Purchase Purchase)> NewPendingPurchaseAsync(decimal quantity)
         {
             var session = await Till.SessionAsync();
             var suppliers = new SupplierApiRepository(Till.Http);
@@ -30,8 +30,15 @@ namespace MelveRo.Tests.ClientApi
             Assert.True((await suppliers.SaveAsync(supplier)).Status);
             await suppliers.RefreshAsync();
             var purchase = new Purchase(SupplierApiRepository.AllById[supplier.ID], session.HostUser.ID, session.Location);
-            purchase.CartItems.Add(new CartItem(await Till.NewStockAsync("Flour", 0), 4));
+            purchase.CartItems.Add(new CartItem(await Till.NewStockAsync("Flour", 0), quantity));
             Assert.True((await session.AddTransactionAsync(purchase)).Status);
+            return (session, suppliers, supplier, purchase);
+        }
+
+        [Fact]
+        public async Task ACreditPurchasePaidThroughPaymentRouterSettlesTheSupplierAndShowsInItsHistory()
+        {
+            var (session, suppliers, supplier, purchase) = await NewPendingPurchaseAsync(4);
             var cashBefore = await BalanceAsync(Account("Cash"));
 
             var credit = await session.AddCreditTransactionAsync(purchase);
@@ -52,14 +59,7 @@ namespace MelveRo.Tests.ClientApi
         [Fact]
         public async Task APartPaymentOfAPendingPurchaseLeavesTheSupplierOwedTheRest()
         {
-            var session = await Till.SessionAsync();
-            var suppliers = new SupplierApiRepository(Till.Http);
-            var supplier = new Supplier(Till.Unique("Supplier"), session.HostUser.ID);
-            Assert.True((await suppliers.SaveAsync(supplier)).Status);
-            await suppliers.RefreshAsync();
-            var purchase = new Purchase(SupplierApiRepository.AllById[supplier.ID], session.HostUser.ID, session.Location);
-            purchase.CartItems.Add(new CartItem(await Till.NewStockAsync("Flour", 0), 50));
-            Assert.True((await session.AddTransactionAsync(purchase)).Status);
+            var (_, suppliers, supplier, purchase) = await NewPendingPurchaseAsync(50);
 
             var paid = await PaymentRouter.PayAsync(purchase, 200, supplier, Account("Cash"));
 

@@ -166,10 +166,7 @@ namespace MelveRo.Tests.Windows
                 if (dialog.Text != "Edit Service: pick a service")
                     return false;
                 dialogs.Add(dialog.Text);
-                var list = dialog.Controls.OfType<ListBox>().Single();
-                list.SelectedItem = list.Items.Cast<Service>().Single(s => s.ID == service.ID);
-                dialog.DialogResult = DialogResult.OK;
-                return true;
+                return Choose<Service>(dialog, s => s.ID == service.ID);
             };
             var menu = main.MainMenuStrip.Items;
             var entries = ((ToolStripMenuItem)menu["InventoryMenuItem"]).DropDownItems.Cast<ToolStripItem>().Append(menu["SuppliersMenuItem"]).Append(menu["UserRolesMenuItem"]);
@@ -245,12 +242,8 @@ namespace MelveRo.Tests.Windows
             var saving = false;
             answer = dialog =>
             {
-                if (dialog.Controls.OfType<ListBox>().FirstOrDefault() is { } list)
-                {
-                    list.SelectedItem = list.Items.Cast<ItemGroup>().Single(g => g.ID == group.ID);
-                    dialog.DialogResult = DialogResult.OK;
-                    return true;
-                }
+                if (dialog.Controls.OfType<ListBox>().Any())
+                    return Choose<ItemGroup>(dialog, g => g.ID == group.ID);
                 if (dialog.Text != "Edit Product Group" || saving)
                     return saving;
                 var box = Find<TextBox>(dialog, "TXTName");
@@ -277,12 +270,8 @@ namespace MelveRo.Tests.Windows
             var shown = new List<string>();
             answer = dialog =>
             {
-                if (dialog.Controls.OfType<ListBox>().FirstOrDefault() is { } list)
-                {
-                    list.SelectedItem = list.Items.Cast<Fensatix.Core.Inventory>().Single(x => x.ID == row.ID);
-                    dialog.DialogResult = DialogResult.OK;
-                    return true;
-                }
+                if (dialog.Controls.OfType<ListBox>().Any())
+                    return Choose<Fensatix.Core.Inventory>(dialog, x => x.ID == row.ID);
                 if (dialog.Text != "Item History")
                     return false;
                 shown.AddRange(new[] { "ItemNameLabel", "GroupLabel", "CostPriceLabel", "SellingPriceLabel", "ExpiryDateLabel" }.Select(x => Find<Label>(dialog, x).Text));
@@ -317,6 +306,15 @@ namespace MelveRo.Tests.Windows
             // The first item line of the list (long names end in an ellipsis there).
             var first = InventoryCache.ActiveInventory[0].Name.Split(' ')[0];
             Assert.Contains(first, PrintTests.PrintedSince(since, first));
+        }
+
+        /// <summary>Takes the pick's one matching entry and OK, as a user would; true, the pick is handled.</summary>
+        private static bool Choose<T>(Form pick, Func<T, bool> match)
+        {
+            var list = pick.Controls.OfType<ListBox>().Single();
+            list.SelectedItem = list.Items.Cast<T>().Single(match);
+            pick.DialogResult = DialogResult.OK;
+            return true;
         }
 
         private static IEnumerable<Control> AllControls(Control parent) =>
