@@ -166,8 +166,9 @@ namespace MelveRo
             await ShowPageAsync(typeof(RecycleBinPage), () => new RecycleBinPage());
         }
 
-        private void NewProductMenuItem_Click(object sender, EventArgs e)
+        private async void NewProductMenuItem_Click(object sender, EventArgs e)
         {
+            await new ItemGroupApiRepository(ApiClientProvider.HttpClient).RefreshFromRemoteAsync();
             // No product: the control starts blank and builds the product from its fields on save.
             ShowInDialog(new DeployNewProductControl(null!), "New Product");
         }

@@ -26,6 +26,9 @@ public class SivControl : CartControl
             oo = value;
             txtNote.DataBindings.Clear();
             txtNote.DataBindings.Add("Text", oo, "Note");
+            // The box shows the voucher's destination, matched by ID among the locations it lists.
+            if (BusinessLocationApiRepository.All.FirstOrDefault(x => x.ID == value.Destination?.ID) is { } destination)
+                Cbx.SelectedItem = destination;
             transaction.PropertyChanged += Transaction_PropertyChanged;
             transaction.CartItems.CollectionChanged += CartItems_CollectionChanged;
             if (transaction.CartItems.Count > 0)

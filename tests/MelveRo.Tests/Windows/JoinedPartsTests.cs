@@ -290,6 +290,30 @@ namespace MelveRo.Tests.Windows
         });
 
         [Fact]
+        public void AnEditedStoreVoucherIsSavedToItsOwnDestination() => OnWindowThread(() =>
+        {
+            var session = Run(Till.SessionAsync);
+            var (ward, row) = (Run(Till.NewLocationAsync), Run(() => Till.NewStockAsync("Plaster", 5)));
+            var siv = new SIV(ward, session.HostUser.ID, session.Location);
+            siv.CartItems.Add(new CartItem(row, 2));
+            Assert.True(Run(() => session.AddTransactionAsync(siv)).Status);
+            var page = new StoreTransactionsPage { Dock = DockStyle.Fill };
+            using var form = Host(page);
+            Pump(page.ReloadDataAsync);
+            var grid = Find<DataGridView>(page, "SIVDataGridView");
+            grid.Rows.Cast<DataGridViewRow>().Single(r => ((SIV)r.DataBoundItem).ID == siv.ID).Selected = true;
+            grid.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(x => x.Text == "Edit").PerformClick();
+            Pump(() => page.SIVControl.EditMode);
+
+            Find<NumericUpDown>(Find<FlowLayoutPanel>(page.SIVControl, "Panel1").Controls.OfType<CartItemView>().Single(), "QuantityNumericUpDown").Value = 3;
+            SIV Stored() => Run(() => new SivApiRepository(Till.Http).RetrieveAsync(siv.ID))!;
+            Assert.Empty(AnswerMessageBoxes(Find<Button>(page.SIVControl, "SaveButton").PerformClick, n => n > 0 || Stored().CartItems.Cast<CartItem>().Single().Quantity == 3));
+
+            var stored = Stored();
+            Assert.Equal((ward.ID, 3m), (stored.Destination.ID, stored.CartItems.Cast<CartItem>().Single().Quantity));
+        });
+
+        [Fact]
         public void ThePartyFilterKeepsTheSalesOfTheChosenClient() => OnWindowThread(() =>
         {
             var session = Run(Till.SessionAsync);

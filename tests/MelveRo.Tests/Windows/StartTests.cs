@@ -233,6 +233,26 @@ namespace MelveRo.Tests.Windows
         }
 
         [Fact]
+        public void NewProductOffersAGroupSavedSinceSignIn()
+        {
+            using var main = Start();
+            var group = new ItemGroup(Till.Unique("Antibiotics"), ActivitySession.CurrentSession.HostUser.ID, 0, null);
+            Assert.True(Run(() => new ItemGroupApiRepository(Till.Http).SaveAsync(group)).Status);
+            var offered = new List<object>();
+            answer = dialog =>
+            {
+                if (dialog.Text == "New Product")
+                    offered.AddRange(Find<ComboBox>(dialog, "CBXGroup").Items.Cast<object>());
+                return false;
+            };
+
+            Click(((ToolStripMenuItem)main.MainMenuStrip.Items["InventoryMenuItem"]).DropDownItems["NewProductMenuItem"]);
+
+            Assert.Empty(watch.Errors);
+            Assert.Contains(group.Name, offered);
+        }
+
+        [Fact]
         public void EditProductGroupOpensThePickedGroupAndSavesItsNewName()
         {
             var group = new ItemGroup(Till.Unique("Creams"), Run(Till.SessionAsync).HostUser.ID, 0, null);
