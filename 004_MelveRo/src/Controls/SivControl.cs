@@ -27,7 +27,7 @@ public class SivControl : CartControl
             txtNote.DataBindings.Clear();
             txtNote.DataBindings.Add("Text", oo, "Note");
             // The box shows the voucher's destination, matched by ID among the locations it lists.
-            if (BusinessLocationApiRepository.All.FirstOrDefault(x => x.ID == value.Destination?.ID) is { } destination)
+            if (value.Destination is { } target && BusinessLocationApiRepository.AllById.TryGetValue(target.ID, out var destination))
                 Cbx.SelectedItem = destination;
             transaction.PropertyChanged += Transaction_PropertyChanged;
             transaction.CartItems.CollectionChanged += CartItems_CollectionChanged;
