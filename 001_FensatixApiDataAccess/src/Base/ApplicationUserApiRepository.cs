@@ -23,9 +23,9 @@ public class ApplicationUserApiRepository(HttpClient http) : ApiRepository<Appli
     {
         get
         {
-            // The active list is built once from the cache and kept, so later refreshes, saves or
-            // IsInactive changes are not reflected in it.
-            cachedActiveUsers ??=
+            // The active list is rebuilt from the cache on each read, so refreshes, saves and
+            // IsInactive changes are reflected in it.
+            cachedActiveUsers =
                 [.. all.Where(x => !x.IsInactive).ToList()];
 
             return cachedActiveUsers;
