@@ -23,6 +23,10 @@ namespace Fensatix.ApiDataAccess.Base
     public async Task<FensatixSettings> RetrieveAsync(FensatixSettings settings = null)
     {
       var response = await _http.GetAsync("/api/wrxsettings");
+      if (!response.IsSuccessStatusCode)
+      {
+        return null;
+      }
       // Throws if the body is not valid JSON for FensatixSettings.
       var result = await response.Content.ReadFromJsonAsync<FensatixSettings>();
 
