@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Globalization;
 using System.Net.Http.Json;
 using System.Text.Json;
 using Microsoft.VisualBasic;
@@ -115,9 +116,9 @@ public class InventoryApiRepository(HttpClient client) : ApiRepository<Core.Inve
 
         foreach (var dto in dtoItems)
         {
-            // Every returned item is given the first loaded location, whatever location the
-            // service reported; First throws when no locations are loaded.
-            inventory.Add(new Core.Inventory(product, dto.AssociatedUser, BusinessLocationApiRepository.All.First(), dto.Shelf)
+            // Each returned item is given the location the service reported; an unknown location
+            // ID makes the dictionary indexer throw.
+            inventory.Add(new Core.Inventory(product, dto.AssociatedUser, BusinessLocationApiRepository.AllById[dto.LocationId]!, dto.Shelf)
             {
                 BatchNo = dto.BatchNo,
                 ManufacturingDate = dto.ManufacturingDate,
@@ -297,9 +298,9 @@ public class InventoryApiRepository(HttpClient client) : ApiRepository<Core.Inve
     public async Task<List<InventoryHistoryItem>?> GetHistory(int itemId, DateTime fromDate, DateTime toDate, int pageNumber, int pageSize, IProgress<int>? progress = null)
     {
         progress?.Report(20);
-        // The dates are formatted with the current culture and are not URL-escaped, so the query
-        // text depends on the client's locale.
-        var response = await _http.GetAsync($"/api/inventory/history/{itemId}?fromDate={fromDate}&toDate={toDate}&pageNumber={pageNumber}&pageSize={pageSize}");
+        // The dates are sent in the invariant sortable format, so the query text does not depend
+        // on the client's locale.
+        var response = await _http.GetAsync($"/api/inventory/history/{itemId}?fromDate={fromDate.ToString("s", CultureInfo.InvariantCulture)}&toDate={toDate.ToString("s", CultureInfo.InvariantCulture)}&pageNumber={pageNumber}&pageSize={pageSize}");
         progress?.Report(60);
         if (response.IsSuccessStatusCode)
         {
@@ -374,7 +375,7 @@ public class InventoryApiRepository(HttpClient client) : ApiRepository<Core.Inve
 
     public async Task<List<InventoryConsumptionDataItem>?> GetPeriodicConsumptioData(DateTime fromDate, DateTime toDate)
     {
-        var request = await _http.GetAsync($"/api/inventory/consumptiondata?fromDate={fromDate}&toDate={toDate}");
+        var request = await _http.GetAsync($"/api/inventory/consumptiondata?fromDate={fromDate.ToString("s", CultureInfo.InvariantCulture)}&toDate={toDate.ToString("s", CultureInfo.InvariantCulture)}");
         // The body is read as a string first, and the result is not used.
         var resp = await request.Content.ReadAsStringAsync();
 
