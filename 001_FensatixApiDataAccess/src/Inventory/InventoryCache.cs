@@ -60,7 +60,7 @@ public static class InventoryCache
             if (isDirty && activeInventoryDirty)
             {
                 activeInventoryValue = new BindingList<Core.Inventory>(
-                    All.Where(x => (!x.IsInactive || !x.Product.IsInactive) && x.Location.Equals(ActivitySession.CurrentSession.Location))
+                    All.Where(x => (!x.IsInactive && !x.Product.IsInactive) && x.Location.Equals(ActivitySession.CurrentSession.Location))
                        .ToList()
                 );
                 activeInventoryDirty = false;

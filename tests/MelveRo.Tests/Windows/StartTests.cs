@@ -308,6 +308,9 @@ namespace MelveRo.Tests.Windows
         public void PrintStockListPrintsTheActiveStock()
         {
             _ = Run(() => Till.NewStockAsync("Iodine", 6));
+            var retired = Run(() => Till.NewStockAsync("Ether", 2));
+            retired.Product.IsInactive = true;
+            Assert.True(Run(() => new ProductApiRepository(Till.Http).UpdateAsync(retired.Product)).Status);
             using var main = Start();
             var since = DateTime.Now.AddSeconds(-1);
             answer = dialog =>
@@ -326,6 +329,8 @@ namespace MelveRo.Tests.Windows
             // The first item line of the list (long names end in an ellipsis there).
             var first = InventoryCache.ActiveInventory[0].Name.Split(' ')[0];
             Assert.Contains(first, PrintTests.PrintedSince(since, first));
+            // The stock of a product taken off sale is not listed.
+            Assert.DoesNotContain(InventoryCache.ActiveInventory, x => x.ID == retired.ID);
         }
 
         /// <summary>Takes the pick's one matching entry and OK, as a user would; true, the pick is handled.</summary>
