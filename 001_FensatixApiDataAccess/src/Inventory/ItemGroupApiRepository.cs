@@ -170,7 +170,7 @@ public class ItemGroupApiRepository : ApiRepository<ItemGroup>
         {
             if (String.IsNullOrWhiteSpace(item.Name))
             {
-                return;
+                continue;
             }
 
             idParameter.Value = item.ID;
