@@ -160,7 +160,8 @@ public class ProductApiRepository(HttpClient client) : ApiRepository<Product>(cl
                 Barcode = dto.Barcode,
                 ID = dto.ID,
                 Vatable = dto.Vatable,
-                VatRate = dto.VatRate
+                VatRate = dto.VatRate,
+                OpeningBalance = dto.OpeningBalance
             });
         }
 
@@ -281,7 +282,7 @@ public class ProductApiRepository(HttpClient client) : ApiRepository<Product>(cl
         foreach (var item in items)
         {
             if (string.IsNullOrWhiteSpace(item.Name))
-                return;
+                continue;
 
             idParameter.Value = item.ID;
             createdParameter.Value = item.Created;
