@@ -159,9 +159,9 @@ public class ServiceApiRepository : ApiRepository<Service>
             idParameter.Value = device.ID;
             createdParameter.Value = device.Created;
             nameParameter.Value = device.Name;
-            descriptionParameter.Value = device.Description;
-            expiryDateParameter.Value = device.ExpiryDate;
-            barcodeParameter.Value = device.Barcode;
+            descriptionParameter.Value = (object?)device.Description ?? DBNull.Value;
+            expiryDateParameter.Value = (object?)device.ExpiryDate ?? DBNull.Value;
+            barcodeParameter.Value = (object?)device.Barcode ?? DBNull.Value;
             groupParameter.Value = device.Group;
             unitPriceParameter.Value = device.UnitPrice;
             unitCostParameter.Value = device.UnitCost;
