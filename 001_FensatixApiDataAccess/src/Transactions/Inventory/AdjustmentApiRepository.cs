@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net.Http;
 using System.Net.Http.Json;
 using System.Threading.Tasks;
@@ -21,10 +22,9 @@ namespace Fensatix.ApiDataAccess.Transactions.Inventory
 
         public async Task<List<Core.Adjustment>> GetManyAsync(DateTime startDate, DateTime endDate)
         {
-            // The dates are formatted with the current culture and not URL-encoded, so the server
-            // must parse that same format; spaces and slashes in the default DateTime text go into
-            // the query as they stand.
-            var response = await _http.GetAsync($"/api/adjustment?startDate={startDate}&endDate={endDate}");
+            // The dates are sent in the invariant sortable format, so the text does not depend on
+            // the client's culture.
+            var response = await _http.GetAsync($"/api/adjustment?startDate={startDate.ToString("s", CultureInfo.InvariantCulture)}&endDate={endDate.ToString("s", CultureInfo.InvariantCulture)}");
             if (response.IsSuccessStatusCode)
             {
                 // A body of JSON null gives null here and the method returns null, the same as a
