@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net.Http.Json;
 using System.Threading.Tasks;
 using Fensatix.ApiDataAccess.Base;
@@ -80,8 +81,8 @@ namespace Fensatix.ApiDataAccess.Transactions.Inventory
 
     public async Task<List<InventoryTransfer>?> GetManyAsync(DateTime startDate, DateTime endDate)
     {
-      // Both dates go into the query string through DateTime's default string conversion.
-      var response = await _http.GetAsync($"/api/inventorytransfer?startDate={startDate}&endDate={endDate}");
+      // Both dates go into the query string in the invariant sortable format.
+      var response = await _http.GetAsync($"/api/inventorytransfer?startDate={startDate.ToString("s", CultureInfo.InvariantCulture)}&endDate={endDate.ToString("s", CultureInfo.InvariantCulture)}");
 
       if (response.IsSuccessStatusCode)
       {
