@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Net.Http.Json;
 using Fensatix.ApiDataAccess.Base;
 using Fensatix.ApiDataAccess.Inventory;
@@ -170,9 +171,9 @@ public class RequisitionApiRepository : ApiRepository<Requisition>
 
     public async Task<List<Requisition>?> GetManyAsync(DateTime startDate, DateTime endDate)
     {
-        // The dates are formatted with the current culture's default DateTime format and are not
-        // URL-encoded, so the server must parse that format.
-        var response = await _http.GetAsync($"/api/requisition?startDate={startDate}&endDate={endDate}");
+        // The dates are sent in the invariant sortable format, so they do not depend on the
+        // current culture.
+        var response = await _http.GetAsync($"/api/requisition?startDate={startDate.ToString("s", CultureInfo.InvariantCulture)}&endDate={endDate.ToString("s", CultureInfo.InvariantCulture)}");
 
         if (response.IsSuccessStatusCode)
         {
