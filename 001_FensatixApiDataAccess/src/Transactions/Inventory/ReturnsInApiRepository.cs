@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Net.Http.Json;
 using Fensatix.ApiDataAccess.Base;
 using Fensatix.ApiDataAccess.Inventory;
@@ -230,9 +231,9 @@ public class ReturnsInApiRepository(HttpClient httpClient)
 
     public async Task<List<Core.ReturnsIn>> GetManyAsync(DateTime startDate, DateTime endDate)
     {
-        // The dates go into the query string through default string interpolation, so their text
-        // form follows the culture of the current thread.
-        var response = await _http.GetAsync($"/api/returnsin?startDate={startDate}&endDate={endDate}");
+        // The dates go into the query string in the invariant sortable format, so their text
+        // form does not depend on the culture of the current thread.
+        var response = await _http.GetAsync($"/api/returnsin?startDate={startDate.ToString("s", CultureInfo.InvariantCulture)}&endDate={endDate.ToString("s", CultureInfo.InvariantCulture)}");
 
         if (response.IsSuccessStatusCode)
         {
