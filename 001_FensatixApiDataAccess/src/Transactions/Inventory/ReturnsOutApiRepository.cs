@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net.Http;
 using System.Net.Http.Json;
 using System.Threading.Tasks;
@@ -194,7 +195,7 @@ namespace Fensatix.ApiDataAccess.Transactions.Inventory
 		public async Task<List<ReturnsOut>> GetManyAsync(DateTime startDate, DateTime endDate)
 		{
 			var response =
-				await _http.GetAsync($"/api/returnsout?startDate={startDate}&endDate={endDate}");
+				await _http.GetAsync($"/api/returnsout?startDate={startDate.ToString("s", CultureInfo.InvariantCulture)}&endDate={endDate.ToString("s", CultureInfo.InvariantCulture)}");
 
 			if (response.IsSuccessStatusCode)
 			{
