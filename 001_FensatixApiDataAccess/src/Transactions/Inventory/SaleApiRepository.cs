@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Net.Http.Json;
 using Fensatix.Core;
 using Fensatix.ApiDataAccess.Base;
@@ -310,9 +311,9 @@ public class SaleApiRepository : ApiRepository<Sale>
               int pageSize,
               IProgress<int>? progress = null)
     {
-        // The dates are interpolated with DateTime's default current-culture format, so the server
+        // The dates are sent in the invariant sortable format, so the server
         // must accept that format.
-        var response = await _http.GetAsync($"/api/sale?startDate={startDate}&endDate={endDate}&pageNumber={pageNumber}&pageSize={pageSize}");
+        var response = await _http.GetAsync($"/api/sale?startDate={startDate.ToString("s", CultureInfo.InvariantCulture)}&endDate={endDate.ToString("s", CultureInfo.InvariantCulture)}&pageNumber={pageNumber}&pageSize={pageSize}");
 
         if (response.IsSuccessStatusCode)
         {
