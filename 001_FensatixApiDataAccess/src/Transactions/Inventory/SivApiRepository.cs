@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Net.Http.Json;
 using Fensatix.ApiDataAccess.Base;
 using Fensatix.ApiDataAccess.Inventory;
@@ -69,9 +70,8 @@ namespace Fensatix.ApiDataAccess.Transactions.Inventory
 
         public async Task<List<SIV>?> GetManyAsync(DateTime startDate, DateTime endDate)
         {
-            // The dates are formatted with DateTime.ToString under the current culture and are
-            // inserted without URL encoding.
-            var response = await _http.GetAsync($"/api/siv?startDate={startDate}&endDate={endDate}");
+            // The dates are formatted in the sortable ISO form under the invariant culture.
+            var response = await _http.GetAsync($"/api/siv?startDate={startDate.ToString("s", CultureInfo.InvariantCulture)}&endDate={endDate.ToString("s", CultureInfo.InvariantCulture)}");
 
             if (response.IsSuccessStatusCode)
             {
