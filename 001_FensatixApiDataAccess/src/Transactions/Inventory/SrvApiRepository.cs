@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Net.Http.Json;
 using Fensatix.ApiDataAccess.Base;
 using Fensatix.ApiDataAccess.Inventory;
@@ -127,9 +128,9 @@ namespace Fensatix.ApiDataAccess.Transactions.Inventory
 
         public async Task<List<SRV>?> GetManyAsync(DateTime startDate, DateTime endDate)
         {
-            // DateTime values are formatted with the current culture's default ToString and are
-            // not URL-escaped, so the query text depends on the client's culture settings.
-            var response = await _http.GetAsync($"/api/srv?startDate={startDate}&endDate={endDate}");
+            // DateTime values are formatted as invariant sortable text, so the query text does not
+            // depend on the client's culture settings.
+            var response = await _http.GetAsync($"/api/srv?startDate={startDate.ToString("s", CultureInfo.InvariantCulture)}&endDate={endDate.ToString("s", CultureInfo.InvariantCulture)}");
 
             if (response.IsSuccessStatusCode &&
                 await response.Content.ReadFromJsonAsync<List<SrvDto>>() is var dtos && dtos != null
