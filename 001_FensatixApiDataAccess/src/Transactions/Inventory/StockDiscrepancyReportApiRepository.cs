@@ -147,8 +147,12 @@ namespace Fensatix.ApiDataAccess.Transactions.Inventory
                 DocumentDate = entity.StockTake.DocumentDate,
                 CreatedBy = entity.StockTake.CreatedBy.ID,
             };
-            // Participants of the stock take are not copied into this DTO, unlike in the
-            // stock-take repository, so they are not sent with the report.
+            // Participants of the stock take are copied into this DTO as IDs, as in the
+            // stock-take repository, so they are sent with the report.
+            foreach (var participant in entity.StockTake.Participants)
+            {
+                stockTakeDto.ParticipantIds.Add(participant.ID);
+            }
             foreach (var item in entity.StockTake.Items)
             {
                 stockTakeDto.Items.Add(new StockItemDto()
@@ -224,6 +228,11 @@ namespace Fensatix.ApiDataAccess.Transactions.Inventory
                     CountedById = item.CountedBy.ID,
                     ExpiryDate = item.ExpiryDate,
                 });
+            }
+
+            foreach (var participant in entity.StockTake.Participants)
+            {
+                stockTakeDto.ParticipantIds.Add(participant.ID);
             }
 
             dto.StockTake = stockTakeDto;
