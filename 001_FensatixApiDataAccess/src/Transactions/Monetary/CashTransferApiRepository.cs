@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Net.Http.Json;
 using Fensatix.ApiDataAccess.Base;
 using Fensatix.ApiDataAccess.Transactions.Monetary;
@@ -129,9 +130,9 @@ public class CashTransferApiRepository : ApiRepository<CashTransfer>
     /// </summary>
     public async Task<List<CashTransfer>?> GetManyAsync(DateTime startDate, DateTime endDate)
     {
-        // The dates are formatted with the current culture's default DateTime string, so the
+        // The dates are formatted as culture-invariant sortable strings (yyyy-MM-ddTHH:mm:ss), so the
         // server must parse that same format.
-        var response = await _http.GetAsync($"/api/cashtransfer?startDate={startDate}&endDate={endDate}");
+        var response = await _http.GetAsync($"/api/cashtransfer?startDate={startDate.ToString("s", CultureInfo.InvariantCulture)}&endDate={endDate.ToString("s", CultureInfo.InvariantCulture)}");
 
         if (!response.IsSuccessStatusCode)
         {
