@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Net.Http.Json;
 using Fensatix.ApiDataAccess.Base;
 using Fensatix.ApiDataAccess.Transactions.Monetary;
@@ -69,9 +70,9 @@ public class CustomerPaymentApiRepository : ApiRepository<CustomerPayment>
         decimal invoiceAmountPaid = entity.AssociatedReturnsIn == null ? 0 : entity.AssociatedReturnsIn.AmountPaid;
         int invoiceStatus = entity.AssociatedReturnsIn == null ? 0 : (int)entity.AssociatedReturnsIn.Status;
 
-        // The decimal is formatted with the current culture, so the decimal separator in the URL
-        // follows the client's locale.
-        var response = await _http.PostAsJsonAsync($"/api/customerpayment?invoiceAmountPaid={invoiceAmountPaid}&invoiceStatus={invoiceStatus}", dto);
+        // The decimal is formatted with the invariant culture, so the decimal separator in the URL
+        // does not depend on the client's locale.
+        var response = await _http.PostAsJsonAsync($"/api/customerpayment?invoiceAmountPaid={invoiceAmountPaid.ToString(CultureInfo.InvariantCulture)}&invoiceStatus={invoiceStatus}", dto);
 
         if (response.IsSuccessStatusCode)
         {
@@ -132,9 +133,9 @@ public class CustomerPaymentApiRepository : ApiRepository<CustomerPayment>
     /// </summary>
     public async Task<List<CustomerPayment>?> GetManyAsync(DateTime startDate, DateTime endDate)
     {
-        // Dates are rendered with the current culture's default DateTime format, which the server
+        // Dates are rendered in the invariant sortable format, which the server
         // has to accept.
-        var response = await _http.GetAsync($"/api/customerpayment?startDate={startDate}&endDate={endDate}");
+        var response = await _http.GetAsync($"/api/customerpayment?startDate={startDate.ToString("s", CultureInfo.InvariantCulture)}&endDate={endDate.ToString("s", CultureInfo.InvariantCulture)}");
 
         if (!response.IsSuccessStatusCode)
         {
