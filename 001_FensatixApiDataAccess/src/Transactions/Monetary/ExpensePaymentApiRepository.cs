@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Net.Http.Json;
 using Fensatix.ApiDataAccess.Base;
 using Fensatix.ApiDataAccess.Transactions.Monetary;
@@ -126,9 +127,9 @@ public class ExpensePaymentApiRepository : ApiRepository<ExpensePayment>
     /// </summary>
     public async Task<List<ExpensePayment>?> GetManyAsync(DateTime startDate, DateTime endDate)
     {
-        // The DateTime values are interpolated using the current culture's format, and the server
-        // must parse that format.
-        var response = await _http.GetAsync($"/api/expensepayment?startDate={startDate}&endDate={endDate}");
+        // The DateTime values are sent in the culture-invariant ISO 8601 sortable format, and the
+        // server must parse that format.
+        var response = await _http.GetAsync($"/api/expensepayment?startDate={startDate.ToString("s", CultureInfo.InvariantCulture)}&endDate={endDate.ToString("s", CultureInfo.InvariantCulture)}");
 
         if (!response.IsSuccessStatusCode)
         {
