@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net.Http.Json;
 using Fensatix.ApiDataAccess.Base;
 using Fensatix.Core;
@@ -72,11 +73,11 @@ public class ReceiptApiRepository : ApiRepository<Receipt>
     {
         var dto = ToDto(entity);
         // These two values travel in the query string, not in the body. Both are 0 when there is
-        // no associated sale. The decimal is formatted with the current culture, so 12.5 can
-        // appear as "12,5".
+        // no associated sale. The decimal is formatted with the invariant culture, so 12.5
+        // appears as "12.5".
         decimal amountpaid = entity.AssociatedSale == null ? 0 : entity.AssociatedSale.AmountPaid;
         int invoicestatus = entity.AssociatedSale == null ? 0 : (int)entity.AssociatedSale.Status;
-        var response = await _http.PostAsJsonAsync($"/api/receipt?invoiceAmountPaid={amountpaid}&invoiceStatus={invoicestatus}", dto);
+        var response = await _http.PostAsJsonAsync($"/api/receipt?invoiceAmountPaid={amountpaid.ToString(CultureInfo.InvariantCulture)}&invoiceStatus={invoicestatus}", dto);
         if (response.IsSuccessStatusCode)
         {
             var dtoresponse = await response.Content.ReadFromJsonAsync<ReceiptDto>();
@@ -127,13 +128,13 @@ public class ReceiptApiRepository : ApiRepository<Receipt>
     }
 
     /// <summary>
-    /// Both dates are inserted with the current culture's default DateTime format. Returns null on
+    /// Both dates are inserted in the invariant sortable DateTime format. Returns null on
     /// a non-success status or a null body. An empty array from the service gives an empty list,
     /// not null.
     /// </summary>
     public async Task<List<Receipt>?> GetManyAsync(DateTime startDate, DateTime endDate)
     {
-        var response = await _http.GetAsync($"/api/receipt?startDate={startDate}&endDate={endDate}");
+        var response = await _http.GetAsync($"/api/receipt?startDate={startDate.ToString("s", CultureInfo.InvariantCulture)}&endDate={endDate.ToString("s", CultureInfo.InvariantCulture)}");
 
         if (!response.IsSuccessStatusCode)
             return null;
