@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net.Http.Json;
 using Fensatix.ApiDataAccess.Base;
 using Fensatix.Core;
@@ -64,9 +65,9 @@ public class SupplierPaymentApiRepository( System.Net.Http.HttpClient client ) :
     // status 0 rather than omitted parameters.
     decimal invoiceAmountPaid = entity.Purchase == null ? 0 : entity.Purchase.AmountPaid;
     int invoiceStatus = entity.Purchase == null ? 0 : ( int ) entity.Purchase.Status;
-    // The decimal and DateTime values are formatted with the current culture, so a comma decimal
-    // separator changes the query text.
-    var response = await _http.PostAsJsonAsync( $"/api/supplierpayment?invoiceAmountPaid={invoiceAmountPaid}&invoiceStatus={invoiceStatus}", tx );
+    // The decimal value is formatted with the invariant culture, so the query text does not
+    // depend on the client's decimal separator.
+    var response = await _http.PostAsJsonAsync( $"/api/supplierpayment?invoiceAmountPaid={invoiceAmountPaid.ToString( CultureInfo.InvariantCulture )}&invoiceStatus={invoiceStatus}", tx );
     if ( response.IsSuccessStatusCode )
     {
       var obj = await response.Content.ReadFromJsonAsync<SupplierPaymentDto>();
@@ -121,9 +122,8 @@ public class SupplierPaymentApiRepository( System.Net.Http.HttpClient client ) :
 
   public async System.Threading.Tasks.Task<List<SupplierPayment>> GetManyAsync( DateTime startDate, DateTime endDate )
   {
-    // The dates are interpolated without URL encoding, so the spaces, slashes and colons of the
-    // culture-formatted text go straight into the query.
-    var response = await _http.GetAsync( $"/api/supplierpayment?startDate={startDate}&endDate={endDate}" );
+    // The dates are sent in the sortable format with the invariant culture.
+    var response = await _http.GetAsync( $"/api/supplierpayment?startDate={startDate.ToString( "s", CultureInfo.InvariantCulture )}&endDate={endDate.ToString( "s", CultureInfo.InvariantCulture )}" );
     if ( response.IsSuccessStatusCode )
     {
       var obj = await response.Content.ReadFromJsonAsync<List<SupplierPaymentDto>>();
