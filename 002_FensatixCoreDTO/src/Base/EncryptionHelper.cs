@@ -69,7 +69,9 @@ namespace Fensatix.Core.DTO.Base
             var computedHmac = ComputeHmac(cipherText, hmacKey);
             // The HMAC is checked before any decryption, so altered input throws here instead of
             // yielding wrong text.
-            if (!receivedHmac.SequenceEqual(computedHmac))
+            var difference = 0;
+            for (var i = 0; i < HmacSize; i++) difference |= receivedHmac[i] ^ computedHmac[i];
+            if (difference != 0)
             {
                 throw new CryptographicException("HMAC validation failed. Data may have been tampered with.");
             }
