@@ -126,7 +126,7 @@ namespace Fensatix.Core.DTO.Base
                 // Stops at the first non-digit, and the number is everything before it.
                 if (!char.IsNumber(charArr[i]))
                 {
-                    if (charArr[i] == ' ')
+                    if (charArr[i] == ' ' && i > 0)
                     {
                         // Splitting on the last digit leaves the unit word as the final part. "10
                         // tabs" splits on '0' into "1" and " tabs", which is trimmed to "tabs".
@@ -139,7 +139,7 @@ namespace Fensatix.Core.DTO.Base
                     else if (string.IsNullOrEmpty(unitOfSale.Substring(0, i)))
                     {
                         figure = decimal.One;
-                        unitCharacter = unitOfSale.ToLower();
+                        unitCharacter = unitOfSale.ToLower().Trim();
                         break;
                     }
                     else
@@ -153,6 +153,8 @@ namespace Fensatix.Core.DTO.Base
                     }
                 }
             }
+            if (unitCharacter == null && charArr.Length > 0)
+                figure = Convert.ToDecimal(unitOfSale);
             // Matches the lower-cased word. An unrecognised or missing word yields pieces.
             return unitCharacter switch
             {
