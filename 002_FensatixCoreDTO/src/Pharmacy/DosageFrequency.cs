@@ -51,12 +51,12 @@ public class DosageFrequency : IDosageFrequency, IEquatable<DosageFrequency>, IN
             timesPerDay = 4;
             return;
         }
-        // The number before the first lowercase 'h' is taken as the interval in hours and divided
-        // into 24, so "6 hourly" gives 4 times a day. If that prefix is not a number, the result
-        // is zero.
+        // The number before the first 'h', in either case, is taken as the interval in hours and
+        // divided into 24, so "6 hourly" gives 4 times a day. If that prefix is not a number, the
+        // result is zero.
         if (standardNotation.Contains("hourly", StringComparison.OrdinalIgnoreCase) || standardNotation.Contains("hrly", StringComparison.OrdinalIgnoreCase))
         {
-            if (int.TryParse(standardNotation.Remove(standardNotation.IndexOf('h')), out int result))
+            if (int.TryParse(standardNotation.Remove(standardNotation.IndexOf("h", StringComparison.OrdinalIgnoreCase)), out int result))
             {
                 timesPerDay = 24 / result;
                 return;
@@ -116,12 +116,12 @@ public class DosageFrequency : IDosageFrequency, IEquatable<DosageFrequency>, IN
     }
 
     /// <summary>
-    /// Any non-null format gives the hourly form, using integer division: 3 times a day prints "8
-    /// Hourly" and 5 prints "4 Hourly".
+    /// Any non-null format gives the hourly form unless the count is zero, using integer
+    /// division: 3 times a day prints "8 Hourly" and 5 prints "4 Hourly".
     /// </summary>
     public string ToString(string? format, IFormatProvider? formatProvider)
     {
-        if (format is null)
+        if (format is null || timesPerDay == 0)
             return ToString();
 
         return 24 / timesPerDay + " Hourly";
