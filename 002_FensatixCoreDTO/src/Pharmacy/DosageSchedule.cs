@@ -99,8 +99,8 @@ public class DosageSchedule : IDosageSchedule, IEquatable<DosageSchedule>, INoti
 
     public bool Equals(DosageSchedule? other) => 
         other is not null 
-        && other.dosageFrequency == dosageFrequency 
-        && other.dosageDuration == dosageDuration;
+        && Equals(other.dosageFrequency, dosageFrequency) 
+        && Equals(other.dosageDuration, dosageDuration);
 
     public override bool Equals(object? obj) => obj is DosageSchedule ds && Equals(ds);
 
