@@ -57,13 +57,17 @@ public class DrugDosageDto : IDrugDose, IEquatable<DrugDosageDto>, INotifyProper
             if (firstAlphaIndex != -1 && firstAlphaIndex != 0)
             {
                 var unit = dosageSeparatedBySpace.Substring(firstAlphaIndex);
-                // decimal.Parse throws when the leading digits and dots are not a valid number,
-                // such as "1.2.3mg". Only the spaced form uses TryParse.
-                return new DrugDosageDto(decimal.Parse(dosageSeparatedBySpace.Remove(firstAlphaIndex)), unit);
+                // When the leading digits and dots are not a valid number, such as "1.2.3mg",
+                // null is returned, as in the spaced form.
+                if (!decimal.TryParse(dosageSeparatedBySpace.Remove(firstAlphaIndex), out decimal prefixAmount))
+                    return null;
+                return new DrugDosageDto(prefixAmount, unit);
             }
             else if (firstAlphaIndex == -1)
             {
-                return new DrugDosageDto(decimal.Parse(dosageSeparatedBySpace), "Unit(s)");
+                if (!decimal.TryParse(dosageSeparatedBySpace, out decimal bareAmount))
+                    return null;
+                return new DrugDosageDto(bareAmount, "Unit(s)");
             }
             // Text starting with a letter, such as "mg5", gives null.
             return null;
