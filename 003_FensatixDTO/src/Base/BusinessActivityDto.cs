@@ -147,9 +147,9 @@ public class BusinessActivityDto : BusinessObject, IEquatable<BusinessActivityDt
     /// </summary>
     public BusinessActivityDto DeepCopy()
     {
-        // Only Location gets its own copy. Attachments and Participants stay the same list
-        // instances as in the original, so adding to or removing from them on the copy also
-        // changes the original.
+        // Location, Attachments and Participants get their own copies, so adding to or removing
+        // from the lists on the copy leaves the original alone; the list items themselves are
+        // shared.
         var original = this;
         // MemberwiseClone copies every field, including the inherited ID, so the copy compares
         // equal to the original under Equals and ==.
@@ -158,6 +158,8 @@ public class BusinessActivityDto : BusinessObject, IEquatable<BusinessActivityDt
         // shared, but setting one of its properties leaves the original activity's Location alone.
         // A null Location stays null rather than throwing.
         copy.Location = original.Location == null ? null : original.Location.Copy();
+        copy.Attachments = original.Attachments == null ? null : new List<string>(original.Attachments);
+        copy.Participants = original.Participants == null ? null : new List<IPerson>(original.Participants);
         return copy;
     }
 
