@@ -14,11 +14,10 @@ namespace FensatixApi
             Db.T(table).All.Where(d => Json.Int(d, field) == id);
 
         /// <summary>
-        /// What an invoice asks for: a sale or returns-in its total, a purchase its total less
-        /// the discount (as PurchaseDto.AmountCharged has it).
+        /// What an invoice asks for: its total, which already has the discount taken off (as
+        /// PurchaseDto.AmountCharged has it).
         /// </summary>
-        public static decimal Owed(string table, JsonObject invoice) =>
-            table == "purchase" ? Total(invoice) - Json.Dec(invoice, "discount") : Total(invoice);
+        public static decimal Owed(JsonObject invoice) => Total(invoice);
 
         /// <summary>
         /// The movements of a client's or supplier's account, oldest first: what it was charged
@@ -32,7 +31,7 @@ namespace FensatixApi
 
             if (table == "client")
             {
-                Add("sale", "customerId", d => !Kinds.IsPending(Kinds.Of("sale"), d), d => Owed("sale", d) - Json.Dec(d, "_initialPaid"));
+                Add("sale", "customerId", d => !Kinds.IsPending(Kinds.Of("sale"), d), d => Owed(d) - Json.Dec(d, "_initialPaid"));
                 Add("receipt", "customerId", _ => true, d => -Total(d));
                 Add("returnsin", "customerId", d => Json.Int(d, "status") >= 1, d => -Total(d));
                 Add("customerpayment", "customerId", _ => true, Total);
@@ -40,7 +39,7 @@ namespace FensatixApi
             else
             {
                 // A pending purchase counts once something is paid on it, as its payments do.
-                Add("purchase", "supplierId", d => !Kinds.IsPending(Kinds.Of("purchase"), d) || Json.Dec(d, "amountPaid") > 0, d => Owed("purchase", d) - Json.Dec(d, "_initialPaid"));
+                Add("purchase", "supplierId", d => !Kinds.IsPending(Kinds.Of("purchase"), d) || Json.Dec(d, "amountPaid") > 0, d => Owed(d) - Json.Dec(d, "_initialPaid"));
                 Add("supplierpayment", "supplierId", _ => true, d => -Total(d));
                 Add("returnsout", "supplierId", _ => true, d => -Total(d));
             }
@@ -92,7 +91,7 @@ namespace FensatixApi
             };
             var paid = Json.Dec(invoice, "_initialPaid") + Docs(payments, link, id).Sum(Total);
             invoice["amountPaid"] = Json.Num(paid);
-            var settled = paid >= Owed(table, invoice);
+            var settled = paid >= Owed(invoice);
             var status = sentStatus ?? Json.Int(invoice, "status");
             if (table == "returnsin")
                 status = settled && status <= 1 ? 2 : !settled && reopen && status == 2 ? 1 : status;

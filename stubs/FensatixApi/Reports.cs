@@ -159,7 +159,7 @@ namespace FensatixApi
                     .Sum(s => Json.Dec(s, "totalAmount") - Json.Dec(s, "amountPaid"))),
                 ["todayMargin"] = Json.Num(sales.Where(s => s.At.Date == today).Sum(s => Profit(s.Doc))),
                 ["unpaidPurchases"] = Json.Num(Db.T("purchase").All.Where(Here).Where(p => Json.Int(p, "status") is 0 or 1)
-                    .Sum(p => Accounts.Owed("purchase", p) - Json.Dec(p, "amountPaid"))),
+                    .Sum(p => Accounts.Owed(p) - Json.Dec(p, "amountPaid"))),
                 ["totalCash"] = Json.Num(cash.Sum(a => a.Balance)),
                 ["cashAtBank"] = Json.Num(cash.Where(a => a.Type == 1).Sum(a => a.Balance)),
                 ["cashAtHand"] = Json.Num(cash.Where(a => a.Type == 0).Sum(a => a.Balance)),

@@ -40,8 +40,8 @@ namespace MelveRo.Tests.Dto
             purchase.Cartitems_CollectionChanged(null, null!);
 
             Assert.Equal(90m, purchase.TotalAmount);
-            Assert.Equal(80m, purchase.AmountCharged);
-            Assert.Equal(50m, purchase.Balance);
+            Assert.Equal(90m, purchase.AmountCharged);
+            Assert.Equal(60m, purchase.Balance);
         }
 
         [Fact]

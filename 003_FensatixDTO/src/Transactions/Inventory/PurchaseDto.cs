@@ -27,10 +27,10 @@ namespace Fensatix.DTO.Transactions.Inventory
         public decimal Balance => AmountCharged - AmountPaid;
 
         /// <summary>
-        /// TotalAmount already subtracts Discount, so here it is taken off a second time. Example:
-        /// cost 100 and discount 10 give a total of 90 and a charge of 80.
+        /// TotalAmount already subtracts Discount, so here it is not taken off again. Example:
+        /// cost 100 and discount 10 give a total of 90 and a charge of 90.
         /// </summary>
-        public decimal AmountCharged => TotalAmount - Discount;
+        public decimal AmountCharged => TotalAmount;
         public override string TransactionStatus => Status.ToString();
 
         public string ExternalReference { get; set; }
