@@ -121,31 +121,38 @@ public partial class DeployNewProductControl : UserControl
         IProgress<int> progress = new Progress<int>(value => { ProgressBar1.Value = value; });
 
         progress.Report(50); // Simulating progress
-        var inventoryApiRepository = new InventoryApiRepository(ApiClientProvider.HttpClient);
-        var items = await inventoryApiRepository.GetInventoryByProductName(Product);
-        if (items != null && items.Any())
-            foreach (var inventoryItem in items)
-            {
-                // Each fetched entry is reset to a zero ID, zero quantities, and the session's
-                // location and user, so it is set up as a new item here.
-                inventoryItem.ID = 0;
-                inventoryItem.LastUsed = DateTime.Now;
-                inventoryItem.IsInactive = false;
-                inventoryItem.Product = Product;
-                inventoryItem.Shelf = "Unshelved";
-                inventoryItem.QuantityOnHand = 0;
-                inventoryItem.UsageIndex = 0;
-                inventoryItem.OpeningBalance = 0;
-                inventoryItem.Location = ActivitySession.CurrentSession.Location;
-                inventoryItem.SetAssociatedUser(ActivitySession.CurrentSession.HostUser.ID);
-		var deployNewInventoryControl =
-		    new DeployNewInventoryControl(Product, inventoryItem)
-		    {
-		        Margin = new Padding(0, 10, 0, 10),
-		        Width = FLPItems.Width - 10
-		    };
-                FLPItems.Controls.Add(deployNewInventoryControl);
-            }
+        try
+        {
+            var inventoryApiRepository = new InventoryApiRepository(ApiClientProvider.HttpClient);
+            var items = await inventoryApiRepository.GetInventoryByProductName(Product);
+            if (items != null && items.Any())
+                foreach (var inventoryItem in items)
+                {
+                    // Each fetched entry is reset to a zero ID, zero quantities, and the session's
+                    // location and user, so it is set up as a new item here.
+                    inventoryItem.ID = 0;
+                    inventoryItem.LastUsed = DateTime.Now;
+                    inventoryItem.IsInactive = false;
+                    inventoryItem.Product = Product;
+                    inventoryItem.Shelf = "Unshelved";
+                    inventoryItem.QuantityOnHand = 0;
+                    inventoryItem.UsageIndex = 0;
+                    inventoryItem.OpeningBalance = 0;
+                    inventoryItem.Location = ActivitySession.CurrentSession.Location;
+                    inventoryItem.SetAssociatedUser(ActivitySession.CurrentSession.HostUser.ID);
+                    var deployNewInventoryControl =
+                        new DeployNewInventoryControl(Product, inventoryItem)
+                        {
+                            Margin = new Padding(0, 10, 0, 10),
+                            Width = FLPItems.Width - 10
+                        };
+                    FLPItems.Controls.Add(deployNewInventoryControl);
+                }
+        }
+        catch (Exception exception)
+        {
+            MessageBox.Show(exception.Message + ": Failed", "Galrirex Says: ");
+        }
 
         progress.Report(50); // Simulating progress
     }
