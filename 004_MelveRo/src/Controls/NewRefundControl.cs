@@ -59,6 +59,7 @@ namespace MelveRo.Controls
 
         private async void BTNSave_Click(object sender, EventArgs e)
         {
+            BTNSave.Enabled = false;
             try
             {
                 // The amount paid out is always ReturnsIn.Balance. AmountTextBox is never read
