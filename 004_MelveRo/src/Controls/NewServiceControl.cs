@@ -28,6 +28,8 @@ namespace MelveRo.Controls
                     CBXGroup.DataBindings.Add("SelectedValue", Service, "Group");
                     TBXComponents.DataBindings.Add("Text", Service, "Description");
                     DTPExpiryDate.DataBindings.Add("Value", Service, "ExpiryDate");
+                    VatableCheckBox.DataBindings.Add("Checked", Service, "Vatable");
+                    VatrateNumericUpDown.DataBindings.Add("Value", Service, "VatRate");
                 }
             }
         }
@@ -52,10 +54,10 @@ namespace MelveRo.Controls
             // edits, is updated.
             if (Service == null)
             {
-                // Assigning through the property binds the controls to the new object. The picker
+                // The new object is kept in the field, so no bindings are added to it. The picker
                 // shows only month and year, so the expiry day is fixed at 28, which exists in
                 // every month.
-                Service = new Service(TBXName.Text,
+                service = new Service(TBXName.Text,
                                 ActivitySession.CurrentSession.HostUser.ID,
                                 ActivitySession.CurrentSession.Location,
                                 NUDPrice.Value,
@@ -89,12 +91,13 @@ namespace MelveRo.Controls
                     else
                     {
                         MessageBox.Show("Failed, Try Again", "Galrirex Says: ");
-                        Service = null;
+                        service = null;
                     }
                 }
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message + ": Failed", "Galrirex Says: ");
+                    service = null;
                 }
 
                
@@ -104,6 +107,7 @@ namespace MelveRo.Controls
                 try
                 {
                     var serviceApiRepository = new ServiceApiRepository(ApiClientProvider.HttpClient);
+                    Service.VatRate = VatableCheckBox.Checked ? VatrateNumericUpDown.Value : 0;
                     var result = await serviceApiRepository.UpdateAsync(Service);
                     if (result.Status)
                     {
