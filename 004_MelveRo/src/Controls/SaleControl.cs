@@ -154,11 +154,19 @@ public class SaleControl : CartControl
             // it is added as new.
             if (sale.ID > 0 && TransactionCopy is not null)
             {
-                var result = await SellingSession.AlterTransactionAsync(ActivitySession.CurrentSession, TransactionCopy, (InventoryTransaction)sale);
-
-                if (!result.Status)
+                try
                 {
-                    MessageBox.Show(result.Response, "Galrirex Says:");
+                    var result = await SellingSession.AlterTransactionAsync(ActivitySession.CurrentSession, TransactionCopy, (InventoryTransaction)sale);
+
+                    if (!result.Status)
+                    {
+                        MessageBox.Show(result.Response, "Galrirex Says:");
+                        return;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
                     return;
                 }
             }
@@ -305,18 +313,25 @@ public class SaleControl : CartControl
             {
                 if (EditMode && TransactionCopy is not null)
                 {
-                    var result = await SellingSession.AlterTransactionAsync(ActivitySession.CurrentSession, TransactionCopy, (Sale)sale.DeepCopy());
+                    try
+                    {
+                        var result = await SellingSession.AlterTransactionAsync(ActivitySession.CurrentSession, TransactionCopy, (Sale)sale.DeepCopy());
 
-                    if (result.Status)
-                    {
-                        Print();
-                        Reset();
-                        NotifyTransactionSaved();
+                        if (result.Status)
+                        {
+                            Print();
+                            Reset();
+                            NotifyTransactionSaved();
+                        }
+                        else
+                        {
+                            MessageBox.Show(result.Response, "Galrirex Says:");
+                            return;
+                        }
                     }
-                    else
+                    catch (Exception ex)
                     {
-                        MessageBox.Show(result.Response, "Galrirex Says:");
-                        return;
+                        MessageBox.Show(ex.Message, "Galrirex Says:");
                     }
                 }
                 else
