@@ -44,6 +44,7 @@ public class SivControl : CartControl
         }
     }
     private ComboBox Cbx;
+    private bool stockIssued;
 
     public SivControl(SIV siv) : base(siv)
     {
@@ -176,8 +177,9 @@ public class SivControl : CartControl
             transaction.CartItems.Remove(itemToRemove);
         }
 
-        // The quantity is restored even when no matching cart line was found.
-        civ.CartItem.Item.QuantityOnHand += civ.CartItem.Quantity;
+        // Unless the cart was just issued, the quantity is restored even when no matching cart line was found.
+        if (!stockIssued)
+            civ.CartItem.Item.QuantityOnHand += civ.CartItem.Quantity;
     }
 
     /// <summary>
@@ -206,10 +208,18 @@ public class SivControl : CartControl
         // of adding it again.
         if (transaction.ID > 0 && TransactionCopy != null)
         {
-            FensatixResponse response = await SellingSession.AlterTransactionAsync(ActivitySession.CurrentSession, TransactionCopy, transaction);
-            if (!response.Status)
+            try
             {
-                MessageBox.Show(response.Response, "Galrirex Says:");
+                FensatixResponse response = await SellingSession.AlterTransactionAsync(ActivitySession.CurrentSession, TransactionCopy, transaction);
+                if (!response.Status)
+                {
+                    MessageBox.Show(response.Response, "Galrirex Says:");
+                    return;
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
                 return;
             }
         }
@@ -286,18 +296,26 @@ public class SivControl : CartControl
 
         if (EditMode && TransactionCopy != null)
         {
-            FensatixResponse response = await SellingSession.AlterTransactionAsync(ActivitySession.CurrentSession, TransactionCopy, transaction);
+            try
+            {
+                FensatixResponse response = await SellingSession.AlterTransactionAsync(ActivitySession.CurrentSession, TransactionCopy, transaction);
 
-            if (response.Status)
-            {
-                Print();
-                Reset();
-                NotifyTransactionSaved();
+                if (response.Status)
+                {
+                    Print();
+                    stockIssued = true;
+                    try { Reset(); } finally { stockIssued = false; }
+                    NotifyTransactionSaved();
+                }
+                else
+                {
+                    MessageBox.Show(response.Response, "Galrirex Says:");
+                    return;
+                }
             }
-            else
+            catch (Exception ex)
             {
-                MessageBox.Show(response.Response, "Galrirex Says:");
-                return;
+                MessageBox.Show(ex.Message, "Galrirex Says:");
             }
         }
         else
@@ -315,7 +333,8 @@ public class SivControl : CartControl
                 {
                     transaction.ID = clone.ID;
                     Print();
-                    Reset();
+                    stockIssued = true;
+                    try { Reset(); } finally { stockIssued = false; }
                     NotifyTransactionSaved();
                 }
                 else

@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Fensatix.ApiDataAccess;
 using Fensatix.ApiDataAccess.Base;
+using Fensatix.ApiDataAccess.Inventory;
 using Fensatix.ApiDataAccess.Transactions;
 using Fensatix.ApiDataAccess.Transactions.Inventory;
 using Fensatix.ApiDataAccess.Transactions.Monetary;
@@ -284,6 +285,8 @@ namespace MelveRo.Tests.Windows
                 Assert.Empty(AnswerMessageBoxes(submit.PerformClick, _ => note.Text == ""));
                 Assert.Equal(before + 1, session.TransactionHistory.Count);
             }
+            // What was issued stays off the shelf once the cart is cleared.
+            Assert.Equal(3m, InventoryApiRepository.AllById[row.ID]!.QuantityOnHand);
 
             var notes = session.TransactionHistory.OfType<SIV>().Take(2).Select(x => Run(() => new SivApiRepository(Till.Http).RetrieveAsync(x.ID))!.Note);
             Assert.Equal(["Second issue", "First issue"], notes);
