@@ -89,7 +89,7 @@ public partial class StockReportControl
         var titlefont = new Font("Microsoft YaHei", 12, FontStyle.Bold);
         var companyfont = new Font("Microsoft YaHei", 8, FontStyle.Bold);
         // cw is the width between the chosen margins. With a 283 width and 10 + 10 margins it is
-        // 263, which leaves a 123-wide name column on the narrow layout.
+        // 263, which leaves a 73-wide name column on the narrow layout.
         var cw = pageWidth - margins.Left - margins.Right;
         // LineLimit with ellipsis trimming keeps each cell on its single 20-high line, so long
         // item names end in an ellipsis instead of spilling into the next row.
@@ -146,7 +146,7 @@ public partial class StockReportControl
                     // The other wide-layout columns add up to 370 (40+70+60+60+60+80), so on wide
                     // paper the name column takes the rest of cw. For example, width 850 with
                     // margins of 100 each gives cw 650 and a name column of 280.
-                    var fullheader2 = new Rectangle(x, y, pageWidth > 283 ? cw - 370 : cw - 140, 20);
+                    var fullheader2 = new Rectangle(x, y, pageWidth > 283 ? cw - 370 : cw - 190, 20);
                     var fullheader3 = new Rectangle(x, y, 70, 20);
                     var fullheader4 = new Rectangle(x, y, 60, 20);
                     var fullheader5 = new Rectangle(x, y, pageWidth > 283 ? 60 : 40, 20);
@@ -244,7 +244,7 @@ public partial class StockReportControl
                 for (int i = 0; i <= 6; i++)
                 {
                     var fullheader = new Rectangle(x, y, 40, 20);
-                    var fullheader2 = new Rectangle(x, y, pageWidth > 283 ? cw - 370 : cw - 140, 20);
+                    var fullheader2 = new Rectangle(x, y, pageWidth > 283 ? cw - 370 : cw - 190, 20);
                     var fullheader3 = new Rectangle(x, y, 70, 20);
                     var fullheader4 = new Rectangle(x, y, 60, 20);
                     var fullheader5 = new Rectangle(x, y, pageWidth > 283 ? 60 : 40, 20);
