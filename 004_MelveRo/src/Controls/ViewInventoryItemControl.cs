@@ -151,6 +151,7 @@ namespace MelveRo.Controls
             if (data == null)
             {
                 MessageBox.Show("Failed to get transactions!", "Galrirex Says:");
+                IsBusy = false;
                 return;
             }
 
@@ -210,6 +211,7 @@ namespace MelveRo.Controls
             if (data == null)
             {
                 MessageBox.Show("failed to get transactions!", "Galrirex Says:");
+                IsBusy = false;
                 return;
             }
 
