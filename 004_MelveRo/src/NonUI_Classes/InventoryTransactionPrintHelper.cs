@@ -255,10 +255,9 @@ namespace MelveRo.NonUI_Classes
                             e.Graphics.DrawString("Unit of sale", objFont, Brushes.Black, itemUos, mystringformat);
                             break;
                         case 3:
-                            // The Expiry header is left out when SellExpiredItem is set, but the
-                            // wide-paper row loop still draws seven cells, including expiry. When
-                            // the setting is on, the header and rows have different column counts.
-                            if (FensatixSettings.Default.SellExpiredItem || paperWidth <= 400) continue;
+                            // The Expiry header is drawn on wide paper, matching the seven cells
+                            // the wide-paper row loop draws, including expiry.
+                            if (paperWidth <= 400) continue;
                             xPos += itemExp.Width;
                             e.Graphics.FillRectangle(Brushes.LightGray, itemExp);
                             e.Graphics.DrawRectangle(Pens.Black, itemExp);
@@ -439,6 +438,18 @@ namespace MelveRo.NonUI_Classes
                && returnsIn.Customer.Name.ToLower() != "walk in customer")
             {
                 sign = [.. sign, $"Balance: {returnsIn.Customer.CurrentBalance:N2}"];
+            }
+
+            int footerHeight = 0;
+            foreach (var s in sign)
+                footerHeight += Convert.ToInt32(e.Graphics.MeasureString(s, objFont4).Height);
+            if (!string.IsNullOrWhiteSpace(FensatixSettings.Default.ReceiptFooter))
+                footerHeight += Convert.ToInt32(e.Graphics.MeasureString(FensatixSettings.Default.ReceiptFooter, objFont).Height);
+            footerHeight += 50 + Convert.ToInt32(e.Graphics.MeasureString("fensatix.example", objFont, usablewidth, centerFormat).Height);
+            if (y + footerHeight > e.MarginBounds.Bottom && y > m.Top)
+            {
+                e.HasMorePages = true;
+                return;
             }
 
             for (int sa = 0; sa < sign.Length; sa++)
