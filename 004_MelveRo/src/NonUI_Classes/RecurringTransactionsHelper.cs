@@ -8,6 +8,7 @@ namespace MelveRo.NonUI_Classes
     public static class RecurringTransactionsHelper
     {
         private static System.Windows.Forms.Timer timer;
+        private static DateTime lastRunDate = DateTime.MinValue;
 
         // Static constructor
         static RecurringTransactionsHelper()
@@ -19,22 +20,39 @@ namespace MelveRo.NonUI_Classes
         }
 
         /// <summary>
-        /// async void is required for a Tick handler. Exceptions from the API calls are not caught
+        /// async void is required for a Tick handler. Exceptions from the API calls are caught
         /// here.
         /// </summary>
         private static async void Timer_Tick(object sender, EventArgs e)
         {
-            // Runs every 60 seconds, but acts only at 12 o'clock.
-            if (DateTime.Now.Hour == 12 && DateTime.Now.Minute == 0)
+            // Runs every 60 seconds, but acts once a day, on the first tick in the 12 o'clock hour.
+            DateTime now = DateTime.Now;
+            if (now.Hour == 12 && lastRunDate != now.Date)
             {
+                lastRunDate = now.Date;
                 RecurringSaleApiRepository repo = new RecurringSaleApiRepository(ApiClientProvider.HttpClient);
 
-                List<RecurringSale> recurringSales = await repo.GetActiveAsync();
+                List<RecurringSale> recurringSales;
+                try
+                {
+                    recurringSales = await repo.GetActiveAsync();
+                }
+                catch (Exception)
+                {
+                    lastRunDate = DateTime.MinValue;
+                    return;
+                }
 
                 foreach (RecurringSale recurringSale in recurringSales)
                 {
                     // Sales are raised one at a time in the order returned.
-                    await repo.RaiseNew(recurringSale.Sale);
+                    try
+                    {
+                        await repo.RaiseNew(recurringSale.Sale);
+                    }
+                    catch (Exception)
+                    {
+                    }
 
                 }
             }
