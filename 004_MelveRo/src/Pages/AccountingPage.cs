@@ -63,15 +63,19 @@ namespace MelveRo.Pages
             else
             {
                 IsBusy = true;
+                try
+                {
+                    _ = await new CashAccountApiRepository(ApiClientProvider.HttpClient).RefreshAsync();
+                    _ = await new ExpenseApiRepository(ApiClientProvider.HttpClient).RefreshFromRemoteAsync();
 
-                _ = await new CashAccountApiRepository(ApiClientProvider.HttpClient).RefreshAsync();
-                _ = await new ExpenseApiRepository(ApiClientProvider.HttpClient).RefreshFromRemoteAsync();
-
-                // Rebinds the grid to whichever list is selected, now that both refreshes have
-                // finished.
-                ToolStripComboBox1_SelectedIndexChanged(toolStripComboBox1, new EventArgs());
-
-                IsBusy = false;
+                    // Rebinds the grid to whichever list is selected, now that both refreshes have
+                    // finished.
+                    ToolStripComboBox1_SelectedIndexChanged(toolStripComboBox1, new EventArgs());
+                }
+                finally
+                {
+                    IsBusy = false;
+                }
             }
         }
 
