@@ -95,20 +95,25 @@ namespace MelveRo.Pages
                 return;
 
             IsBusy = true;
-            var result = await new CopayerApiRepository(ApiClientProvider.HttpClient).RefreshAsync();
+            try
+            {
+                var result = await new CopayerApiRepository(ApiClientProvider.HttpClient).RefreshAsync();
 
-            // Clearing DataSource first makes the grid drop the old binding before the new list is
-            // attached. Otherwise it can keep rows from the previous list.
-            CopayersDGV.DataSource = null;
-            CopayersDGV.DataSource = new BindingList<Copayer>(CopayerApiRepository.All);
-            // "N2" groups thousands and keeps two decimals, for example 1200.5 + -200 shows as
-            // "1,000.50" in an en-US culture.
-            TotalBalancelabel.Text = CopayerApiRepository.All.Sum(x => x.CurrentBalance).ToString("N2");
-            // Only strictly positive balances count here. Zero and negative balances are left out.
-            CreditorCountlabel.Text = CopayerApiRepository.All.Where(x => x.CurrentBalance > 0).Count().ToString();
-            CopayerCountlabel.Text = CopayerApiRepository.All.Count.ToString();
-
-            IsBusy = false;
+                // Clearing DataSource first makes the grid drop the old binding before the new list is
+                // attached. Otherwise it can keep rows from the previous list.
+                CopayersDGV.DataSource = null;
+                CopayersDGV.DataSource = new BindingList<Copayer>(CopayerApiRepository.All);
+                // "N2" groups thousands and keeps two decimals, for example 1200.5 + -200 shows as
+                // "1,000.50" in an en-US culture.
+                TotalBalancelabel.Text = CopayerApiRepository.All.Sum(x => x.CurrentBalance).ToString("N2");
+                // Only strictly positive balances count here. Zero and negative balances are left out.
+                CreditorCountlabel.Text = CopayerApiRepository.All.Where(x => x.CurrentBalance > 0).Count().ToString();
+                CopayerCountlabel.Text = CopayerApiRepository.All.Count.ToString();
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
 
         private void RadioButton1_CheckedChanged(object sender, EventArgs e)
