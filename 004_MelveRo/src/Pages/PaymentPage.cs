@@ -536,9 +536,16 @@ namespace MelveRo.Pages
             saveButton.Click += (_, _) => settingsForm.Close();
             saveButton.Click += async (_, _) =>
             {
-                await new FensatixSettingsApiRepository(ApiClientProvider.HttpClient).SaveAsync(FensatixSettings.Default);
-                Interaction.MsgBox("Success", MsgBoxStyle.ApplicationModal);
-                settingsForm.Close();
+                try
+                {
+                    await new FensatixSettingsApiRepository(ApiClientProvider.HttpClient).SaveAsync(FensatixSettings.Default);
+                    Interaction.MsgBox("Success", MsgBoxStyle.ApplicationModal);
+                    settingsForm.Close();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, MessageCaption);
+                }
             };
 
             settingsForm.Controls.AddRange(new Control[] { historyCheckBox, queueCheckBox, expiryCheckBox, osTrackerCheckBox, printOptionComboBox, printOptionsLabel, saveButton, secondSaveButton });
