@@ -412,8 +412,8 @@ namespace MelveRo.Pages
                      StockTotalCostColumn,
                      StockTotalPriceColumn});
 
-                // The first load binds Items. Later reloads leave the current DataSource in place.
-                if (DataGridView6.DataSource is null)
+                // Binds Items unless the grid is already bound to it, so the document columns match.
+                if (DataGridView6.DataSource != Items)
                 {
                     DataGridView6.DataSource = Items;
                 }
@@ -422,6 +422,7 @@ namespace MelveRo.Pages
             }
             catch (Exception)
             {
+                IsBusy = false;
                 throw;
             }
         }
