@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Net.Http.Json;
 using System.Text.Json;
 using Fensatix.ApiDataAccess.Base;
@@ -74,9 +75,9 @@ namespace Fensatix.ApiDataAccess.Transactions.Inventory
 
         public async Task<List<Core.Purchase>?> GetManyAsync(DateTime startDate, DateTime endDate)
         {
-            // The dates are formatted with the current culture's default DateTime format and
-            // placed in the query without escaping, so the server must accept that format.
-            var response = await _http.GetAsync($"/api/purchase?startDate={startDate}&endDate={endDate}");
+            // The dates are sent in the invariant sortable format, so the query text does not
+            // depend on the client's culture.
+            var response = await _http.GetAsync($"/api/purchase?startDate={startDate.ToString("s", CultureInfo.InvariantCulture)}&endDate={endDate.ToString("s", CultureInfo.InvariantCulture)}");
             await response.Content.ReadAsStringAsync();
             if (response.IsSuccessStatusCode)
             {

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Net.Http.Json;
 using Fensatix.ApiDataAccess.Base;
 using Fensatix.ApiDataAccess.Inventory;
@@ -205,9 +206,9 @@ namespace Fensatix.ApiDataAccess.Transactions.Inventory
 
         public async Task<List<PurchaseOrder>?> GetManyAsync(DateTime startDate, DateTime endDate)
         {
-            // The dates are formatted by DateTime.ToString under the current culture and are not
-            // URL-escaped. The server must be able to parse that format.
-            var response = await _http.GetAsync($"/api/purchaseorder?startDate={startDate}&endDate={endDate}");
+            // The dates are sent in the invariant sortable format, so the query text does not
+            // depend on the client's culture.
+            var response = await _http.GetAsync($"/api/purchaseorder?startDate={startDate.ToString("s", CultureInfo.InvariantCulture)}&endDate={endDate.ToString("s", CultureInfo.InvariantCulture)}");
             if (response.IsSuccessStatusCode)
             {
                 var pos = await response.Content.ReadFromJsonAsync<List<PurchaseOrderDto>>();

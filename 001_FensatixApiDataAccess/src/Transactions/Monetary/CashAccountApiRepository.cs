@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Net.Http.Json;
 using System.ComponentModel;
 using Microsoft.Data.Sqlite;
@@ -100,9 +101,8 @@ public class CashAccountApiRepository : ApiRepository<CashAccount>
         var table = new DataTable();
 
         progress?.Report(20);
-        // The dates are formatted with the current culture and are not URL-escaped, as in the
-        // inventory history.
-        var response = await _http.GetAsync($"/api/cashaccount/{acctid}/history?fromDate={fromDate}&toDate={toDate}&pageNumber={pageNumber}&pageSize={pageSize}");
+        // The dates are sent in the invariant sortable format, as in the inventory history.
+        var response = await _http.GetAsync($"/api/cashaccount/{acctid}/history?fromDate={fromDate.ToString("s", CultureInfo.InvariantCulture)}&toDate={toDate.ToString("s", CultureInfo.InvariantCulture)}&pageNumber={pageNumber}&pageSize={pageSize}");
         progress?.Report(60);
         if (!response.IsSuccessStatusCode)
             return table;
