@@ -75,80 +75,28 @@ namespace MelveRo.Controls
         /// </summary>
         private async void BTNSave_Click(object sender, System.EventArgs e)
         {
-            if (this.Sale == null)
+            // Save stays off while the payment is on its way, so a second press cannot send it again.
+            BTNSave.Enabled = false;
+            try
             {
-                // Standalone receipts need a parsed amount above zero. The client is whatever the
-                // customer box holds.
-                if (Decimal.TryParse(this.AmountTextBox.Text, out var amount) == true && amount > 0)
+                if (this.Sale == null)
                 {
-                    Receipt rc = new(ActivitySession.CurrentSession.HostUser.ID, (Client)this.CustomersComboBox.SelectedItem, (CashAccount)this.AccountComboBox.SelectedItem, ActivitySession.CurrentSession.Location, null, amount)
-                    {
-                        Explanation = this.ExplanationTextBox.Text,
-                    };
-
-                    try
-                    {
-                        var res = await CashHandlingSession.AddTransactionAsync(ActivitySession.CurrentSession , rc);
-                        MessageBox.Show(res.Response, "Galrirex Says: ");
-                        if (res.Status)
-                        {
-                            Print(rc);
-                            this.ParentForm.Close();
-                        }
-                    }
-                    catch (Exception ex)
-                    {
-                        MessageBox.Show(ex.Message + ": Failed", "Galrirex Says: ");
-                    }
-
-                    return;
-                }
-                else
-                {
-                    MessageBox.Show("Invalid Amount!", "Galrirex Says:");
-                }
-            }
-            else
-            {
-                // With Credit ticked, a positive amount records a part payment and leaves the rest
-                // as credit. An empty, unparsable, zero or negative amount records the whole sale
-                // as credit with no payment and no "Invalid Amount" message.
-                if (this.CreditCheckBox.Checked)
-                {
+                    // Standalone receipts need a parsed amount above zero. The client is whatever the
+                    // customer box holds.
                     if (Decimal.TryParse(this.AmountTextBox.Text, out var amount) == true && amount > 0)
                     {
-                        Receipt rc = new(ActivitySession.CurrentSession.HostUser.ID, this.Sale.Customer, (CashAccount)this.AccountComboBox.SelectedItem, ActivitySession.CurrentSession.Location, (ISale)this.Sale, amount)
+                        Receipt rc = new(ActivitySession.CurrentSession.HostUser.ID, (Client)this.CustomersComboBox.SelectedItem, (CashAccount)this.AccountComboBox.SelectedItem, ActivitySession.CurrentSession.Location, null, amount)
                         {
-                            Explanation = this.ExplanationTextBox.Text
+                            Explanation = this.ExplanationTextBox.Text,
                         };
 
-                        // The status is set on the sale before the call sends it.
-                        sale.Status = InvoiceStatus.PartPaid;
-
                         try
                         {
-                            var res = await CashHandlingSession.AddPartPaidPartCreditTransactionAsync(ActivitySession.CurrentSession, this.Sale, rc);
+                            var res = await CashHandlingSession.AddTransactionAsync(ActivitySession.CurrentSession , rc);
                             MessageBox.Show(res.Response, "Galrirex Says: ");
                             if (res.Status)
                             {
-                                Print(this.Sale);
-                                this.ParentForm.Close();
-                            }
-                        }
-                        catch (Exception ex)
-                        {
-                            MessageBox.Show(ex.Message + ": Failed", "Galrirex Says: ");
-                        }
-                    }
-                    else
-                    {
-                        try
-                        {
-                            var res = await CashHandlingSession.AddCreditTransactionAsync(ActivitySession.CurrentSession, this.Sale);
-                            MessageBox.Show(res.Response, "Galrirex Says: ");
-                            if (res.Status)
-                            {
-                                Print(this.Sale);
+                                Print(rc);
                                 this.ParentForm.Close();
                             }
                         }
@@ -157,58 +105,119 @@ namespace MelveRo.Controls
                             MessageBox.Show(ex.Message + ": Failed", "Galrirex Says: ");
                         }
 
-                    }
-
-                    return;
-                }
-
-                // An empty amount means full payment of the current balance, so the sale is marked
-                // Closed before paying.
-                if (string.IsNullOrWhiteSpace(this.AmountTextBox.Text))
-                {
-                    this.Sale.Status = InvoiceStatus.Closed;
-
-
-                    try
-                    {
-                        var res = await PaymentRouter.PayAsync(this.Sale, this.Sale.Balance, (CashAccount)this.AccountComboBox.SelectedItem, this.ExplanationTextBox.Text);
-                        System.Windows.Forms.MessageBox.Show(res.Response, "Galrirex Says: ");
-                        if (res.Status)
-                        {
-                            Print(this.Sale);
-                            this.ParentForm.Close();
-                        }
-                    }
-                    catch (Exception ex)
-                    {
-                        MessageBox.Show(ex.Message, "Galrirex Says:");
-                    }
-
-                    return;
-                }
-                else
-                {
-                    // Any parsed amount is sent here, with no check for a value above zero.
-                    // Nothing is printed, and the form closes whatever the outcome.
-                    if (Decimal.TryParse(this.AmountTextBox.Text, out var amount) == true)
-                    {
-                        try
-                        {
-                            MessageBox.Show((await PaymentRouter.PayAsync(Sale, amount, (CashAccount)this.AccountComboBox.SelectedItem, this.ExplanationTextBox.Text)).Response
-                                , "Galrirex Says: ");
-                        }
-                        catch (Exception ex)
-                        {
-                            MessageBox.Show(ex.Message, "Galrirex Says:");
-                        }
-
-                        this.ParentForm.Close();
+                        return;
                     }
                     else
                     {
                         MessageBox.Show("Invalid Amount!", "Galrirex Says:");
                     }
                 }
+                else
+                {
+                    // With Credit ticked, a positive amount records a part payment and leaves the rest
+                    // as credit. An empty, unparsable, zero or negative amount records the whole sale
+                    // as credit with no payment and no "Invalid Amount" message.
+                    if (this.CreditCheckBox.Checked)
+                    {
+                        if (Decimal.TryParse(this.AmountTextBox.Text, out var amount) == true && amount > 0)
+                        {
+                            Receipt rc = new(ActivitySession.CurrentSession.HostUser.ID, this.Sale.Customer, (CashAccount)this.AccountComboBox.SelectedItem, ActivitySession.CurrentSession.Location, (ISale)this.Sale, amount)
+                            {
+                                Explanation = this.ExplanationTextBox.Text
+                            };
+
+                            // The status is set on the sale before the call sends it.
+                            sale.Status = InvoiceStatus.PartPaid;
+
+                            try
+                            {
+                                var res = await CashHandlingSession.AddPartPaidPartCreditTransactionAsync(ActivitySession.CurrentSession, this.Sale, rc);
+                                MessageBox.Show(res.Response, "Galrirex Says: ");
+                                if (res.Status)
+                                {
+                                    Print(this.Sale);
+                                    this.ParentForm.Close();
+                                }
+                            }
+                            catch (Exception ex)
+                            {
+                                MessageBox.Show(ex.Message + ": Failed", "Galrirex Says: ");
+                            }
+                        }
+                        else
+                        {
+                            try
+                            {
+                                var res = await CashHandlingSession.AddCreditTransactionAsync(ActivitySession.CurrentSession, this.Sale);
+                                MessageBox.Show(res.Response, "Galrirex Says: ");
+                                if (res.Status)
+                                {
+                                    Print(this.Sale);
+                                    this.ParentForm.Close();
+                                }
+                            }
+                            catch (Exception ex)
+                            {
+                                MessageBox.Show(ex.Message + ": Failed", "Galrirex Says: ");
+                            }
+
+                        }
+
+                        return;
+                    }
+
+                    // An empty amount means full payment of the current balance, so the sale is marked
+                    // Closed before paying.
+                    if (string.IsNullOrWhiteSpace(this.AmountTextBox.Text))
+                    {
+                        this.Sale.Status = InvoiceStatus.Closed;
+
+
+                        try
+                        {
+                            var res = await PaymentRouter.PayAsync(this.Sale, this.Sale.Balance, (CashAccount)this.AccountComboBox.SelectedItem, this.ExplanationTextBox.Text);
+                            System.Windows.Forms.MessageBox.Show(res.Response, "Galrirex Says: ");
+                            if (res.Status)
+                            {
+                                Print(this.Sale);
+                                this.ParentForm.Close();
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex.Message, "Galrirex Says:");
+                        }
+
+                        return;
+                    }
+                    else
+                    {
+                        // Any parsed amount is sent here, with no check for a value above zero.
+                        // Nothing is printed, and the form closes whatever the outcome.
+                        if (Decimal.TryParse(this.AmountTextBox.Text, out var amount) == true)
+                        {
+                            try
+                            {
+                                MessageBox.Show((await PaymentRouter.PayAsync(Sale, amount, (CashAccount)this.AccountComboBox.SelectedItem, this.ExplanationTextBox.Text)).Response
+                                    , "Galrirex Says: ");
+                            }
+                            catch (Exception ex)
+                            {
+                                MessageBox.Show(ex.Message, "Galrirex Says:");
+                            }
+
+                            this.ParentForm.Close();
+                        }
+                        else
+                        {
+                            MessageBox.Show("Invalid Amount!", "Galrirex Says:");
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                BTNSave.Enabled = true;
             }
         }
 

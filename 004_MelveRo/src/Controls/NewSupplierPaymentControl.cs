@@ -73,36 +73,71 @@ namespace MelveRo.Controls
         /// </summary>
         private async void BTNSave_Click(object sender, EventArgs e)
         {
-            if (Purchase is null) // When Paying A Supplier Without a Purchase (Without SupplierAccount) -> (SupplierPayment)
+            // Save stays off while the payment is on its way, so a second press cannot send it again.
+            BTNSave.Enabled = false;
+            try
             {
-                // A standalone payment needs an amount greater than zero; empty text, zero or a
-                // negative value is rejected.
-                if (decimal.TryParse(this.AmountTextBox.Text, out decimal amount) && amount > 0)
+                if (Purchase is null) // When Paying A Supplier Without a Purchase (Without SupplierAccount) -> (SupplierPayment)
                 {
-
-                    SupplierPayment supplierPayment =
-                        new SupplierPayment(ActivitySession.CurrentSession.HostUser.ID,
-                                            (Supplier)SuppliersComboBox.SelectedItem,
-                                            (CashAccount)AccountComboBox.SelectedItem,
-                                            ActivitySession.CurrentSession.Location,
-                                            null,
-                                            amount,
-                                            "Original")
-                                            { Explanation = ExplanationTextBox.Text };
-
-                    try
-
+                    // A standalone payment needs an amount greater than zero; empty text, zero or a
+                    // negative value is rejected.
+                    if (decimal.TryParse(this.AmountTextBox.Text, out decimal amount) && amount > 0)
                     {
 
-                        FensatixResponse response = await CashHandlingSession.AddTransactionAsync(ActivitySession.CurrentSession, supplierPayment);
+                        SupplierPayment supplierPayment =
+                            new SupplierPayment(ActivitySession.CurrentSession.HostUser.ID,
+                                                (Supplier)SuppliersComboBox.SelectedItem,
+                                                (CashAccount)AccountComboBox.SelectedItem,
+                                                ActivitySession.CurrentSession.Location,
+                                                null,
+                                                amount,
+                                                "Original")
+                                                { Explanation = ExplanationTextBox.Text };
+
+                        try
+
+                        {
+
+                            FensatixResponse response = await CashHandlingSession.AddTransactionAsync(ActivitySession.CurrentSession, supplierPayment);
+                            _ = MessageBox.Show(response.Response, "Galrirex Says: ");
+
+                            if (response.Status)
+                            {
+
+                                // The receipt is printed only after the server reports success, and
+                                // before the form closes.
+                                Print(supplierPayment);
+                                this.ParentForm.Close();
+
+                            }
+                        }
+
+                        catch (Exception exception)
+                        {
+
+                            _ = MessageBox.Show(exception.Message + ": Failed", "Galrirex Says: ");
+
+                        }
+
+                    }
+                    else
+                    {
+                        _ = MessageBox.Show("Invalid Amount!", "Galrirex Says:");
+                    }
+                }
+                else if (CreditCheckBox.Checked) // When Buying On Credit
+                {
+                    try
+                    {
+
+                        // Only the purchase is sent, so the amount and account fields are not used
+                        // here.
+                        FensatixResponse response = await CashHandlingSession.AddCreditTransactionAsync(ActivitySession.CurrentSession, Purchase);
                         _ = MessageBox.Show(response.Response, "Galrirex Says: ");
 
                         if (response.Status)
                         {
 
-                            // The receipt is printed only after the server reports success, and
-                            // before the form closes.
-                            Print(supplierPayment);
                             this.ParentForm.Close();
 
                         }
@@ -114,77 +149,51 @@ namespace MelveRo.Controls
                         _ = MessageBox.Show(exception.Message + ": Failed", "Galrirex Says: ");
 
                     }
+                }
+                else if (string.IsNullOrWhiteSpace(this.AmountTextBox.Text)) // When Paying the Whole Amount
+                {
+                    try
+                    {
 
+                        var response = await PaymentRouter.PayAsync((Purchase)Purchase, Purchase.Balance, (Supplier)SuppliersComboBox.SelectedItem, (CashAccount)AccountComboBox.SelectedItem, ExplanationTextBox.Text);
+                        MessageBox.Show(response.Response, "Galrirex Says:");
+                        this.ParentForm.Close();
+                    }
+
+                    catch (Exception exception)
+                    {
+
+                        _ = MessageBox.Show(exception.Message, "Galrirex Says:");
+
+                    }
+                }
+                else if (decimal.TryParse(this.AmountTextBox.Text, out decimal tamount)) // When Paying with a specific Amount
+                {
+                    try
+                    {
+                        var response = await PaymentRouter.PayAsync(Purchase, tamount, (Supplier)SuppliersComboBox.SelectedItem, (CashAccount)AccountComboBox.SelectedItem, "");
+                        _ = MessageBox.Show(response.Response, "Galrirex Says: ");
+
+                    }
+
+                    catch (Exception exception)
+                    {
+
+                        _ = MessageBox.Show(exception.Message, "Galrirex");
+
+                    }
+                    this.ParentForm.Close();
                 }
                 else
                 {
                     _ = MessageBox.Show("Invalid Amount!", "Galrirex Says:");
                 }
+
             }
-            else if (CreditCheckBox.Checked) // When Buying On Credit
+            finally
             {
-                try
-                {
-
-                    // Only the purchase is sent, so the amount and account fields are not used
-                    // here.
-                    FensatixResponse response = await CashHandlingSession.AddCreditTransactionAsync(ActivitySession.CurrentSession, Purchase);
-                    _ = MessageBox.Show(response.Response, "Galrirex Says: ");
-
-                    if (response.Status)
-                    {
-
-                        this.ParentForm.Close();
-
-                    }
-                }
-
-                catch (Exception exception)
-                {
-
-                    _ = MessageBox.Show(exception.Message + ": Failed", "Galrirex Says: ");
-
-                }
+                BTNSave.Enabled = true;
             }
-            else if (string.IsNullOrWhiteSpace(this.AmountTextBox.Text)) // When Paying the Whole Amount
-            {
-                try
-                {
-
-                    var response = await PaymentRouter.PayAsync((Purchase)Purchase, Purchase.Balance, (Supplier)SuppliersComboBox.SelectedItem, (CashAccount)AccountComboBox.SelectedItem, ExplanationTextBox.Text);
-                    MessageBox.Show(response.Response, "Galrirex Says:");
-                    this.ParentForm.Close();
-                }
-
-                catch (Exception exception)
-                {
-
-                    _ = MessageBox.Show(exception.Message, "Galrirex Says:");
-
-                }
-            }
-            else if (decimal.TryParse(this.AmountTextBox.Text, out decimal tamount)) // When Paying with a specific Amount
-            {
-                try
-                {
-                    var response = await PaymentRouter.PayAsync(Purchase, tamount, (Supplier)SuppliersComboBox.SelectedItem, (CashAccount)AccountComboBox.SelectedItem, "");
-                    _ = MessageBox.Show(response.Response, "Galrirex Says: ");
-
-                }
-
-                catch (Exception exception)
-                {
-
-                    _ = MessageBox.Show(exception.Message, "Galrirex");
-
-                }
-                this.ParentForm.Close();
-            }
-            else
-            {
-                _ = MessageBox.Show("Invalid Amount!", "Galrirex Says:");
-            }
-
         }
 
         private void BTNCancel_Click(object sender, EventArgs e)
