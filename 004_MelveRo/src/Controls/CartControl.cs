@@ -29,6 +29,12 @@ namespace MelveRo.Controls
         /// </summary>
         protected ISaleable? lastItemAdded;
 
+        /// <summary>
+        /// Set while the views of a cart that has just been saved as a transaction are cleared: its
+        /// stock has moved, so their removal leaves the on-hand quantities as they are.
+        /// </summary>
+        protected bool cartSubmitted;
+
         protected CartControl(InventoryTransaction transaction)
         {
             InitializeComponent();
@@ -160,7 +166,8 @@ namespace MelveRo.Controls
                 return;
 
             oo.CartItems.Remove(view.CartItem);
-            view.CartItem.Item.QuantityOnHand += view.CartItem.Quantity;
+            if (!cartSubmitted)
+                view.CartItem.Item.QuantityOnHand += view.CartItem.Quantity;
         }
 
         private void ItemTile_AddToCart(object? sender, EventArgs e)

@@ -246,7 +246,8 @@ public class SaleControl : CartControl
         // window closes.
         form1.ShowDialog();
 
-        Reset();
+        cartSubmitted = true;
+        try { Reset(); } finally { cartSubmitted = false; }
         NotifyTransactionSaved();
     }
 
@@ -320,7 +321,8 @@ public class SaleControl : CartControl
                         if (result.Status)
                         {
                             Print();
-                            Reset();
+                            cartSubmitted = true;
+                            try { Reset(); } finally { cartSubmitted = false; }
                             NotifyTransactionSaved();
                         }
                         else
@@ -347,7 +349,8 @@ public class SaleControl : CartControl
                             // written back to the cart's transaction.
                             this.oo.ID = txCopy.ID;
                             Print();
-                            Reset();
+                            cartSubmitted = true;
+                            try { Reset(); } finally { cartSubmitted = false; }
                             NotifyTransactionSaved();
                         }
                         else

@@ -44,7 +44,6 @@ public class SivControl : CartControl
         }
     }
     private ComboBox Cbx;
-    private bool stockIssued;
 
     public SivControl(SIV siv) : base(siv)
     {
@@ -177,8 +176,9 @@ public class SivControl : CartControl
             transaction.CartItems.Remove(itemToRemove);
         }
 
-        // Unless the cart was just issued, the quantity is restored even when no matching cart line was found.
-        if (!stockIssued)
+        // Unless the cart was just issued, the quantity is restored even when no matching cart
+        // line was found.
+        if (!cartSubmitted)
             civ.CartItem.Item.QuantityOnHand += civ.CartItem.Quantity;
     }
 
@@ -303,8 +303,8 @@ public class SivControl : CartControl
                 if (response.Status)
                 {
                     Print();
-                    stockIssued = true;
-                    try { Reset(); } finally { stockIssued = false; }
+                    cartSubmitted = true;
+                    try { Reset(); } finally { cartSubmitted = false; }
                     NotifyTransactionSaved();
                 }
                 else
@@ -333,8 +333,8 @@ public class SivControl : CartControl
                 {
                     transaction.ID = clone.ID;
                     Print();
-                    stockIssued = true;
-                    try { Reset(); } finally { stockIssued = false; }
+                    cartSubmitted = true;
+                    try { Reset(); } finally { cartSubmitted = false; }
                     NotifyTransactionSaved();
                 }
                 else

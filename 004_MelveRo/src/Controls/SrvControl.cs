@@ -86,7 +86,8 @@ public class SrvControl : CartControl
         }
 
         Transaction.CartItems.Remove(civ.CartItem);
-        civ.CartItem.Item.QuantityOnHand -= civ.CartItem.Quantity;
+        if (!cartSubmitted)
+            civ.CartItem.Item.QuantityOnHand -= civ.CartItem.Quantity;
     }
 
     /// <summary>
@@ -195,7 +196,8 @@ public class SrvControl : CartControl
             }
 
             Print();
-            Reset();
+            cartSubmitted = true;
+            try { Reset(); } finally { cartSubmitted = false; }
             NotifyTransactionSaved();
         }
         catch (Exception ex)
