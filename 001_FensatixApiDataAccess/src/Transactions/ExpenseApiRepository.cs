@@ -253,7 +253,7 @@ namespace Fensatix.ApiDataAccess.Transactions
             {
                 if (string.IsNullOrWhiteSpace(it.Name))
                 {
-                    return;
+                    continue;
                 }
 
                 idParameter.Value = it.ID;

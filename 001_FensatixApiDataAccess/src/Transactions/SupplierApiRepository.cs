@@ -284,10 +284,9 @@ public class SupplierApiRepository : ApiRepository<Supplier>
 
         foreach (var ase in items)
         {
-            // The first item with a blank Name ends the whole method. The transaction is then
-            // never committed, so none of the rows inserted so far are saved.
+            // An item with a blank Name is skipped, and the rest are still saved.
             if (string.IsNullOrWhiteSpace(ase.Name))
-                return;
+                continue;
 
             idParameter.Value = ase.ID;
             createdParameter.Value = ase.Created;
