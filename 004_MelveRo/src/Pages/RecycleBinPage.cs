@@ -161,13 +161,18 @@ public class RecycleBinPage : IFensatixPage
         // Stops a second reload from starting while one is still appending to Items.
         if (IsBusy) return;
         IsBusy = true;
-
-        await RestoreTransactionsAsync();
-        // Only the six designer columns show. They bind through DataPropertyName, such as
-        // "TotalAmount" for Amount.
-        dgvBin.AutoGenerateColumns = false;
-        dgvBin.DataSource = Items;
-        IsBusy = false;
+        try
+        {
+            await RestoreTransactionsAsync();
+            // Only the six designer columns show. They bind through DataPropertyName, such as
+            // "TotalAmount" for Amount.
+            dgvBin.AutoGenerateColumns = false;
+            dgvBin.DataSource = Items;
+        }
+        finally
+        {
+            IsBusy = false;
+        }
     }
 
     #region Property Change Notifier Triggers and Helpers

@@ -129,19 +129,25 @@ namespace MelveRo.Pages
             if (IsBusy)
                 return;
             IsBusy = true;
-            var settings = await new FensatixSettingsApiRepository(ApiClientProvider.HttpClient).RetrieveAsync(_settings);
-            if (settings is not null)
+            try
             {
-                // Assigning through the property, rather than the field, lets SetProperty handle
-                // the change.
-                Settings = settings;
+                var settings = await new FensatixSettingsApiRepository(ApiClientProvider.HttpClient).RetrieveAsync(_settings);
+                if (settings is not null)
+                {
+                    // Assigning through the property, rather than the field, lets SetProperty handle
+                    // the change.
+                    Settings = settings;
+                }
+                else
+                {
+                    // A null result keeps the settings already on the page and only tells the user.
+                    MessageBox.Show("Failed to get Settings", "Galrirex Says:");
+                }
             }
-            else
+            finally
             {
-                // A null result keeps the settings already on the page and only tells the user.
-                MessageBox.Show("Failed to get Settings", "Galrirex Says:");
+                IsBusy = false;
             }
-            IsBusy = false;
         }
 
         protected override void Dispose(bool disposing)
