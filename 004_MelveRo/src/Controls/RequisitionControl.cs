@@ -102,10 +102,17 @@ public class RequisitionControl : CartControl
 
         if (Transaction.ID > 0 && TransactionCopy is not null)
         {
-            FensatixResponse response = await SellingSession.AlterTransactionAsync(ActivitySession.CurrentSession, TransactionCopy, Transaction);
-            if (!response.Status)
+            try
             {
-                MessageBox.Show(response.Response, "Galrirex Says:");
+                FensatixResponse response = await SellingSession.AlterTransactionAsync(ActivitySession.CurrentSession, TransactionCopy, Transaction);
+                if (!response.Status)
+                {
+                    MessageBox.Show(response.Response, "Galrirex Says:");
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
             }
             return;
         }

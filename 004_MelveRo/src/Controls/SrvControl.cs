@@ -115,10 +115,17 @@ public class SrvControl : CartControl
 
         if (Transaction.ID > 0 && TransactionCopy is not null)
         {
-            FensatixResponse response = await SellingSession.AlterTransactionAsync(ActivitySession.CurrentSession, TransactionCopy, Transaction);
-            if (!response.Status)
+            try
             {
-                MessageBox.Show(response.Response, "Galrirex Says:");
+                FensatixResponse response = await SellingSession.AlterTransactionAsync(ActivitySession.CurrentSession, TransactionCopy, Transaction);
+                if (!response.Status)
+                {
+                    MessageBox.Show(response.Response, "Galrirex Says:");
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
             }
             return;
         }
