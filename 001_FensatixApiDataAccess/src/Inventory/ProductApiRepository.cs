@@ -145,11 +145,11 @@ public class ProductApiRepository(HttpClient client) : ApiRepository<Product>(cl
         // A null body is treated the same as an empty list.
         var dtos = await response.Content.ReadFromJsonAsync<List<ProductDTO>>() ?? [];
 
-        var clients = new List<Product>();
+        var products = new List<Product>();
 
         foreach (var dto in dtos)
         {
-            clients.Add(new(dto.Name, dto.AssociatedUser, dto.Group)
+            products.Add(new(dto.Name, dto.AssociatedUser, dto.Group)
             {
                 OrderLevel = dto.OrderLevel,
                 OptimumQuantity = dto.OptimumQuantity,
@@ -170,16 +170,16 @@ public class ProductApiRepository(HttpClient client) : ApiRepository<Product>(cl
         All.Clear();
         AllById.Clear();
 
-        foreach (var client in clients)
+        foreach (var product in products)
         {
-            All.Add(client);
-            AllById[client.ID] = client;
+            All.Add(product);
+            AllById[product.ID] = product;
         }
 
         // Fire-and-forget so the caller isn't blocked by the SQLite write
-        SaveAllLocalAsync(clients);
+        SaveAllLocalAsync(products);
 
-        return clients;
+        return products;
     }
 
     public async Task<IEnumerable<Product>> FindMatchingProducts(string query)
@@ -192,11 +192,11 @@ public class ProductApiRepository(HttpClient client) : ApiRepository<Product>(cl
 
         var dtos = await response.Content.ReadFromJsonAsync<List<ProductDTO>>() ?? [];
 
-        var clients = new List<Product>();
+        var products = new List<Product>();
 
         foreach (var dto in dtos)
         {
-            clients.Add(new(dto.Name, dto.AssociatedUser, dto.Group)
+            products.Add(new(dto.Name, dto.AssociatedUser, dto.Group)
             {
                 OrderLevel = dto.OrderLevel,
                 OptimumQuantity = dto.OptimumQuantity,
@@ -211,7 +211,7 @@ public class ProductApiRepository(HttpClient client) : ApiRepository<Product>(cl
             });
         }
 
-        return clients;
+        return products;
     }
 
     /// <summary>

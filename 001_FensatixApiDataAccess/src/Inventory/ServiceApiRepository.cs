@@ -150,27 +150,27 @@ public class ServiceApiRepository : ApiRepository<Service>
                 values (@id, @serv_name, @cost, @price, @unitOfSale, @expdate, @barcode, 
                 @description, @groupname, @business_location, @isinactive, @userass, 0, @created)";
 
-        foreach (var device in items)
+        foreach (var service in items)
         {
             // Services without a name are left out of the offline copy.
-            if (string.IsNullOrWhiteSpace(device.Name))
+            if (string.IsNullOrWhiteSpace(service.Name))
                 continue;
 
-            idParameter.Value = device.ID;
-            createdParameter.Value = device.Created;
-            nameParameter.Value = device.Name;
-            descriptionParameter.Value = (object?)device.Description ?? DBNull.Value;
-            expiryDateParameter.Value = (object?)device.ExpiryDate ?? DBNull.Value;
-            barcodeParameter.Value = (object?)device.Barcode ?? DBNull.Value;
-            groupParameter.Value = device.Group;
-            unitPriceParameter.Value = device.UnitPrice;
-            unitCostParameter.Value = device.UnitCost;
-            inactiveParameter.Value = device.IsInactive;
-            userassParameter.Value = device.AssociatedUser;
+            idParameter.Value = service.ID;
+            createdParameter.Value = service.Created;
+            nameParameter.Value = service.Name;
+            descriptionParameter.Value = (object?)service.Description ?? DBNull.Value;
+            expiryDateParameter.Value = (object?)service.ExpiryDate ?? DBNull.Value;
+            barcodeParameter.Value = (object?)service.Barcode ?? DBNull.Value;
+            groupParameter.Value = service.Group;
+            unitPriceParameter.Value = service.UnitPrice;
+            unitCostParameter.Value = service.UnitCost;
+            inactiveParameter.Value = service.IsInactive;
+            userassParameter.Value = service.AssociatedUser;
             // Only the location ID is stored; the location object must be rebuilt from the
             // location cache when reading back.
-            locationParameter.Value = device.Location.ID;
-            unitOfSaleParameter.Value = device.UnitOfSale;
+            locationParameter.Value = service.Location.ID;
+            unitOfSaleParameter.Value = service.UnitOfSale;
 
             //Execute
             await command.ExecuteNonQueryAsync();

@@ -249,23 +249,23 @@ namespace Fensatix.ApiDataAccess.Transactions
             var descriptionParameter = command.Parameters.Add("@expenseDesc", SqliteType.Text);
             var userassParameter = command.Parameters.Add("@userass", SqliteType.Text);
 
-            foreach (var it in items)
+            foreach (var expense in items)
             {
-                if (string.IsNullOrWhiteSpace(it.Name))
+                if (string.IsNullOrWhiteSpace(expense.Name))
                 {
                     continue;
                 }
 
-                idParameter.Value = it.ID;
-                createdParameter.Value = it.Created;
-                nameParameter.Value = it.Name;
-                inactiveParameter.Value = it.IsInactive;
+                idParameter.Value = expense.ID;
+                createdParameter.Value = expense.Created;
+                nameParameter.Value = expense.Name;
+                inactiveParameter.Value = expense.IsInactive;
                 // A null account number is bound as SQL NULL; because the column is UNIQUE,
                 // several rows may still have no account number.
-                accountNumberParameter.Value = it.AccountNumber ?? (object)DBNull.Value;
-                openingBalanceParameter.Value = it.OpeningBalance;
-                userassParameter.Value = it.AssociatedUser;
-                descriptionParameter.Value = it.Description ?? (object)DBNull.Value;
+                accountNumberParameter.Value = expense.AccountNumber ?? (object)DBNull.Value;
+                openingBalanceParameter.Value = expense.OpeningBalance;
+                userassParameter.Value = expense.AssociatedUser;
+                descriptionParameter.Value = expense.Description ?? (object)DBNull.Value;
 
                 // The isdefault, currentbalance and acctnumber defaults apply to any column that
                 // is not listed here.

@@ -282,23 +282,23 @@ public class SupplierApiRepository : ApiRepository<Supplier>
                                     isinactive, created, userass, othernames) values 
                                         (@id, @par1, @par2, @par3, @par4, @par5, @par6, @par7, @par8, @par9, @parx)";
 
-        foreach (var ase in items)
+        foreach (var supplier in items)
         {
             // An item with a blank Name is skipped, and the rest are still saved.
-            if (string.IsNullOrWhiteSpace(ase.Name))
+            if (string.IsNullOrWhiteSpace(supplier.Name))
                 continue;
 
-            idParameter.Value = ase.ID;
-            createdParameter.Value = ase.Created;
-            firstNameParameter.Value = ase.FirstName;
-            addressParameter.Value = (object?)ase.Address ?? DBNull.Value;
-            cityParameter.Value = (object?)ase.City ?? DBNull.Value;
-            countryParameter.Value = (object?)ase.Country ?? DBNull.Value;
-            phoneParameter.Value = (object?)ase.Phone ?? DBNull.Value;
-            emailParameter.Value = (object?)ase.Email ?? DBNull.Value;
-            inactiveParameter.Value = ase.IsInactive;
-            userassParameter.Value = ase.AssociatedUser;
-            otherNamesParameter.Value = (object?)ase.OtherNames ?? DBNull.Value;
+            idParameter.Value = supplier.ID;
+            createdParameter.Value = supplier.Created;
+            firstNameParameter.Value = supplier.FirstName;
+            addressParameter.Value = (object?)supplier.Address ?? DBNull.Value;
+            cityParameter.Value = (object?)supplier.City ?? DBNull.Value;
+            countryParameter.Value = (object?)supplier.Country ?? DBNull.Value;
+            phoneParameter.Value = (object?)supplier.Phone ?? DBNull.Value;
+            emailParameter.Value = (object?)supplier.Email ?? DBNull.Value;
+            inactiveParameter.Value = supplier.IsInactive;
+            userassParameter.Value = supplier.AssociatedUser;
+            otherNamesParameter.Value = (object?)supplier.OtherNames ?? DBNull.Value;
 
             // suppname is UNIQUE and id is the primary key. A duplicate first name or ID makes
             // this insert throw.
