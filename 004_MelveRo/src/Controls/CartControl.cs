@@ -22,7 +22,7 @@ namespace MelveRo.Controls
         /// The transaction being built. Subclasses that replace it must attach the note binding and
         /// both change handlers to the new object.
         /// </summary>
-        protected InventoryTransaction oo;
+        protected InventoryTransaction cartTransaction;
 
         /// <summary>
         /// The item of the last accepted add.
@@ -39,10 +39,10 @@ namespace MelveRo.Controls
         {
             InitializeComponent();
 
-            oo = transaction;
-            txtNote.DataBindings.Add("Text", oo, "Note");
-            oo.PropertyChanged += Transaction_PropertyChanged;
-            oo.CartItems.CollectionChanged += CartItems_CollectionChanged;
+            cartTransaction = transaction;
+            txtNote.DataBindings.Add("Text", cartTransaction, "Note");
+            cartTransaction.PropertyChanged += Transaction_PropertyChanged;
+            cartTransaction.CartItems.CollectionChanged += CartItems_CollectionChanged;
             Panel1.ControlRemoved += Panel1_ControlRemoved;
         }
 
@@ -55,8 +55,8 @@ namespace MelveRo.Controls
 
         public InventoryTransaction Transaction
         {
-            get => oo;
-            set => oo = value;
+            get => cartTransaction;
+            set => cartTransaction = value;
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace MelveRo.Controls
         /// </summary>
         protected virtual void Transaction_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            SubmitButton.Text = oo.TotalAmount.ToString("N2");
+            SubmitButton.Text = cartTransaction.TotalAmount.ToString("N2");
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace MelveRo.Controls
         /// </summary>
         protected virtual void CartItems_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            ItemsCountButton.Text = oo.CartItems.Count.ToString();
+            ItemsCountButton.Text = cartTransaction.CartItems.Count.ToString();
         }
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace MelveRo.Controls
             if (e.Control is not CartItemView view)
                 return;
 
-            oo.CartItems.Remove(view.CartItem);
+            cartTransaction.CartItems.Remove(view.CartItem);
             if (!cartSubmitted)
                 view.CartItem.Item.QuantityOnHand += view.CartItem.Quantity;
         }

@@ -15,20 +15,20 @@ public class RequisitionControl : CartControl
 {
     public new Requisition Transaction
     {
-        get => (Requisition)oo;
+        get => (Requisition)cartTransaction;
         set
         {
             // Views of the previous lines leave first, which gives their quantities back to
             // on-hand; then the handlers, the note and one view per line follow the new
             // requisition.
             Panel1.Controls.Clear();
-            oo = value;
+            cartTransaction = value;
             DestinationTextBox.Text = value.Destination;
             txtNote.DataBindings.Clear();
-            txtNote.DataBindings.Add("Text", oo, "Note");
-            oo.PropertyChanged += Transaction_PropertyChanged;
-            oo.CartItems.CollectionChanged += CartItems_CollectionChanged;
-            foreach (CartItem item in oo.CartItems)
+            txtNote.DataBindings.Add("Text", cartTransaction, "Note");
+            cartTransaction.PropertyChanged += Transaction_PropertyChanged;
+            cartTransaction.CartItems.CollectionChanged += CartItems_CollectionChanged;
+            foreach (CartItem item in cartTransaction.CartItems)
             {
                 AddItemView(item);
             }

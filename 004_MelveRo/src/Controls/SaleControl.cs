@@ -108,7 +108,7 @@ public class SaleControl : CartControl
         lastItemAdded = item;
         // Lines are matched on both the item's runtime type and its ID, so different saleable
         // kinds sharing an ID stay on separate lines.
-        var cItem = oo.CartItems.Cast<CartItem>().Where(y => y.Item.GetType() == item.GetType() && y.Item.ID == item.ID).FirstOrDefault();
+        var cItem = cartTransaction.CartItems.Cast<CartItem>().Where(y => y.Item.GetType() == item.GetType() && y.Item.ID == item.ID).FirstOrDefault();
 
         if (cItem is not null)
         {
@@ -131,7 +131,7 @@ public class SaleControl : CartControl
         }
 
         AddItemView(cItem);
-        oo.CartItems.Add(cItem);
+        cartTransaction.CartItems.Add(cItem);
         item.QuantityOnHand -= quantity;
         Quantity = 1;
         return true;
@@ -139,15 +139,15 @@ public class SaleControl : CartControl
 
     private void CustomerView_CustomerChanged(object sender, EventArgs e)
     {
-        if (oo as Sale is not null)
+        if (cartTransaction as Sale is not null)
         {
-            ((Sale)oo).Customer = this.CustomerView.Customer;
+            ((Sale)cartTransaction).Customer = this.CustomerView.Customer;
         }
     }
 
     private async void SaveButton_Click(object sender, EventArgs e)
     {
-        var tx = oo;
+        var tx = cartTransaction;
         if (tx is Sale sale)
         {
             // A sale with an ID and a saved snapshot is altered against that snapshot. Otherwise
@@ -206,7 +206,7 @@ public class SaleControl : CartControl
 
     void Print()
     {
-        InventoryTransactionPrintHelper printHelper = new InventoryTransactionPrintHelper(oo, false);
+        InventoryTransactionPrintHelper printHelper = new InventoryTransactionPrintHelper(cartTransaction, false);
 
         // Only these three option strings print. Any other value saves without printing.
         if (FensatixSettings.Default.SalesPrintOption == "Print 1")
@@ -253,7 +253,7 @@ public class SaleControl : CartControl
 
     private async void Submit_Transaction(object sender, EventArgs e)
     {
-        var tx = oo;
+        var tx = cartTransaction;
         if (tx is Sale sale)
         {
             if (SubmitAsPaid)
@@ -347,7 +347,7 @@ public class SaleControl : CartControl
                         {
                             // The ID is taken from txCopy, the object handed to the add call, and
                             // written back to the cart's transaction.
-                            this.oo.ID = txCopy.ID;
+                            this.cartTransaction.ID = txCopy.ID;
                             Print();
                             cartSubmitted = true;
                             try { Reset(); } finally { cartSubmitted = false; }
@@ -374,7 +374,7 @@ public class SaleControl : CartControl
         this.CustomerView.Reset_Selection();
         // A new Sale replaces the old one, so the note binding and both event handlers below must
         // be attached again to the new object.
-        oo = new Sale(CustomerView.Customer, ActivitySession.CurrentSession.HostUser.ID, ActivitySession.CurrentSession.Location);
+        cartTransaction = new Sale(CustomerView.Customer, ActivitySession.CurrentSession.HostUser.ID, ActivitySession.CurrentSession.Location);
         Panel1.Controls.Clear();
         SubmitButton.Text = decimal.Zero.ToString("N2");
         ItemsCountButton.Text = (0).ToString();
@@ -383,9 +383,9 @@ public class SaleControl : CartControl
         // The old binding still points at the previous transaction and has to be removed before
         // binding to the new one.
         txtNote.DataBindings.Clear();
-        txtNote.DataBindings.Add("Text", oo, "Note");
-        oo.PropertyChanged += Transaction_PropertyChanged;
-        oo.CartItems.CollectionChanged += CartItems_CollectionChanged;
+        txtNote.DataBindings.Add("Text", cartTransaction, "Note");
+        cartTransaction.PropertyChanged += Transaction_PropertyChanged;
+        cartTransaction.CartItems.CollectionChanged += CartItems_CollectionChanged;
     }
 
     public override async Task RefreshData()
@@ -411,7 +411,7 @@ public class SaleControl : CartControl
         // Only total changes update the button, and it shows the VAT-inclusive total.
         if (e.PropertyName == "TotalAmount")
         {
-            if (oo is Sale sale)
+            if (cartTransaction is Sale sale)
                 SubmitButton.Text = sale.VatInclusiveTotal.ToString("N2");
         }
     }

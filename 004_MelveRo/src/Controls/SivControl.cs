@@ -23,9 +23,9 @@ public class SivControl : CartControl
             // Attaches the handlers and the note and builds one view per existing cart line, so a
             // loaded transaction shows its items straight away.
             transaction = value;
-            oo = value;
+            cartTransaction = value;
             txtNote.DataBindings.Clear();
-            txtNote.DataBindings.Add("Text", oo, "Note");
+            txtNote.DataBindings.Add("Text", cartTransaction, "Note");
             // The box shows the voucher's destination, matched by ID among the locations it lists.
             if (value.Destination is { } target && BusinessLocationApiRepository.AllById.TryGetValue(target.ID, out var destination))
                 Cbx.SelectedItem = destination;

@@ -14,19 +14,19 @@ public class SrvControl : CartControl
 {
     public new SRV Transaction
     {
-        get => (SRV)oo;
+        get => (SRV)cartTransaction;
         set
         {
             // Views of the previous lines leave first, which takes their quantities back off
             // on-hand; then the handlers, the note and one view per line follow the new SRV.
             Panel1.Controls.Clear();
-            oo = value;
+            cartTransaction = value;
             SourceTextBox.Text = value.Source;
             txtNote.DataBindings.Clear();
-            txtNote.DataBindings.Add("Text", oo, "Note");
-            oo.PropertyChanged += Transaction_PropertyChanged;
-            oo.CartItems.CollectionChanged += CartItems_CollectionChanged;
-            foreach (CartItem item in oo.CartItems)
+            txtNote.DataBindings.Add("Text", cartTransaction, "Note");
+            cartTransaction.PropertyChanged += Transaction_PropertyChanged;
+            cartTransaction.CartItems.CollectionChanged += CartItems_CollectionChanged;
+            foreach (CartItem item in cartTransaction.CartItems)
             {
                 AddItemView(item).DecrementQuantity = false;
             }
