@@ -9,7 +9,7 @@ using BusinessLocation = Fensatix.Core.BusinessLocation;
 
 namespace MelveRo.Tests.Core
 {
-    public class DomainPart1Tests
+    public class DomainTests
     {
         private static readonly ApplicationUser Admin = new("Ann", "ann@example.com", "Bello", 1) { ID = 1 };
         private static readonly BusinessLocation Shop = new("Main shop", Admin, 1, 1) { ID = 1 };
