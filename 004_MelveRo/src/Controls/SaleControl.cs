@@ -156,7 +156,7 @@ public class SaleControl : CartControl
             {
                 try
                 {
-                    var result = await SellingSession.AlterTransactionAsync(ActivitySession.CurrentSession, TransactionCopy, (InventoryTransaction)sale);
+                    var result = await SellingSession.AlterTransactionAsync(ActivitySession.CurrentSession, TransactionCopy, sale);
 
                     if (!result.Status)
                     {
@@ -174,7 +174,7 @@ public class SaleControl : CartControl
             {
                 try
                 {
-                    var result = await SellingSession.AddTransactionAsync(ActivitySession.CurrentSession, (InventoryTransaction)sale);
+                    var result = await SellingSession.AddTransactionAsync(ActivitySession.CurrentSession, sale);
 
                     if (!result.Status)
                     {
@@ -230,12 +230,11 @@ public class SaleControl : CartControl
 
         receiptControl.Location = new Point(0, 0);
 
-        var x = new Form();
-        x.Height = receiptControl.Height + 25;
-        x.Width = receiptControl.Width;
-        x.Text = "New Receipt";
-        x.StartPosition = FormStartPosition.CenterScreen;
-        Form form1 = x as Form;
+        var form1 = new Form();
+        form1.Height = receiptControl.Height + 25;
+        form1.Width = receiptControl.Width;
+        form1.Text = "New Receipt";
+        form1.StartPosition = FormStartPosition.CenterScreen;
         // The form closes as soon as the receipt control removes itself from it.
         form1.ControlRemoved += (object sender, ControlEventArgs eventArgs) =>
         {
