@@ -170,6 +170,16 @@ namespace MelveRo.Controls
                 view.CartItem.Item.QuantityOnHand += view.CartItem.Quantity;
         }
 
+        /// <summary>
+        /// Runs a subclass's reset for a cart that has just been saved as a transaction, with
+        /// cartSubmitted set, so clearing its views leaves the on-hand quantities as they are.
+        /// </summary>
+        protected void ResetSavedCart(Action reset)
+        {
+            cartSubmitted = true;
+            try { reset(); } finally { cartSubmitted = false; }
+        }
+
         private void ItemTile_AddToCart(object? sender, EventArgs e)
         {
             if (sender is SmallItemView tile)

@@ -245,8 +245,7 @@ public class SaleControl : CartControl
         // window closes.
         form1.ShowDialog();
 
-        cartSubmitted = true;
-        try { Reset(); } finally { cartSubmitted = false; }
+        ResetSavedCart(Reset);
         NotifyTransactionSaved();
     }
 
@@ -320,8 +319,7 @@ public class SaleControl : CartControl
                         if (result.Status)
                         {
                             Print();
-                            cartSubmitted = true;
-                            try { Reset(); } finally { cartSubmitted = false; }
+                            ResetSavedCart(Reset);
                             NotifyTransactionSaved();
                         }
                         else
@@ -348,8 +346,7 @@ public class SaleControl : CartControl
                             // written back to the cart's transaction.
                             this.cartTransaction.ID = txCopy.ID;
                             Print();
-                            cartSubmitted = true;
-                            try { Reset(); } finally { cartSubmitted = false; }
+                            ResetSavedCart(Reset);
                             NotifyTransactionSaved();
                         }
                         else

@@ -303,8 +303,7 @@ public class SivControl : CartControl
                 if (response.Status)
                 {
                     Print();
-                    cartSubmitted = true;
-                    try { Reset(); } finally { cartSubmitted = false; }
+                    ResetSavedCart(Reset);
                     NotifyTransactionSaved();
                 }
                 else
@@ -333,8 +332,7 @@ public class SivControl : CartControl
                 {
                     transaction.ID = clone.ID;
                     Print();
-                    cartSubmitted = true;
-                    try { Reset(); } finally { cartSubmitted = false; }
+                    ResetSavedCart(Reset);
                     NotifyTransactionSaved();
                 }
                 else

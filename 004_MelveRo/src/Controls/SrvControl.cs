@@ -203,8 +203,7 @@ public class SrvControl : CartControl
             }
 
             Print();
-            cartSubmitted = true;
-            try { Reset(); } finally { cartSubmitted = false; }
+            ResetSavedCart(Reset);
             NotifyTransactionSaved();
         }
         catch (Exception ex)
