@@ -146,13 +146,12 @@ public class ItemGroupApiRepository : ApiRepository<ItemGroup>
 
         await command.ExecuteNonQueryAsync();
 
-        // Rows are deleted outside the transaction, so the delete stays in effect even if the
-        // inserts are never committed.
-        command.CommandText = "delete from invgroup";
-        await command.ExecuteNonQueryAsync();
-
+        // Rows are deleted inside the transaction, so the delete is undone if the inserts are
+        // never committed.
         var transaction = newcon.BeginTransaction();
         command.Transaction = transaction;
+        command.CommandText = "delete from invgroup";
+        await command.ExecuteNonQueryAsync();
 
         // The parameters are created once and only their values change for each row.
         var idParameter = command.Parameters.Add("@id", SqliteType.Integer);

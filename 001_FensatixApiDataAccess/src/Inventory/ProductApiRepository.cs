@@ -243,16 +243,16 @@ public class ProductApiRepository(HttpClient client) : ApiRepository<Product>(cl
                     );";
         await command.ExecuteNonQueryAsync();
 
+        // The delete and all inserts run in one transaction and become visible together at commit.
+        var transaction = newcon.BeginTransaction();
+        command.Transaction = transaction;
+
         // Existing rows are deleted first so the table holds only the latest set passed in.
         command.CommandText = """
             delete from product
             """;
 
         await command.ExecuteNonQueryAsync();
-
-        // All inserts run in one transaction and become visible together at commit.
-        var transaction = newcon.BeginTransaction();
-        command.Transaction = transaction;
 
         var idParameter = command.Parameters.AddWithValue("@id", SqliteType.Integer);
         var createdParameter = command.Parameters.Add("@created", SqliteType.Text);

@@ -116,16 +116,14 @@ public class ServiceApiRepository : ApiRepository<Service>
         // The unique pair of name and location means two services with the same name at one
         // location make the insert fail.
         await command.ExecuteNonQueryAsync();
-        // delete all
-        command.CommandText = "delete from service";
-        // The delete runs before the transaction starts, so if an insert later fails the table
-        // stays empty rather than keeping the old snapshot.
-        await command.ExecuteNonQueryAsync();
-
         //start a transaction
         var transaction = newcon.BeginTransaction();
-        // All inserts share one transaction so the snapshot is written in a single commit.
+        // The delete and all inserts share one transaction so the snapshot is written in a single
+        // commit, and if an insert fails the table keeps the old snapshot.
         command.Transaction = transaction;
+        // delete all
+        command.CommandText = "delete from service";
+        await command.ExecuteNonQueryAsync();
         //parametarise
         var idParameter = command.Parameters.Add("@id", SqliteType.Integer);
         // Parameters are added once and only their values change per row, so the same prepared

@@ -231,12 +231,12 @@ namespace Fensatix.ApiDataAccess.Transactions
                         );";
             await command.ExecuteNonQueryAsync();
 
+            var transaction = newcon.BeginTransaction();
+            command.Transaction = transaction;
+
             // clear out old expense items
             command.CommandText = @"delete from expenseitems";
             await command.ExecuteNonQueryAsync();
-
-            var transaction = newcon.BeginTransaction();
-            command.Transaction = transaction;
 
             // The parameters are created once and reused for every row, and only their values
             // change on each pass.
@@ -260,9 +260,9 @@ namespace Fensatix.ApiDataAccess.Transactions
                 createdParameter.Value = expense.Created;
                 nameParameter.Value = expense.Name;
                 inactiveParameter.Value = expense.IsInactive;
-                // A null account number is bound as SQL NULL; because the column is UNIQUE,
+                // A blank account number is bound as SQL NULL; because the column is UNIQUE,
                 // several rows may still have no account number.
-                accountNumberParameter.Value = expense.AccountNumber ?? (object)DBNull.Value;
+                accountNumberParameter.Value = string.IsNullOrEmpty(expense.AccountNumber) ? DBNull.Value : expense.AccountNumber;
                 openingBalanceParameter.Value = expense.OpeningBalance;
                 userassParameter.Value = expense.AssociatedUser;
                 descriptionParameter.Value = expense.Description ?? (object)DBNull.Value;

@@ -255,14 +255,13 @@ public class SupplierApiRepository : ApiRepository<Supplier>
         await command.ExecuteNonQueryAsync();
 
 
-        // The delete runs before the transaction begins, so it commits on its own. If the inserts
-        // that follow fail, the table is left empty.
-        command.CommandText = "delete from supplier";
-        await command.ExecuteNonQueryAsync();
-
-        // Wrapping the inserts in one transaction lets them commit together.
+        // Wrapping the delete and the inserts in one transaction lets them commit together. If an
+        // insert fails, the table keeps its old rows.
         var transaction = newcon.BeginTransaction();
         command.Transaction = transaction;
+
+        command.CommandText = "delete from supplier";
+        await command.ExecuteNonQueryAsync();
 
         // The parameters are created once and reused for every row. Only their values change on
         // each pass of the loop.

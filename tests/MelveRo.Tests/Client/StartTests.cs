@@ -4,6 +4,7 @@ using Fensatix.ApiDataAccess.Inventory;
 using Fensatix.ApiDataAccess.Transactions;
 using Fensatix.ApiDataAccess.Transactions.Monetary;
 using Fensatix.Core;
+using Microsoft.Data.Sqlite;
 using Xunit;
 
 namespace MelveRo.Tests.ClientApi
@@ -57,6 +58,29 @@ namespace MelveRo.Tests.ClientApi
             Assert.Contains("Write-offs", ExpenseApiRepository.All.Select(e => e.Name));
             Assert.Subset(new HashSet<string> { "Cash", "Bank" }, CashAccountApiRepository.All.Select(a => a.Name).ToHashSet());
             Assert.All(InventoryApiRepository.All, i => Assert.Same(ProductApiRepository.AllById[i.Product.ID], i.Product));
+        }
+
+        [Fact]
+        public async Task TheLocalExpenseCopyTakesBlankAccountNumbersAndOutlivesAFailedSave()
+        {
+            await Till.SessionAsync();
+            var (rent, rates) = (new Expense(Till.Unique("Rent"), 1) { ID = 9001 }, new Expense(Till.Unique("Rates"), 1) { ID = 9002 });
+            await ExpenseApiRepository.SaveAllLocalAsync([rent, rates]);
+
+            // The account number column is UNIQUE, so the second "200" fails the save.
+            await Assert.ThrowsAsync<SqliteException>(() => ExpenseApiRepository.SaveAllLocalAsync(
+                [new Expense("Fuel", 1) { ID = 9003, AccountNumber = "200" }, new Expense("Water", 1) { ID = 9004, AccountNumber = "200" }]));
+
+            using var connection = new SqliteConnection("Data Source=" + Path.Combine(
+                Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Galrirex Worxpace", "fensatix_local.db"));
+            connection.Open();
+            using var command = connection.CreateCommand();
+            command.CommandText = "select expname from expenseitems order by id";
+            using var reader = command.ExecuteReader();
+            var names = new List<string>();
+            while (reader.Read())
+                names.Add(reader.GetString(0));
+            Assert.Equal([rent.Name, rates.Name], names);
         }
 
         /// <summary>
