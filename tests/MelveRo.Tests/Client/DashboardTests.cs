@@ -43,6 +43,12 @@ namespace MelveRo.Tests.ClientApi
             Assert.Equal(before.CashAtHand + 30, after.CashAtHand);
             Assert.Contains(after.RecentTransactions, r => r.ID == session.TransactionHistory[0].ID);
 
+            // At the till's own location the breakdowns arrive too, each entry once.
+            var here = (await summaries.GetsummaryForLocation(new SummaryModel(), session.Location.ID))!;
+            Assert.Equal(after.ThisWeekSalesByDay.Count, here.ThisWeekSalesByDay.Count);
+            Assert.All(new[] { here.TopPerformingCustomer, here.TopPerformingProductGroup }, list =>
+                Assert.Equal(list.Select(x => x.Header).Distinct().ToList(), list.Select(x => x.Header).DefaultIfEmpty().ToList()));
+
             var elsewhere = (await summaries.GetsummaryForLocation(new SummaryModel(), (await Till.NewLocationAsync()).ID))!;
 
             Assert.Equal((0, 0m, 0m), (elsewhere.ItemsCount, elsewhere.PendingSales, elsewhere.TodayCollections));

@@ -168,24 +168,6 @@ public class SummaryModelApiRepository
                     Saved = true
                 });
             }
-            // These calls empty the DTO's collections before the loops below read them. As
-            // written, the loops add nothing to the model, and only the recent transactions and
-            // scalar figures reach it.
-            dto.TopPerformingProductGroup.Clear();
-            dto.TopPerformingCustomer.Clear();
-            dto.StockValueByLocation.Clear();
-            dto.ThisMonthSalesByDate.Clear();
-            dto.ThisYearSalesByMonth.Clear();
-            dto.ThisWeekSalesByDay.Clear();
-            dto.TopPerformingCustomer.Clear();
-            dto.TopPerformingday.Clear();
-            dto.TopPerformingExpense.Clear();
-            dto.TopPerformingHour.Clear();
-            dto.TopPerformingMonth.Clear();
-            dto.TopPerformingProductByAmount.Clear();
-            dto.TopPerformingProductByQuantity.Clear();
-            dto.TopPerformingProductGroup.Clear();
-            dto.TopPerformingSalesperson.Clear();
             foreach (var item in dto.TopPerformingProductGroup)
             {
                 model.TopPerformingProductGroup.Add(new SummaryItem(item.Header, item.Value));
@@ -213,10 +195,6 @@ public class SummaryModelApiRepository
             {
                 model.ThisWeekSalesByDay.Add(new SummaryItem(item.Header, item.Value));
             }
-            foreach (var item in dto.TopPerformingCustomer)
-            {
-                model.TopPerformingCustomer.Add(new SummaryItem(item.Header, item.Value));
-            }
             foreach (var item in dto.TopPerformingday)
             {
                 model.TopPerformingday.Add(new SummaryItem(item.Header, item.Value));
@@ -240,10 +218,6 @@ public class SummaryModelApiRepository
             foreach (var item in dto.TopPerformingProductByQuantity)
             {
                 model.TopPerformingProductByQuantity.Add(new SummaryItem(item.Header, item.Value));
-            }
-            foreach (var item in dto.TopPerformingProductGroup)
-            {
-                model.TopPerformingProductGroup.Add(new SummaryItem(item.Header, item.Value));
             }
             foreach (var item in dto.TopPerformingSalesperson)
             {
