@@ -45,6 +45,22 @@ namespace MelveRo.Tests.Dto
         }
 
         [Fact]
+        public void StoreVouchersStayOnCostWhenALineChanges()
+        {
+            foreach (var voucher in new InventoryTransactionDto[] { new SivDto(2, 1, 1, 1), new RequisitionDto("Ward", 1, 1, 1), new SrvDto() })
+            {
+                var line = Line(2, 15, 10);
+                voucher.CartItems.Add(line);
+                voucher.Cartitems_CollectionChanged(null, null!);
+                line.Quantity = 3;
+
+                voucher.CartItem_PropertyChanged(line, new System.ComponentModel.PropertyChangedEventArgs("Quantity"));
+
+                Assert.Equal(30m, voucher.TotalAmount);
+            }
+        }
+
+        [Fact]
         public void CopayerCoversAStockItemThroughItsProduct()
         {
             var copayer = new CopayerDTO("Health Plan", 0, 1);

@@ -46,10 +46,14 @@ namespace Fensatix.DTO.Transactions.Inventory
         }
 
         /// <summary>
-        /// Collection changes total on cost. Line property changes still go through the base, which
-        /// uses LineTotal for this type.
+        /// Collection changes and line property changes both total on cost.
         /// </summary>
         public override void Cartitems_CollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
+        {
+            TotalAmount = CartItems.Select(x => x.TotalCost).Sum() + OtherCharges - Discount;
+        }
+
+        public override void CartItem_PropertyChanged(object? sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             TotalAmount = CartItems.Select(x => x.TotalCost).Sum() + OtherCharges - Discount;
         }
