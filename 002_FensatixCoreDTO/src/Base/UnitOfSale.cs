@@ -123,8 +123,9 @@ namespace Fensatix.Core.DTO.Base
             char[] charArr = unitOfSale.ToCharArray();
             for (int i = 0; i < charArr.Length; i++)
             {
-                // Stops at the first non-digit, and the number is everything before it.
-                if (!char.IsNumber(charArr[i]))
+                // Stops at the first character that is neither a digit nor a decimal point, and the
+                // number is everything before it.
+                if (!char.IsNumber(charArr[i]) && charArr[i] != '.')
                 {
                     if (charArr[i] == ' ' && i > 0)
                     {

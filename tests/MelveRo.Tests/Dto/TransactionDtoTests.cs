@@ -60,6 +60,16 @@ namespace MelveRo.Tests.Dto
             }
         }
 
+        [Theory]
+        [InlineData("2.5 ml")]
+        [InlineData("2.5ml")]
+        public void AUnitOfSaleReadsAFractionalFigureBeforeItsUnit(string text)
+        {
+            var unit = UnitOfSale.Parse(text);
+
+            Assert.Equal((2.5m, UnitsOfSale.Millilitre), (unit.NumberOfAtomicUnits, unit.AtomicUnit));
+        }
+
         [Fact]
         public void CopayerCoversAStockItemThroughItsProduct()
         {
