@@ -84,10 +84,11 @@ namespace MelveRo.Controls
 
         private async void BTNSave_Click(object sender, EventArgs e)
         {
-            // A null group means create; an existing group is updated.
+            // A null group means create; an existing group is updated. The new group is kept in the
+            // field, unbound, and dropped again when it is not created, so Save can try again.
             if (Group == null)
             {
-                Group = new ItemGroup(TXTName.Text, ActivitySession.CurrentSession.HostUser!.ID, 0, (ItemGroup)cbxParentGroup.SelectedItem)
+                _group = new ItemGroup(TXTName.Text, ActivitySession.CurrentSession.HostUser!.ID, 0, (ItemGroup)cbxParentGroup.SelectedItem)
                 {
                     IsInactive = chxIsinactive.Checked
                 };
@@ -103,11 +104,12 @@ namespace MelveRo.Controls
                     else
                     {
                         MessageBox.Show("Failed, Try Again", "Galrirex Says: ");
-                        Group = null;
+                        _group = null;
                     }
                 }
                 catch (Exception ex)
                 {
+                    _group = null;
                     MessageBox.Show(ex.Message + ": Failed", "Galrirex Says: ");
                 }
             }

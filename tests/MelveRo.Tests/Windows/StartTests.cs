@@ -283,6 +283,41 @@ namespace MelveRo.Tests.Windows
         }
 
         [Fact]
+        public void NewProductGroupRefusedByTheServerIsCreatedOnTheNextSave()
+        {
+            using var main = Start();
+            // A parent group deleted on the server since sign-in is still offered, and refused.
+            var gone = new ItemGroup(Till.Unique("Tonics"), ActivitySession.CurrentSession.HostUser.ID, 0, null);
+            Assert.True(Run(() => new ItemGroupApiRepository(Till.Http).SaveAsync(gone)).Status);
+            Assert.True(Run(() => Till.Http.DeleteAsync($"/api/itemgroup/{gone.ID}")).IsSuccessStatusCode);
+            var name = Till.Unique("Syrups");
+            var step = 0;
+            answer = dialog =>
+            {
+                if (dialog.Text != "New Product Group")
+                    return false;
+                var parent = Find<ComboBox>(dialog, "cbxParentGroup");
+                if (step == 0)
+                {
+                    Find<TextBox>(dialog, "TXTName").Text = name;
+                    parent.SelectedItem = parent.Items.Cast<ItemGroup>().Single(g => g.ID == gone.ID);
+                }
+                else if (step == 1 && dialogs.Count == 1)
+                    parent.SelectedItem = parent.Items.Cast<ItemGroup>().Single(g => g.Name == "Ungrouped");
+                else
+                    return step == 1 || dialogs.Count < 2;
+                Find<Button>(dialog, "BTNSave").PerformClick();
+                step++;
+                return true;
+            };
+
+            Click(((ToolStripMenuItem)main.MainMenuStrip.Items["InventoryMenuItem"]).DropDownItems["NewProductGroupMenuItem"]);
+
+            Assert.Empty(watch.Errors);
+            Assert.Contains(Run(() => new ItemGroupApiRepository(Till.Http).RefreshFromRemoteAsync()), g => g.Name == name);
+        }
+
+        [Fact]
         public void ItemHistoryShowsThePickedItemsDetails()
         {
             var row = Run(() => Till.NewStockAsync("Balm", 4));
