@@ -515,29 +515,32 @@ public class TransactionsPage : IFensatixPage, ISupportPaging
     /// </summary>
     private void PartyCombobox_SelectedIndexChanged(object sender, EventArgs e)
     {
-        ItemsDgv.DataSource = Transactions?.Where(x =>
+        var shown = Transactions?.Where(x =>
             x.Party == (PartyCombobox.SelectedItem as NamedBusinessObject)?.Name).ToList();
-        CountLabel.Text = Transactions?.Count().ToString();
-        TotalLabel.Text = Transactions?.Sum(x => x.TotalAmount).ToString("N2");
+        ItemsDgv.DataSource = shown;
+        CountLabel.Text = shown?.Count.ToString();
+        TotalLabel.Text = shown?.Sum(x => x.TotalAmount).ToString("N2");
     }
 
     private void UserComboBox_SelectedIndexChanged(object sender, EventArgs e)
     {
-        ItemsDgv.DataSource = Transactions?.Where(x =>
+        var shown = Transactions?.Where(x =>
             x.AssociatedUser.Equals((UserComboBox.SelectedItem as ApplicationUser)?.ID)).ToList();
-        CountLabel.Text = Transactions?.Count().ToString();
-        TotalLabel.Text = Transactions?.Sum(x => x.TotalAmount).ToString("N2");
+        ItemsDgv.DataSource = shown;
+        CountLabel.Text = shown?.Count.ToString();
+        TotalLabel.Text = shown?.Sum(x => x.TotalAmount).ToString("N2");
     }
 
     private void ItemComboBox_SelectedIndexChanged(object sender, EventArgs e)
     {
         // Matches by item name as typed or shown in the box. Monetary transactions never match,
         // because only inventory transactions have cart items.
-        ItemsDgv.DataSource = Transactions?.Where(x =>
+        var shown = Transactions?.Where(x =>
             x is InventoryTransaction tt &&
             tt.CartItems.Any(y => y.Item.Name == ItemComboBox.Text)).ToList();
-        CountLabel.Text = Transactions?.Count().ToString();
-        TotalLabel.Text = Transactions?.Sum(x => x.TotalAmount).ToString("N2");
+        ItemsDgv.DataSource = shown;
+        CountLabel.Text = shown?.Count.ToString();
+        TotalLabel.Text = shown?.Sum(x => x.TotalAmount).ToString("N2");
     }
 
     private void ItemsDgv_CellFormatting(object sender,
@@ -550,10 +553,11 @@ public class TransactionsPage : IFensatixPage, ISupportPaging
 
     private void LocationToolStripComboBox_SelectedIndexChanged(object sender, EventArgs e)
     {
-        ItemsDgv.DataSource = Transactions?.Where(x =>
+        var shown = Transactions?.Where(x =>
             x.Location.Equals(LocationToolStripComboBox.SelectedItem)).ToList();
-        CountLabel.Text = Transactions?.Count().ToString();
-        TotalLabel.Text = Transactions?.Sum(x => x.TotalAmount).ToString("N2");
+        ItemsDgv.DataSource = shown;
+        CountLabel.Text = shown?.Count.ToString();
+        TotalLabel.Text = shown?.Sum(x => x.TotalAmount).ToString("N2");
     }
 
     private async void GotoNext_Click(object sender, EventArgs e)

@@ -335,6 +335,7 @@ namespace MelveRo.Tests.Windows
             party.SelectedItem = party.Items.Cast<Fensatix.Core.Client>().Single(c => c.ID == client.ID);
 
             Assert.Equal([sale.ID], Ids(Find<DataGridView>(page, "ItemsDgv")));
+            Assert.Equal(("1", sale.TotalAmount.ToString("N2")), (Find<Label>(page, "CountLabel").Text, Find<Label>(page, "TotalLabel").Text));
         });
 
         [Fact]
