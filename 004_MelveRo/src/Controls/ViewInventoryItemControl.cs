@@ -204,9 +204,9 @@ namespace MelveRo.Controls
             var progress = new Progress<int>(value => progressBar1.Value = value);
 
             var repo = new ApiInventory(Fensatix.ApiDataAccess.ApiClientProvider.HttpClient);
-            // Unlike GotoFirstPageAsync, this ignores the date pickers and counts pages over 1 Jan
-            // 2000 to now, so TotalPages follows that range.
-            var data = await repo.GetHistory(Inventory.ID, new DateTime(2000, 1, 1), DateTime.Now, PageNumber, PageSize, progress);
+            // Like GotoFirstPageAsync and the other pages, this reads the date pickers, so TotalPages
+            // follows their range.
+            var data = await repo.GetHistory(Inventory.ID, FromDatePicker.Value, ToDatePicker.Value, PageNumber, PageSize, progress);
 
             if (data == null)
             {

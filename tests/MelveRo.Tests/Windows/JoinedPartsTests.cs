@@ -143,6 +143,12 @@ namespace MelveRo.Tests.Windows
             var newest = ((List<InventoryHistoryItem>)grid.DataSource!)[0];
             Assert.Equal((sale.ID, -2m, 3m), (newest.ID, newest.Quantity, newest.RunningBalance));
             Assert.Equal("of 1", Find<Label>(view, "TotalPagesLabel").Text);
+
+            // The first-page arrow keeps to the picked dates, as the other arrows do.
+            foreach (var picker in Find<ToolStrip>(view, "ToolStrip2").Items.OfType<ToolStripControlHost>().Select(h => h.Control).OfType<DateTimePicker>())
+                picker.Value = new DateTime(2001, 1, 1);
+            Assert.Empty(AnswerMessageBoxes(() => Click(Find<PictureBox>(view, "GotoFirst")), _ => !view.IsBusy));
+            Assert.Empty((List<InventoryHistoryItem>)grid.DataSource!);
         });
 
         [Fact]
