@@ -38,12 +38,9 @@ namespace Fensatix.DTO.Transactions.Inventory
 
         public virtual void CartItem_PropertyChanged(object? sender, PropertyChangedEventArgs e)
         {
-            // Purchases are totalled on line cost rather than line selling total. The test is on
-            // the exact type, so a subclass of PurchaseDto would fall to the LineTotal branch.
-            if (GetType() == typeof(PurchaseDto))
-                TotalAmount = CartItems.Select(x => x.TotalCost).Sum() + OtherCharges - Discount;
-            else
-                TotalAmount = CartItems.Select(x => x.LineTotal).Sum() + OtherCharges - Discount;
+            // A changed line totals by the same rule as an added or removed one, so the types that
+            // total on cost (purchases, orders, store vouchers, requisitions) stay on cost.
+            Cartitems_CollectionChanged(sender, null!);
         }
 
         /// <summary>

@@ -54,7 +54,7 @@ namespace Fensatix.DTO.Transactions.Inventory
         }
 
         /// <summary>
-        /// Overrides the base type check, which only covers PurchaseDto.
+        /// Totals on cost, the same as the base does through this type's collection total.
         /// </summary>
         public override void CartItem_PropertyChanged(object? sender, System.ComponentModel.PropertyChangedEventArgs e)
         {

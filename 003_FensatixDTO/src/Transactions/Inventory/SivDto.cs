@@ -48,14 +48,9 @@ namespace Fensatix.DTO.Transactions.Inventory
         }
 
         /// <summary>
-        /// Collection changes and line property changes both total on cost.
+        /// Collection changes total on cost, and line property changes follow through the base.
         /// </summary>
         public override void Cartitems_CollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
-        {
-            TotalAmount = CartItems.Select(x => x.TotalCost).Sum() + OtherCharges - Discount;
-        }
-
-        public override void CartItem_PropertyChanged(object? sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             TotalAmount = CartItems.Select(x => x.TotalCost).Sum() + OtherCharges - Discount;
         }

@@ -30,10 +30,5 @@ namespace Fensatix.DTO.Transactions.Inventory
         {
             TotalAmount = CartItems.Select(x => x.TotalCost).Sum() + OtherCharges - Discount;
         }
-
-        public override void CartItem_PropertyChanged(object? sender, System.ComponentModel.PropertyChangedEventArgs e)
-        {
-            TotalAmount = CartItems.Select(x => x.TotalCost).Sum() + OtherCharges - Discount;
-        }
     }
 }
