@@ -47,7 +47,10 @@ namespace MelveRo.Tests.ClientApi
             var here = (await summaries.GetsummaryForLocation(new SummaryModel(), session.Location.ID))!;
             Assert.Equal(after.ThisWeekSalesByDay.Count, here.ThisWeekSalesByDay.Count);
             Assert.All(new[] { here.TopPerformingCustomer, here.TopPerformingProductGroup }, list =>
-                Assert.Equal(list.Select(x => x.Header).Distinct().ToList(), list.Select(x => x.Header).DefaultIfEmpty().ToList()));
+            {
+                Assert.NotEmpty(list);
+                Assert.Equal(list.Select(x => x.Header).Distinct(), list.Select(x => x.Header));
+            });
 
             var elsewhere = (await summaries.GetsummaryForLocation(new SummaryModel(), (await Till.NewLocationAsync()).ID))!;
 
